@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Zenvodor.XQuestARPG1.Entities.Spawn;
 
 namespace Zenvodor.XQuestARPG1.Common {
 	public class XQGameContext {
@@ -10,9 +9,8 @@ namespace Zenvodor.XQuestARPG1.Common {
 			return Rnd.Next(2) == 1;
 		}
 		public static bool RndPct(int pct) {
-			// Next(101) gives 0..100, so 0 passes 1 time in 101, 100 always passes, and negative
-			// values never pass.
-			return Rnd.Next(101) <= pct;
+			// Next(100) gives 0..99, so 0 never passes, 100 always passes, and pct passes pct times in 100.
+			return Rnd.Next(100) < pct;
 		}
 	}
 }

@@ -1,0 +1,28 @@
+// Stand-in for UnityEngine immediate-mode GUI (GUI, GUIStyle, Font settings, TextAnchor): styles keep their values; nothing is drawn.
+namespace UnityEngine
+{
+    public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
+    public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
+
+    public class GUIStyleState
+    {
+        public Color textColor = Color.black;
+    }
+
+    public class GUIStyle
+    {
+        public GUIStyleState normal = new GUIStyleState();
+        public TextAnchor alignment;
+        public bool wordWrap;
+        public int fontSize;
+        public FontStyle fontStyle;
+        public Font font;
+    }
+
+    public static class GUI
+    {
+        // No screen to draw on: a label is laid out nowhere.
+        public static void Label(Rect position, string text) { }
+        public static void Label(Rect position, string text, GUIStyle style) { }
+    }
+}
