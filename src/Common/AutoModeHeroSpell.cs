@@ -2,9 +2,6 @@ using UnityEngine;
 using Zenvodor.XQuestARPG1.AI;
 using Zenvodor.XQuestARPG1.Controllers;
 using Zenvodor.XQuestARPG1.Domain.Chars;
-using Zenvodor.XQuestARPG1.SkillCards;
-using Zenvodor.XQuestARPG1.States.Player;
-using Zenvodor.XQuestARPG1.UI.SkillCards;
 using Zenvodor.XQuestARPG1.Utilities;
 namespace Zenvodor.XQuestARPG1.Common {
 	/// <summary>

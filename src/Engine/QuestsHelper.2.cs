@@ -1,30 +1,11 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using RegionCommunity;
 
 using Zenvodor.XQuestARPG1.Common;
-using Zenvodor.XQuestARPG1.Common.Serializables;
-using Zenvodor.XQuestARPG1.Common.Commands;
-using Zenvodor.XQuestARPG1.Common.Events;
-using Zenvodor.XQuestARPG1.Common.Singleton;
-using Zenvodor.XQuestARPG1.Domain.Av;
-using Zenvodor.XQuestARPG1.Domain.Av.Animation;
-using Zenvodor.XQuestARPG1.Domain.Particles;
-using Zenvodor.XQuestARPG1.Domain.Sound;
-using Zenvodor.XQuestARPG1.Domain.Resources;
-using Zenvodor.XQuestARPG1.Engine.Controllers;
-using Zenvodor.XQuestARPG1.Engine.Maps;
-using Zenvodor.XQuestARPG1.Engine.MiniMap;
-using Zenvodor.XQuestARPG1.Domain.Projectiles;
-using Zenvodor.XQuestARPG1.Domain.Shapes;
 using Zenvodor.XQuestARPG1.Domain.Quests;
 using Zenvodor.XQuestARPG1.Engine.UI;
-using Zenvodor.XQuestARPG1.Engine.Items;
 using Zenvodor.XQuestARPG1.Domain.Items;
-using Zenvodor.XQuestARPG1.Engine.Skills;
-using Zenvodor.XQuestARPG1.Engine.Spawn;
-using Zenvodor.XQuestARPG1.Engine.Creatures;
 using Zenvodor.XQuestARPG1.Engine.Language;
 
 namespace Zenvodor.XQuestARPG1.Engine

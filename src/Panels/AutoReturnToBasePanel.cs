@@ -52,7 +52,7 @@ namespace Zenvodor.XQuestARPG1.Panels
                 {
                     // A null scene instance does not stop the timer; only a known non-in-progress
                     // status does.
-                    if (GameScene.Instance != null && GameScene.Instance.GameStatus != Game.Fights.GameStatus.InProgress)
+                    if (GameScene.Instance != null && GameScene.Instance.GameStatus != GameScene.GameStatuses.InProgress)
                     {
                        //if a fight occured or ended, exit
                         this.StopTimer();

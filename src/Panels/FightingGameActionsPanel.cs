@@ -58,10 +58,9 @@ namespace Zenvodor.XQuestARPG1.Panels
         }
 
         /// <summary>
-        /// This is a plain private method, not a Unity message, so Unity never calls it and
-        /// Instance is not cleared by it.
+        /// Clears Instance, so no one reaches a destroyed panel after the scene ends.
         /// </summary>
-        private void Destroy()
+        private void OnDestroy()
         {
             Instance = null;
         }

@@ -30,7 +30,7 @@ namespace Zenvodor.XQuestARPG1.Panels
     public event ActionDelegate PauseClicked;    
 
     /// <summary>
-    /// Set on Awake and cleared only in Destroy; the last panel to wake wins.
+    /// Set on Awake and cleared in OnDestroy; the last panel to wake wins.
     /// </summary>
     public static GameActionsPanel Instance;
     protected InputRig rig;
@@ -87,10 +87,9 @@ namespace Zenvodor.XQuestARPG1.Panels
     }
 
     /// <summary>
-    /// Unity does not call a method with this name by itself, so Instance stays set unless
-    /// something calls it.
+    /// Clears Instance, so no one reaches a destroyed panel after the scene ends.
     /// </summary>
-    private void Destroy()
+    private void OnDestroy()
     {
       Instance = null;
     }

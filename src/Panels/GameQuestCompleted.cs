@@ -156,7 +156,7 @@ namespace Zenvodor.XQuestARPG1.Panels
                 // video reward only if never assigned before
                 if (!isRewardAssigned)
                 {
-                    SetText(txtRewardVideo, Language.XRes.GetString("gameLoadingVideo"));
+                    SetText(txtRewardVideo, XRes.GetString("gameLoadingVideo"));
                     AdShowRewardedVideo("rewardedvideoquestcomplete");
                 }
             }
@@ -191,7 +191,7 @@ namespace Zenvodor.XQuestARPG1.Panels
                         // disable button and show message
                         isRewardAssigned = true;
                         SetActive(btnRewardVideo, false);
-                        SetText(txtRewardVideo, Language.XRes.GetString("gameBonusReceived"));
+                        SetText(txtRewardVideo, XRes.GetString("gameBonusReceived"));
 
                         // update result statistics
                         Result.RewardGold += gold;
@@ -212,7 +212,7 @@ namespace Zenvodor.XQuestARPG1.Panels
                     else if (showResult == ShowResult.Failed)
                     {
                         // error message
-                        SetText(txtRewardVideo, Language.XRes.GetString("gameNoVideo"));
+                        SetText(txtRewardVideo, XRes.GetString("gameNoVideo"));
                     }
                 }
             }

@@ -97,7 +97,7 @@ namespace Zenvodor.XQuestARPG1.Panels
 
 			LevelHelper.GetRespectCosts(out statsCost, out skillsCost, out bothCost);
 
-			string strFree = Language.XRes.GetString("gameFree");
+			string strFree = Engine.Language.XRes.GetString("gameFree");
             // A cost of zero or less shows the localized "free" text instead of a number.
             SetText(this.txtCostStats, statsCost > 0 ? statsCost.ToString() : strFree);
             SetText(this.txtCostSkills, skillsCost > 0 ? skillsCost.ToString() : strFree);
@@ -172,11 +172,11 @@ namespace Zenvodor.XQuestARPG1.Panels
 					 (result == XQConsts.GameRespecResults.StatsAndSkills && XQContext.Slot.PlayerArcanes < bothCost))
 				{
 					// no arcanes available, ask for IAP
-					var strMsg = Language.XRes.GetString("gamenoarcanes");
+					var strMsg = Engine.Language.XRes.GetString("gamenoarcanes");
 
 					var iptDlg =
 						GameScene.Instance.CreateConfirmDialog(
-						Language.XRes.GetString("stdDialogTitle"),
+						Engine.Language.XRes.GetString("stdDialogTitle"),
 						strMsg,
 						BaseUIScene.ConfirmDialogSizes.Medium, true);
 

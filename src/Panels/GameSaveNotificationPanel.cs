@@ -28,7 +28,7 @@ namespace Zenvodor.XQuestARPG1.Panels
 
         void InitUI()
         {
-            txtTitle.text = Language.XRes.GetString("gameProgressSaved");
+            txtTitle.text = XRes.GetString("gameProgressSaved");
         }
 
         public void ShowAndDestroy()

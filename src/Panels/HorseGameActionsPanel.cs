@@ -43,9 +43,9 @@ namespace Zenvodor.XQuestARPG1.Panels
         }
 
         /// <summary>
-        /// Unity does not call a method named Destroy, so Instance is never cleared by this.
+        /// Clears Instance, so no one reaches a destroyed panel after the scene ends.
         /// </summary>
-        private void Destroy()
+        private void OnDestroy()
         {
             Instance = null;
         }

@@ -41,7 +41,7 @@ namespace Zenvodor.XQuestARPG1.Panels
             countdown = 3;
 
             // get ready message
-            SetText(txtIntro, Language.XRes.GetString("gameGetReady"));
+            SetText(txtIntro, XRes.GetString("gameGetReady"));
             FadeIn(txtIntro, 1.0f);
 
             // start countdown

@@ -58,7 +58,7 @@ namespace Zenvodor.XQuestARPG1.Panels
             // Retry is offered only after a failure.
             SetActive(this.btnRetry, !isSuccess);
 
-            SetTextAndActive(this.txtScore, Language.XRes.GetString("gameHorseScore") + ": " + score.ToString("#,##0"));
+            SetTextAndActive(this.txtScore, XRes.GetString("gameHorseScore") + ": " + score.ToString("#,##0"));
             // The plus sign is only added for a positive gold reward; zero shows as "0".
             SetTextAndActive(this.txtBonusGold, (rewardGold > 0 ? "+" : string.Empty) + rewardGold.ToString("#,##0"));
 

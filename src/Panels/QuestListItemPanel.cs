@@ -60,7 +60,7 @@ namespace Zenvodor.XQuestARPG1.Panels {
 
 				SetText(this.txtQuestTitle, quest.QuestTitle);
 				SetText(this.txtAct, XRes.GetString("questACT") + " " + quest.ActNumber);
-				SetText(this.txtQuestType, quest.QuestType == QuestType.Primary ? 
+				SetText(this.txtQuestType, quest.QuestType == XQConsts.QuestTypes.Primary ? 
 					XRes.GetString("questPrimary") : XRes.GetString("questSide"));
 
 				UpdateSelected();

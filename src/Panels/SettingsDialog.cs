@@ -12,7 +12,6 @@ using Zenvodor.XQuestARPG1.Game.Controllers.Player;
 using Zenvodor.XQuestARPG1.Game.Scenes;
 using Zenvodor.XQuestARPG1.Items;
 using Zenvodor.XQuestARPG1.Utilities;
-using Hero = Zenvodor.XQuestARPG1.Domain.Characters.GameCharHero;
 
 namespace Zenvodor.XQuestARPG1.Panels
 {

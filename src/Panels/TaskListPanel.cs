@@ -71,7 +71,7 @@ namespace Zenvodor.XQuestARPG1.Panels
                         foreach (var dialogueLine in task.Lines)
                         {
                             var txtTitleDialogue = Instantiate(DialogueTitlePrefab, GridDialogues.transform).GetComponent<QuestDialogueListItemPanel>();
-                            txtTitleDialogue.SetCurrentItem(dialogueLine.GetCharName());
+                            txtTitleDialogue.SetCurrentItem(QuestsHelper.GetCharName(dialogueLine));
 
                             var txtTextDialogue = Instantiate(DialogueTextPrefab, GridDialogues.transform).GetComponent<QuestDialogueListItemPanel>();
                             txtTextDialogue.SetCurrentItem(dialogueLine.LineText);

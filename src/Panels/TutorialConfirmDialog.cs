@@ -7,7 +7,6 @@ using Assets.Scripts.Engine.Input;
 using Zenvodor.XQuestARPG1.Controls;
 using Zenvodor.XQuestARPG1.Game.Controllers.Player;
 using Zenvodor.XQuestARPG1.Game.Scenes;
-using Hero = Zenvodor.XQuestARPG1.Domain.Characters.GameCharHero;
 
 namespace Zenvodor.XQuestARPG1.Panels
 {

@@ -269,7 +269,7 @@ namespace Zenvodor.XQuestARPG1.Game.Scenes
             ActivateWalls(true);
             SpawnRegionsByCode("1", true);
 
-            InitQuestAllies(AlliesGroup);
+            InitQuestAllies(AlliesGroup, null);
 
             SetCurrentMusic("game_boss_battle5", true);
         }

@@ -325,7 +325,7 @@ namespace Zenvodor.XQuestARPG1.Game.Scenes
         }
 
         /// <summary>
-        /// A boss task counts bosses and minibosses, and a BossEnemyType of NONE accepts any of
+        /// A boss task counts bosses and minibosses, and a BossEnemyType of none accepts any of
         /// them. An area-clear task waits until HasEnemiesAlive reports false.
         /// </summary>
         private void CheckKillTaskCompleted(EnemyController enemyController)
@@ -337,7 +337,7 @@ namespace Zenvodor.XQuestARPG1.Game.Scenes
                     if ((enemyController.Enemy.EnemyGrade == XQConsts.EnemiesGrades.boss)
                         || (enemyController.Enemy.EnemyGrade == XQConsts.EnemiesGrades.miniboss))
                     {
-                        if ((activeTaskController.BossEnemyType == XQConsts.EnemiesTypes.NONE) ||
+                        if ((activeTaskController.BossEnemyType == XQConsts.EnemiesTypes.none) ||
                             (enemyController.Enemy.EnemyType == activeTaskController.BossEnemyType))
                         {
                             QuestTask_TaskCompleted(activeTaskController, XQConsts.QuestTaskCompletionTypes.BossKilled, false);
@@ -378,7 +378,7 @@ namespace Zenvodor.XQuestARPG1.Game.Scenes
             var allEnemies = gameObject.GetComponentsInChildren<EnemyController>();
             foreach (var enemy in allEnemies)
             {
-                if (enemy.gameObject.activeInHierarchy && !enemy.IsAllyAny && (enemy.Enemy.Status == XQConsts.EnemyStatuses.alive))
+                if (enemy.gameObject.activeInHierarchy && !enemy.IsAllyAny && (enemy.Enemy.Status == XQConsts.CharStatuses.Normal))
                 {
                     aliveEnemies = true;
                     break;

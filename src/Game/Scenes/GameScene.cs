@@ -1,17 +1,12 @@
 using Zenvodor.XQuestARPG1.Common;
-using Zenvodor.XQuestARPG1.Consts;
 using Zenvodor.XQuestARPG1.Controllers.Enemies;
-using Zenvodor.XQuestARPG1.Domain.Dtos;
 using Zenvodor.XQuestARPG1.Domain.Quests;
 using Zenvodor.XQuestARPG1.Engine;
 using Zenvodor.XQuestARPG1.Engine.Stats;
 using Zenvodor.XQuestARPG1.Game.Controllers.Player;
 using Zenvodor.XQuestARPG1.Items.Base;
 using Zenvodor.XQuestARPG1.Items.Game;
-using Zenvodor.XQuestARPG1.Items.Interfaces;
-using Zenvodor.XQuestARPG1.Items.Quests;
 using Zenvodor.XQuestARPG1.Panels;
-using Zenvodor.XQuestARPG1.Services;
 using Zenvodor.XQuestARPG1.Utilities;
 using System;
 using System.Collections.Generic;
@@ -442,7 +437,7 @@ namespace Zenvodor.XQuestARPG1.Game.Scenes
         {
             // The null check on the panel keeps the handler from being subscribed twice if this
             // runs again.
-            if (videoRewardPanel == null && IsBaseLocation() && XQContext.ActiveQuest != null && XQContext.ActiveQuest.Info != null && XQContext.ActiveQuest.Info.QuestType == QuestType.Main)
+            if (videoRewardPanel == null && IsBaseLocation() && XQContext.ActiveQuest != null && XQContext.ActiveQuest.Info != null && XQContext.ActiveQuest.Info.QuestType == XQConsts.QuestTypes.Primary)
             {
                 // In quest Q1_01P no reward panel is offered until the active task id is above 1;
                 // with no active task the check is skipped and the panel may still appear.
@@ -470,7 +465,7 @@ namespace Zenvodor.XQuestARPG1.Game.Scenes
         {
             // Offered only while the purchase data shows no Facebook like, only at the base
             // location and only during a main quest.
-            if (facebookRewardPanel == null && !XQContext.PurchasedItems.HasLikedFacebook && IsBaseLocation() && XQContext.ActiveQuest != null && XQContext.ActiveQuest.Info != null && XQContext.ActiveQuest.Info.QuestType == QuestType.Main)
+            if (facebookRewardPanel == null && !XQContext.PurchasedItems.HasLikedFacebook && IsBaseLocation() && XQContext.ActiveQuest != null && XQContext.ActiveQuest.Info != null && XQContext.ActiveQuest.Info.QuestType == XQConsts.QuestTypes.Primary)
             {
                 if (XQContext.ActiveQuest.QuestId == "Q1_01P" && XQContext.ActiveTask != null)
                 {

@@ -1,0 +1,69 @@
+// Stands in for the Unity player: loads a scene, runs the frame loop and reads one command a line.
+//   press <Method> [args]                 calls that public method of a component in the scene, as a button wired
+//   press <ObjectPath>/<Method> [args]    in the inspector does (the path picks the object)
+//   frames <N>   texts   scene   quit
+using System;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+static class Program
+{
+    const string FirstScene = "MainMenuScene";
+
+    static int Main(string[] args)
+    {
+        SceneManager.LoadScene(args.Length > 0 ? args[0] : FirstScene);
+        FrameLoop.Run(2);
+        string line;
+        while ((line = Console.ReadLine()) != null)
+        {
+            string[] words = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            if (words.Length == 0) continue;
+            Console.WriteLine("> " + line.Trim());
+            switch (words[0])
+            {
+                case "quit": return 0;
+                case "frames": FrameLoop.Run(words.Length > 1 ? int.Parse(words[1]) : 1); break;
+                case "scene": Console.WriteLine(SceneManager.GetActiveScene().name); break;
+                case "texts":
+                    foreach (Text t in Object.FindObjectsOfType<Text>())
+                        Console.WriteLine(PathOf(t.transform) + ": " + t.text);
+                    break;
+                case "press":
+                    if (words.Length > 1) Press(words[1], words.Skip(2).ToArray());
+                    FrameLoop.Step();
+                    break;
+                default: Console.WriteLine("unknown command: " + words[0]); break;
+            }
+        }
+        return 0;
+    }
+
+    static string PathOf(Transform t)
+    {
+        return t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name;
+    }
+
+    static void Press(string target, string[] args)
+    {
+        int slash = target.LastIndexOf('/');
+        string path = slash < 0 ? null : target.Substring(0, slash), name = target.Substring(slash + 1);
+        foreach (MonoBehaviour mb in Object.FindObjectsOfType<MonoBehaviour>())
+        {
+            if (path != null && !PathOf(mb.transform).EndsWith(path)) continue;
+            MethodInfo method = mb.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance)
+                .FirstOrDefault(m => m.Name == name && m.GetParameters().Length == args.Length);
+            if (method == null) continue;
+            object[] values = method.GetParameters()
+                .Select((p, i) => p.ParameterType.IsEnum ? Enum.Parse(p.ParameterType, args[i]) : Convert.ChangeType(args[i], p.ParameterType))
+                .ToArray();
+            try { method.Invoke(mb, values); }
+            catch (TargetInvocationException ex) { Debug.LogException(ex.InnerException); }
+            return;
+        }
+        Console.WriteLine("nothing to press: " + target);
+    }
+}
