@@ -5,23 +5,18 @@ using UnityEngine;
 using Zenvodor.XQuestARPG1.Common;
 using Zenvodor.XQuestARPG1.Controllers;
 using Zenvodor.XQuestARPG1.Controllers.Enemies;
-using Zenvodor.XQuestARPG1.Controllers.Player;
 using Zenvodor.XQuestARPG1.Controllers.Weapon;
 using Zenvodor.XQuestARPG1.Domain.Cards;
 using Zenvodor.XQuestARPG1.Domain.Chars;
-using Zenvodor.XQuestARPG1.Domain.Items;
 using Zenvodor.XQuestARPG1.Engine;
 using Zenvodor.XQuestARPG1.Engine.Handlers;
 using Zenvodor.XQuestARPG1.Items.Base;
 using Zenvodor.XQuestARPG1.Items.Effects;
 using Zenvodor.XQuestARPG1.Items.Game;
-using Zenvodor.XQuestARPG1.Settings;
 using Zenvodor.XQuestARPG1.Utilities;
 using Zenvodor.XQuestARPG1.Game.Controllers.Player;
 using Zenvodor.XQuestARPG1.Game.Controllers.Player.Common;
 using Zenvodor.XQuestARPG1.Game.Scenes;
-using Zenvodor.XQuestARPG1.Items.Existing;
-using Zenvodor.XQuestARPG1.Items.Cards;
 
 public abstract class CharBaseController : CoroutineBehavior {
 

@@ -1469,7 +1469,7 @@ namespace Zenvodor.XQuestARPG1.Common
         public static void BuyItem(GameCardItem item)
         {
             Slot.Items.Add(item);
-            Slot.PlayerGold -= item.SellCost;
+            Slot.PlayerGold -= item.GoldCost;
         }
 
         public static void SellEquipment(GameCardEquipment item)
@@ -1755,14 +1755,12 @@ namespace Zenvodor.XQuestARPG1.Common
         {
             QuestStatus questStatus = GetCurrentPrimaryQuest();
 
-            // This returns false once the object is recorded as killed, and true while it still
-            // needs killing.
             if (questStatus != null && questStatus.FocusObjectsKilled != null && questStatus.FocusObjectsKilled.Contains(focusObjectId))
             {
-                return false;
+                return true;
             }
 
-            return true;
+            return false;
         }
 
         /// <summary>
@@ -2181,6 +2179,7 @@ namespace Zenvodor.XQuestARPG1.Common
                         merchantEquipments.Remove(newEquip);
 
                         X.Log("PURCHASE", newEquip.EquipmentType.ToString(), new object[] { newEquip.GoldCost.ToString("#,##0"), "SET " + newEquip.SetNumber, newEquip.Rarity.ToString(), "AFFIX: " + newEquip.Suffixes.Count });
+                        buyEquipped = true;
                     }
                 }
             }

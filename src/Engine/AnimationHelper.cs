@@ -73,7 +73,7 @@ namespace Zenvodor.XQuestARPG1.Engine
             {
                 // Clips are loaded again for each animator, but all results go into the one
                 // clipOverrides list.
-                for (var j = 0; j < controller.animators.Length; j++)
+                for (var j = 0; j < controller.animators.Count; j++)
                 {
                     var animator = controller.animators[j];
 
@@ -244,6 +244,7 @@ namespace Zenvodor.XQuestARPG1.Engine
                 string folder = "Default";
 
                 AnimationClipOverrides clipOverrides = SetupAnimationClips(overrideController, "Hero", equip, folder, true);
+                overrideController.ApplyOverrides(clipOverrides);
             }
         }
 

@@ -95,6 +95,11 @@ namespace Zenvodor.XQuestARPG1.Engine
             return LoadPrefab("Allies/" + ally.AllyType);
         }
 
+        public static GameObject GetEnemyPrefab(Enemy enemy)
+        {
+            return LoadPrefab("Enemies/" + enemy.EnemyType);
+        }
+
         public static GameObject GetWeaponPrefab(GameCardEquipment equip)
         {
             return LoadPrefab("Weapons/" + equip.PrefabName);

@@ -5,7 +5,6 @@ using UnityEngine;
 using Zenvodor.XQuestARPG1.Common;
 using Zenvodor.XQuestARPG1.Domain.Quests;
 using Zenvodor.XQuestARPG1.Engine.UI;
-using Zenvodor.XQuestARPG1.Domain.Items;
 using Zenvodor.XQuestARPG1.Engine.Language;
 
 namespace Zenvodor.XQuestARPG1.Engine

@@ -6,7 +6,6 @@ using UnityEngine.UI;
 using Zenvodor.XQuestARPG1.Items.Base;
 using Zenvodor.XQuestARPG1.Engine;
 using Zenvodor.XQuestARPG1.Domain;
-using Zenvodor.XQuestARPG1.Domain.Actors;
 using Zenvodor.XQuestARPG1.Domain.Quests;
 using Zenvodor.XQuestARPG1.Utilities;
 using Zenvodor.XQuestARPG1.Engine.Language;

@@ -4,8 +4,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using Zenvodor.XQuestARPG1.Items.Base;
 using Zenvodor.XQuestARPG1.Engine;
-using Zenvodor.XQuestARPG1.Scripts.Inventory;
-using Zenvodor.XQuestARPG1.Items.GUI;
 using Zenvodor.XQuestARPG1.Domain;
 using Zenvodor.XQuestARPG1.Domain.Quests;
 using Zenvodor.XQuestARPG1.Utilities;

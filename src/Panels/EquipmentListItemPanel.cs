@@ -96,6 +96,9 @@ namespace Zenvodor.XQuestARPG1.Panels {
                 if (listType == EquipmentListPanel.ItemsListTypes.MarketSell || listType == EquipmentListPanel.ItemsListTypes.MarketBuyBack) {
                     SetText(txtGoldCost, equip.SellCost.ToString("#,##0"));
                 }
+                else if (listType == EquipmentListPanel.ItemsListTypes.MarketRepair) {
+                    SetText(txtGoldCost, equip.RepairCost.ToString("#,##0"));
+                }
                 else if (equip.IsUnidentified) {
                     SetActive(txtGoldCost, false);
                     SetActive(imgGoldIcon, false);

@@ -1,17 +1,11 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Zenvodor.XQuestARPG1.Items.Base;
-using Zenvodor.XQuestARPG1.GUI;
-using Zenvodor.XQuestARPG1.Mercenaries.GUI;
-using Zenvodor.XQuestARPG1.Items.GUI;
 using Zenvodor.XQuestARPG1.Engine;
 using Zenvodor.XQuestARPG1.Domain;
-using Zenvodor.XQuestARPG1.Domain.Actors;
 using Zenvodor.XQuestARPG1.Utilities;
 using Zenvodor.XQuestARPG1.Engine.Language;
 using Zenvodor.XQuestARPG1.Items;
-using Zenvodor.XQuestARPG1.Systems;
-using Zenvodor.XQuestARPG1.Stats;
 
 namespace Zenvodor.XQuestARPG1.Panels
 {

@@ -4,27 +4,14 @@ using UnityEngine;
 using UnityEngine.UI;
 using Zenvodor.XQuestARPG1.Game;
 using Zenvodor.XQuestARPG1.Game.Scenes;
-using Zenvodor.XQuestARPG1.Game.Fights;
 using Zenvodor.XQuestARPG1.Items.Base;
-using Zenvodor.XQuestARPG1.GUI;
-using Zenvodor.XQuestARPG1.Mercenaries.GUI;
-using Zenvodor.XQuestARPG1.Items.GUI;
 using Zenvodor.XQuestARPG1.Engine;
 using Zenvodor.XQuestARPG1.Domain;
-using Zenvodor.XQuestARPG1.Domain.Actors;
-using Zenvodor.XQuestARPG1.Scripts.Inventory;
 using Zenvodor.XQuestARPG1.Utilities;
 using Zenvodor.XQuestARPG1.Engine.Language;
 using ControlFreak2;
 using UnityEngine.EventSystems;
-using Zenvodor.XQuestARPG1.Data;
-using Zenvodor.XQuestARPG1.Game.Quests;
-using Zenvodor.XQuestARPG1.Systems.Trackers;
-using CardGame.Utilities;
 using Zenvodor.XQuestARPG1.Items;
-using Zenvodor.XQuestARPG1.Systems;
-using Zenvodor.XQuestARPG1.Stats;
-using Zenvodor.XQuestARPG1.Scripts.GUI;
 
 namespace Zenvodor.XQuestARPG1.Panels
 {

@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using Zenvodor.XQuestARPG1.Game;
 using Zenvodor.XQuestARPG1.Items.Base;
-using Zenvodor.XQuestARPG1.GUI;
 using Zenvodor.XQuestARPG1.Utilities;
 
 namespace Zenvodor.XQuestARPG1.Panels

@@ -8,16 +8,8 @@ using Zenvodor.XQuestARPG1.Game;
 using Zenvodor.XQuestARPG1.Game.Scenes;
 using Zenvodor.XQuestARPG1.Items.Base;
 using Zenvodor.XQuestARPG1.Utilities;
-using Zenvodor.XQuestARPG1.GUI;
-using Zenvodor.XQuestARPG1.Mercenaries.GUI;
-using Zenvodor.XQuestARPG1.Items.GUI;
 using Zenvodor.XQuestARPG1.Engine;
 using Zenvodor.XQuestARPG1.Domain;
-using Zenvodor.XQuestARPG1.Domain.Actors;
-using Zenvodor.XQuestARPG1.Scripts.Inventory;
-using Zenvodor.XQuestARPG1.Resources.Scripts;
-using Zenvodor.XQuestARPG1.Systems;
-using Zenvodor.XQuestARPG1.Stats;
 using Zenvodor.XQuestARPG1.Engine.Language;
 namespace Zenvodor.XQuestARPG1.Panels
 {

@@ -106,7 +106,7 @@ namespace Zenvodor.XQuestARPG1.Panels
       btnInventory.gameObject.SetActive(enabled);
       btnPotionHP.gameObject.SetActive(enabled);
       btnPotionMP.gameObject.SetActive(enabled);
-      btnRoll.gameObject.SetActive(enabled);
+      btnRoll.gameObject.SetActive(enabled && !XQContext.IsTutorial);
       if (SpellButtons != null)
         if (!enabled) 
         {

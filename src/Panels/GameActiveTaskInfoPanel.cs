@@ -78,6 +78,7 @@ namespace Zenvodor.XQuestARPG1.Panels
             if (task.ValueItemType != XQConsts.ItemCardTypes.None)
             {
               GameCardItem item = new GameCardItem(task.ValueItemType);
+              counterImgTask.gameObject.SetActive(true);
               counterImgTask.sprite = LevelPrefabs.GetItemIcon(item);
               if (counterImgTask.sprite == null)
               {
@@ -119,7 +120,9 @@ namespace Zenvodor.XQuestARPG1.Panels
       txtTitle.gameObject.SetActive(true);
       FadeIn(txtTitle);
       var newPos = txtTitle.transform.localPosition;
-      // Starts 50 units below and tweens to local Y 50, so it looks like the title rises in.
+      // Starts 50 units below and tweens to local Y 50, so it looks like the title rises in; X
+      // comes back from where the previous title slid out.
+      newPos.x = 0;
       newPos.y = newPos.y - 50;
       txtTitle.transform.localPosition = newPos;
       LeanTween.moveLocalY(txtTitle.gameObject, 50, 0.7f).setEaseOutBack();

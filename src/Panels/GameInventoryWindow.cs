@@ -3,7 +3,6 @@ namespace Zenvodor.XQuestARPG1.Panels
     using Zenvodor.XQuestARPG1.Common;
     using Zenvodor.XQuestARPG1.Controls;
     using Zenvodor.XQuestARPG1.Domain.Cards;
-    using Zenvodor.XQuestARPG1.Engine.Generators;
     using Zenvodor.XQuestARPG1.Game.Scenes;
     using Zenvodor.XQuestARPG1.Utilities;
     using System;

@@ -1,13 +1,8 @@
 using Zenvodor.XQuestARPG1.Common;
 using Zenvodor.XQuestARPG1.Domain;
-using Zenvodor.XQuestARPG1.Domain.Base;
-using Zenvodor.XQuestARPG1.Domain.Players;
-using Zenvodor.XQuestARPG1.Domain.Monsters;
 using Zenvodor.XQuestARPG1.Items;
 using Zenvodor.XQuestARPG1.Items.Base;
-using Zenvodor.XQuestARPG1.UserInterface;
 using Zenvodor.XQuestARPG1.Engine;
-using Zenvodor.XQuestARPG1.Engine.Level;
 using Zenvodor.XQuestARPG1.Game.Controllers;
 using Zenvodor.XQuestARPG1.Domain.Cards;
 using Zenvodor.XQuestARPG1.Utilities;

@@ -6,18 +6,12 @@ using UnityEngine.UI;
 using Zenvodor.XQuestARPG1.Engine;
 using Zenvodor.XQuestARPG1.Engine.Language;
 using Zenvodor.XQuestARPG1.Utilities;
-using Zenvodor.XQuestARPG1.UserInterface;
 using Zenvodor.XQuestARPG1.Common;
 using Zenvodor.XQuestARPG1.Common.Statistics;
 using Zenvodor.XQuestARPG1.Items.Base;
 using Zenvodor.XQuestARPG1.Items;
 using Zenvodor.XQuestARPG1.Game.Scenes;
-using Zenvodor.XQuestARPG1.Engine.Level;
 using Zenvodor.XQuestARPG1.Domain.Cards;
-using Zenvodor.XQuestARPG1.Domain.Achievements;
-using Zenvodor.XQuestARPG1.Domain.Players;
-using Zenvodor.XQuestARPG1.Game.Controllers.LevelObjects;
-using Zenvodor.XQuestARPG1.Items.LevelObjects;
 using Zenvodor.XQuestARPG1.Controls;
 
 namespace Zenvodor.XQuestARPG1.Panels
@@ -62,6 +56,16 @@ namespace Zenvodor.XQuestARPG1.Panels
                 this.Result = result;
                 isWindowVisible = true;
                 LoadRewards();
+
+                // Each quest offers its own video bonus; the label goes back to the prefab's text.
+                isRewardAssigned = false;
+                SetActive(btnRewardVideo, true);
+                ResText videoLabel = txtRewardVideo != null ? txtRewardVideo.GetComponent<ResText>() : null;
+                SetText(txtRewardVideo, string.Empty);
+                if (videoLabel != null)
+                {
+                    videoLabel.LoadLanguageResource();
+                }
 
                 this.gameObject.SetActive(true);
                 Win.Show();

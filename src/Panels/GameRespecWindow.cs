@@ -1,14 +1,8 @@
 using Zenvodor.XQuestARPG1.Common;
 using Zenvodor.XQuestARPG1.Domain;
-using Zenvodor.XQuestARPG1.Domain.Base;
-using Zenvodor.XQuestARPG1.Domain.Players;
-using Zenvodor.XQuestARPG1.Domain.Skills;
 using Zenvodor.XQuestARPG1.Items;
 using Zenvodor.XQuestARPG1.Items.Base;
-using Zenvodor.XQuestARPG1.UserInterface;
 using Zenvodor.XQuestARPG1.Engine;
-using Zenvodor.XQuestARPG1.Items.LevelObjects;
-using Zenvodor.XQuestARPG1.Engine.Level;
 using Zenvodor.XQuestARPG1.Game.Scenes;
 using Zenvodor.XQuestARPG1.Utilities;
 using Zenvodor.XQuestARPG1.Controls;

@@ -4,16 +4,12 @@ using System.Collections.Generic;
 using UnityEngine;
 using Zenvodor.XQuestARPG1.Common;
 using Zenvodor.XQuestARPG1.Domain;
-using Zenvodor.XQuestARPG1.Domain.Base;
-using Zenvodor.XQuestARPG1.Domain.Players;
 using Zenvodor.XQuestARPG1.Items;
-using Zenvodor.XQuestARPG1.UserInterface;
 using Zenvodor.XQuestARPG1.Items.Base;
 using Zenvodor.XQuestARPG1.Utilities;
 using Zenvodor.XQuestARPG1.Engine;
 using Zenvodor.XQuestARPG1.Engine.Language;
 using UnityEngine.UI;
-using Zenvodor.XQuestARPG1.Engine.Level;
 using Zenvodor.XQuestARPG1.Game.Controllers;
 
 namespace Zenvodor.XQuestARPG1.Panels

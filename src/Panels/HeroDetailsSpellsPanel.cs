@@ -8,7 +8,6 @@ using Zenvodor.XQuestARPG1.Domain.Chars;
 using Zenvodor.XQuestARPG1.Engine;
 using Zenvodor.XQuestARPG1.Engine.Language;
 using Zenvodor.XQuestARPG1.Items.Base;
-using Zenvodor.XQuestARPG1.Ioc;
 using Zenvodor.XQuestARPG1.Utilities;
 using UnityEngine;
 using UnityEngine.UI;

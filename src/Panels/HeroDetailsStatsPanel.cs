@@ -3,17 +3,10 @@ using Zenvodor.XQuestARPG1.Controls;
 using Zenvodor.XQuestARPG1.Domain.Chars;
 using Zenvodor.XQuestARPG1.Engine;
 using Zenvodor.XQuestARPG1.Engine.Language;
-using Zenvodor.XQuestARPG1.Ioc;
-using Zenvodor.XQuestARPG1.Library.Constants;
-using Zenvodor.XQuestARPG1.Library.Protocol;
-using Zenvodor.XQuestARPG1.Library.Security;
-using Zenvodor.XQuestARPG1.Steps.Lobby;
 using Zenvodor.XQuestARPG1.Utilities;
 using UnityEngine;
 using UnityEngine.UI;
 using Zenvodor.XQuestARPG1.Items.Base;
-using Zenvodor.XQuestARPG1.Domain.Contexts;
-using Zenvodor.XQuestARPG1.Items.Base.Locations;
 
 
 namespace Zenvodor.XQuestARPG1.Panels {

@@ -4,7 +4,6 @@ using Zenvodor.XQuestARPG1.Engine.Language;
 using Zenvodor.XQuestARPG1.Items.Base;
 using Zenvodor.XQuestARPG1.Utilities;
 using UnityEngine;
-using UnityEngine.Advertisements;
 using UnityEngine.Purchasing;
 using UnityEngine.UI;
 

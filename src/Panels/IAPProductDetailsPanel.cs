@@ -3,7 +3,6 @@ using Zenvodor.XQuestARPG1.Items.Base;
 using Zenvodor.XQuestARPG1.Engine;
 using Zenvodor.XQuestARPG1.Utilities;
 using UnityEngine.Purchasing;
-using UnityEngine.Advertisements;
 using UnityEngine;
 using Zenvodor.XQuestARPG1.Engine.Language;
 using UnityEngine.UI;

@@ -5,7 +5,6 @@ using Zenvodor.XQuestARPG1.Common;
 using UnityEngine;
 using UnityEngine.UI;
 using Zenvodor.XQuestARPG1.Controls;
-using Zenvodor.XQuestARPG1.Library.Constants;
 using Zenvodor.XQuestARPG1.Utilities;
 using Zenvodor.XQuestARPG1.Engine;
 using UnityEngine.Purchasing;

@@ -4,7 +4,6 @@ using Zenvodor.XQuestARPG1.Domain.Cards;
 using Zenvodor.XQuestARPG1.Engine;
 using Zenvodor.XQuestARPG1.Engine.Language;
 using Zenvodor.XQuestARPG1.Items.Base;
-using Zenvodor.XQuestARPG1.Steps.Lobby;
 using Zenvodor.XQuestARPG1.Utilities;
 using UnityEngine;
 using UnityEngine.UI;

@@ -53,11 +53,11 @@ namespace Zenvodor.XQuestARPG1.Panels
                         LogHelper.LogDebug("WARNING! You did not put the task dialogue line, used as description for mercenary quest.");
                     }
 
-                    // The reward array holds gold at index 0 and XP at index 1. It is computed for
+                    // The reward array holds XP at index 0 and gold at index 1. It is computed for
                     // the current hero.
                     long[] rewardQuest = QuestsHelper.GetMercenaryQuestReward(XQContext.Hero, this.Item);
-                    SetText(txtRewardGold, rewardQuest[0].ToString("#,##0"));
-                    SetText(txtRewardXp, rewardQuest[1].ToString("#,##0"));
+                    SetText(txtRewardGold, rewardQuest[1].ToString("#,##0"));
+                    SetText(txtRewardXp, rewardQuest[0].ToString("#,##0"));
                 }
                 else
                 {

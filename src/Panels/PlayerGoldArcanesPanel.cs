@@ -1,5 +1,4 @@
 using Zenvodor.XQuestARPG1.Common;
-using Zenvodor.XQuestARPG1.Game.Scenes.SlotScenes;
 using Zenvodor.XQuestARPG1.Items.Base;
 using Zenvodor.XQuestARPG1.Utilities;
 using System;

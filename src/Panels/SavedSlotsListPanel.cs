@@ -2,7 +2,6 @@ using Zenvodor.XQuestARPG1.Domain.Chars;
 using Zenvodor.XQuestARPG1.Domain.Status;
 using Zenvodor.XQuestARPG1.Engine;
 using Zenvodor.XQuestARPG1.Items.Base;
-using Zenvodor.XQuestARPG1.Items.Components;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,12 +1,9 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using Assets.Scripts.Engine.Common;
-using Assets.Scripts.Engine.Engine;
 using Assets.Scripts.Engine.Input;
 using Zenvodor.XQuestARPG1.Common;
 using Zenvodor.XQuestARPG1.Controls;
-using Zenvodor.XQuestARPG1.Effects;
 using Zenvodor.XQuestARPG1.Engine;
 using Zenvodor.XQuestARPG1.Game.Controllers.Player;
 using Zenvodor.XQuestARPG1.Game.Scenes;

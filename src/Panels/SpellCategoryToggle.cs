@@ -1,12 +1,10 @@
 using System;
 using Zenvodor.XQuestARPG1.Common;
-using Zenvodor.XQuestARPG1.Database;
 using Zenvodor.XQuestARPG1.Domain.Cards;
 using Zenvodor.XQuestARPG1.Domain.Chars;
 using Zenvodor.XQuestARPG1.Engine;
 using Zenvodor.XQuestARPG1.Engine.Language;
 using Zenvodor.XQuestARPG1.Items.Base;
-using Zenvodor.XQuestARPG1.Managers;
 using Zenvodor.XQuestARPG1.Utilities;
 using UnityEngine;
 using UnityEngine.UI;

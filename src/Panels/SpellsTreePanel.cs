@@ -2,7 +2,6 @@ using Zenvodor.XQuestARPG1.Common;
 using Zenvodor.XQuestARPG1.Domain.Cards;
 using Zenvodor.XQuestARPG1.Engine;
 using Zenvodor.XQuestARPG1.Items.Base;
-using Zenvodor.XQuestARPG1.Items.Components;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -2,7 +2,6 @@ using Zenvodor.XQuestARPG1.Controls;
 using Zenvodor.XQuestARPG1.Domain.Cards;
 using Zenvodor.XQuestARPG1.Domain.Quests;
 using Zenvodor.XQuestARPG1.Engine;
-using Zenvodor.XQuestARPG1.Engine.Quests;
 using Zenvodor.XQuestARPG1.Items.Base;
 using Zenvodor.XQuestARPG1.Utilities;
 using System;

@@ -1,8 +1,6 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using Assets.Scripts.Engine.Common;
-using Assets.Scripts.Engine.Engine;
 using Assets.Scripts.Engine.Input;
 using Zenvodor.XQuestARPG1.Controls;
 using Zenvodor.XQuestARPG1.Game.Controllers.Player;

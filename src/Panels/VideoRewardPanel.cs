@@ -1,11 +1,7 @@
 using UnityEngine;
 using Zenvodor.XQuestARPG1.Common;
 using Zenvodor.XQuestARPG1.Domain;
-using Zenvodor.XQuestARPG1.Domain.Base;
-using Zenvodor.XQuestARPG1.Domain.Players;
-using Zenvodor.XQuestARPG1.Domain.Skills;
 using Zenvodor.XQuestARPG1.Items;
-using Zenvodor.XQuestARPG1.UserInterface;
 using Zenvodor.XQuestARPG1.Items.Base;
 using Zenvodor.XQuestARPG1.Engine;
 using Zenvodor.XQuestARPG1.Utilities;

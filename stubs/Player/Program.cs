@@ -15,6 +15,8 @@ static class Program
 
     static int Main(string[] args)
     {
+        // The scene classes live in the game's assembly, which nothing has loaded yet.
+        Assembly.Load("XQuestARPG1");
         SceneManager.LoadScene(args.Length > 0 ? args[0] : FirstScene);
         FrameLoop.Run(2);
         string line;
@@ -29,7 +31,7 @@ static class Program
                 case "frames": FrameLoop.Run(words.Length > 1 ? int.Parse(words[1]) : 1); break;
                 case "scene": Console.WriteLine(SceneManager.GetActiveScene().name); break;
                 case "texts":
-                    foreach (Text t in Object.FindObjectsOfType<Text>())
+                    foreach (Text t in UnityEngine.Object.FindObjectsOfType<Text>())
                         Console.WriteLine(PathOf(t.transform) + ": " + t.text);
                     break;
                 case "press":
@@ -51,7 +53,7 @@ static class Program
     {
         int slash = target.LastIndexOf('/');
         string path = slash < 0 ? null : target.Substring(0, slash), name = target.Substring(slash + 1);
-        foreach (MonoBehaviour mb in Object.FindObjectsOfType<MonoBehaviour>())
+        foreach (MonoBehaviour mb in UnityEngine.Object.FindObjectsOfType<MonoBehaviour>())
         {
             if (path != null && !PathOf(mb.transform).EndsWith(path)) continue;
             MethodInfo method = mb.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance)

@@ -2,7 +2,6 @@ using UnityEngine;
 using Zenvodor.XQuestARPG1.AI;
 using Zenvodor.XQuestARPG1.Common;
 using Zenvodor.XQuestARPG1.Domain.Chars;
-using Zenvodor.XQuestARPG1.Settings;
 using Zenvodor.XQuestARPG1.Utilities;
 using Zenvodor.XQuestARPG1.Controllers.Enemies;
 

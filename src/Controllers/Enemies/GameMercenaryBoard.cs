@@ -5,8 +5,6 @@ using DMM;
 
 using Zenvodor.XQuestARPG1.Game.Controllers.Player;
 using Zenvodor.XQuestARPG1.Common;
-using Zenvodor.XQuestARPG1.Data;
-using Zenvodor.XQuestARPG1.Controllers.UI;
 using Zenvodor.XQuestARPG1.Engine.Language;
 
 namespace Zenvodor.XQuestARPG1.Controllers.Enemies

@@ -3,7 +3,6 @@ using System.Collections;
 
 using Zenvodor.XQuestARPG1.Game.Controllers.Player;
 using Zenvodor.XQuestARPG1.Common;
-using Zenvodor.XQuestARPG1.Controllers.Layouts;
 using Zenvodor.XQuestARPG1.Game.Scenes;
 using Zenvodor.XQuestARPG1.Utilities;
 

@@ -9,8 +9,6 @@ using Zenvodor.XQuestARPG1.Domain.Chars;
 using UnityEngine;
 using Zenvodor.XQuestARPG1.Engine;
 using System.Xml.Serialization;
-using Zenvodor.XQuestARPG1.Common.Localization;
-using Zenvodor.XQuestARPG1.Engine.Ads;
 using Zenvodor.XQuestARPG1.Engine.Language;
 
 namespace Zenvodor.XQuestARPG1.Domain.Cards {
@@ -179,11 +177,9 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards {
 
         public void InitAffixes(int affixesSlots, int affixesToAssign) {
             Suffixes = new List<EquipmentAffix>();
-            SuffixesSlots = affixesSlots;
             
             // Accessories always get at least one slot and one affix, and never more slots than
-            // Effects.MaxAffixes allows. SuffixesSlots has already stored the requested count,
-            // before these clamps change it.
+            // Effects.MaxAffixes allows. SuffixesSlots stores the count after these clamps.
             if (this.EquipmentCategory == XQConsts.EquipCategories.Accessories) {
                 if (affixesSlots <= 0) {
                     affixesSlots = 1;
@@ -197,6 +193,7 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards {
                     affixesSlots = Effects.MaxAffixes;
                 }
             }
+            SuffixesSlots = affixesSlots;
 
             // The number of affixes to assign never exceeds the slots. When it is zero or below,
             // no affixes are created and Suffixes stays empty.

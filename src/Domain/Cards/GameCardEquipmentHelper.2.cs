@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Zenvodor.XQuestARPG1.Common.XQConsts;
+using static Zenvodor.XQuestARPG1.Common.XQConsts;
 
 namespace Zenvodor.XQuestARPG1.Domain.Cards
 {

@@ -36,8 +36,23 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
         // Weapon kinds a passive bonus applies to; null: any weapon.
         [JsonIgnore, XmlIgnore]
         public List<XQConsts.EquipSubCategories> FilterWeaponCategories;
-
+        // What a Summon / SummonAllyTimed effect brings: an enemy caster summons enemies, the
+        // hero's side summons allies.
+        [JsonIgnore, XmlIgnore]
+        public XQConsts.EnemiesTypes SummonEnemyType;
+        [JsonIgnore, XmlIgnore]
+        public XQConsts.AllyTypes SummonAllyType;
         public GameCardSpellEffect()
+        {
+        }
+
+        /// <summary>
+        /// An effect put straight on a character, such as the stun of a weapon affix: it lasts
+        /// the given seconds (0: instant).
+        /// </summary>
+        public GameCardSpellEffect(GameCardSpell.EffectTypes effectType, float value, float duration)
+            : this(effectType, value, XQConsts.SpellCardTarget.Enemy,
+                  (duration > 0f ? GameCardSpell.SpellLengths.OverTime : GameCardSpell.SpellLengths.Instant), duration)
         {
         }
 

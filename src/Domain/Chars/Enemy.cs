@@ -1,7 +1,9 @@
 using Newtonsoft.Json;
 using System.Collections.Generic;
+using System.Linq;
 using System.Xml.Serialization;
 using Zenvodor.XQuestARPG1.Common;
+using Zenvodor.XQuestARPG1.Domain.Cards;
 using Zenvodor.XQuestARPG1.Engine.Stats;
 
 namespace Zenvodor.XQuestARPG1.Domain.Chars
@@ -82,6 +84,14 @@ namespace Zenvodor.XQuestARPG1.Domain.Chars
         protected override string GetCharacterName()
         {
             return EnemyStatsHelper.GetEnemyName(EnemyType, EnemyVariant);
+        }
+
+        /// <summary>
+        /// Enemies and allies cast every active spell they have; buttons are the hero's.
+        /// </summary>
+        public override List<GameCardSpell> GetSpellsCastableInGame()
+        {
+            return Spells.Where(x => !x.IsPassive).ToList();
         }
 
         protected virtual void InitStats()

@@ -933,7 +933,7 @@ namespace Zenvodor.XQuestARPG1.Domain.Chars
 
             // Only players get Int and gear scaling of mana regen. Allies keep their flat 0.60.
             // Each Int point adds 3%.
-            if (this.CharType == XQConsts.CharTypes.Player)
+            if (this.CharType == XQConsts.CharTypes.Hero)
             {
                 StdStats currStats = GetCurrentStats();
                 regenPoints = regenPoints + (regenPoints * (currStats.Int * 0.03f));
@@ -1161,7 +1161,7 @@ namespace Zenvodor.XQuestARPG1.Domain.Chars
             }
 
             // Apply attack speed factor based on dexterity
-            if (this.CharType == XQConsts.CharTypes.Player)
+            if (this.CharType == XQConsts.CharTypes.Hero)
             {
                 // Every point of dexterity increases attack speed, with diminishing returns
                 StdStats currStats = GetCurrentStats();
@@ -1223,6 +1223,7 @@ namespace Zenvodor.XQuestARPG1.Domain.Chars
             {
                 if (Spells[spellIdx].SpellType == spell.SpellType)
                 {
+                    spell.ButtonBinding = Spells[spellIdx].ButtonBinding;
                     Spells[spellIdx] = spell;
                     return;
                 }

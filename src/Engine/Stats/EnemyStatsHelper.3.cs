@@ -11,7 +11,7 @@ namespace Zenvodor.XQuestARPG1.Engine.Stats {
     /// its type and variant, then equips a generated weapon and armour. It keeps no state of its
     /// own, so each call depends only on the enemy passed in.
     /// </summary>
-    public class EnemyStatsHelper {
+    public partial class EnemyStatsHelper {
 
         /// <summary>
         /// Expects EnemyType, EnemyVariant and CharLevel to be set before the call. Every value is

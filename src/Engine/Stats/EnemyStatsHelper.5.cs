@@ -5,7 +5,7 @@ namespace Zenvodor.XQuestARPG1.Engine.Stats
 	/// <summary>
 	/// A monster stats helper.
 	/// </summary>
-	public class EnemyStatsHelper 
+	public partial class EnemyStatsHelper 
 	{
 		/// <summary>
 		/// Builds the display name for an enemy type and variant. Only the types that set

@@ -153,9 +153,9 @@ namespace Zenvodor.XQuestARPG1.Engine.Stats
         {
             // Drawn before the switch, so every call takes one value from XQGameContext.Rnd, even
             // for types whose result is fixed. With an exclusive upper bound, as
-            // System.Random.Next has, rnd covers 0 to 100, which is 101 values. A "rnd < 25" band
-            // is then 25 of 101 draws, about 24.8%, not a round 25%.
-            int rnd = XQGameContext.Rnd.Next(101);
+            // System.Random.Next has, rnd covers 0 to 99, which is 100 values. A "rnd < 25" band
+            // is then 25 of 100 draws, a round 25%.
+            int rnd = XQGameContext.Rnd.Next(100);
             // Every variant this method can return for a type also appears in GetEnemyVariants for
             // that type. Both switches list the same enemy types and have to be changed together
             // when a type or variant is added.
@@ -165,8 +165,8 @@ namespace Zenvodor.XQuestARPG1.Engine.Stats
                     return XQConsts.EnemiesVariants.warrior;
                 case XQConsts.EnemiesTypes.goblin:
                     // The bands are cumulative: the else-if only sees rnd 25 and above, so wizard
-                    // covers 25 to 44. Goblin odds are archer 25, wizard 20 and warrior 56 out of
-                    // 101. The thresholds must stay ascending; a second threshold at or below the
+                    // covers 25 to 44. Goblin odds are archer 25, wizard 20 and warrior 55 out of
+                    // 100. The thresholds must stay ascending; a second threshold at or below the
                     // first would never be reached.
                     if (rnd < 25) return XQConsts.EnemiesVariants.archer;
                     else if (rnd < 45) return XQConsts.EnemiesVariants.wizard;
@@ -174,8 +174,8 @@ namespace Zenvodor.XQuestARPG1.Engine.Stats
                 case XQConsts.EnemiesTypes.troll_giant:
                     return XQConsts.EnemiesVariants.warrior;
                 case XQConsts.EnemiesTypes.zombie:
-                    // Zombie bands: strong for 0 to 34 (35 of 101), fat for 35 to 54 (20 of 101),
-                    // regular for 55 to 100 (46 of 101).
+                    // Zombie bands: strong for 0 to 34 (35 of 100), fat for 35 to 54 (20 of 100),
+                    // regular for 55 to 99 (45 of 100).
                     if (rnd < 35) return XQConsts.EnemiesVariants.strong;
                     else if (rnd < 55) return XQConsts.EnemiesVariants.fat;
                     return XQConsts.EnemiesVariants.regular;
@@ -190,7 +190,7 @@ namespace Zenvodor.XQuestARPG1.Engine.Stats
                 case XQConsts.EnemiesTypes.spider4_alien:
                     return XQConsts.EnemiesVariants.warrior;
                 case XQConsts.EnemiesTypes.orc:
-                    // Same bands as goblin: archer 25, wizard 20 and warrior 56 out of 101.
+                    // Same bands as goblin: archer 25, wizard 20 and warrior 55 out of 100.
                     if (rnd < 25) return XQConsts.EnemiesVariants.archer;
                     else if (rnd < 45) return XQConsts.EnemiesVariants.wizard;
                     return XQConsts.EnemiesVariants.warrior;
@@ -203,20 +203,20 @@ namespace Zenvodor.XQuestARPG1.Engine.Stats
                 case XQConsts.EnemiesTypes.demon_dark:
                     return XQConsts.EnemiesVariants.warrior;
                 case XQConsts.EnemiesTypes.skeleton:
-                    // Same bands as goblin and orc: archer 25, wizard 20 and warrior 56 out of
-                    // 101.
+                    // Same bands as goblin and orc: archer 25, wizard 20 and warrior 55 out of
+                    // 100.
                     if (rnd < 25) return XQConsts.EnemiesVariants.archer;
                     else if (rnd < 45) return XQConsts.EnemiesVariants.wizard;
                     return XQConsts.EnemiesVariants.warrior;
                 case XQConsts.EnemiesTypes.wraith:
-                    // Wraith gets wizard for 0 to 24 (25 of 101) and warrior for the other 76.
+                    // Wraith gets wizard for 0 to 24 (25 of 100) and warrior for the other 75.
                     if (rnd < 25) return XQConsts.EnemiesVariants.wizard;
                     return XQConsts.EnemiesVariants.warrior;
                 case XQConsts.EnemiesTypes.ghoul:
                     return XQConsts.EnemiesVariants.warrior;
                 case XQConsts.EnemiesTypes.ratkin:
-                    // Ratkin has a wider archer band than goblin: archer for 0 to 29 (30 of 101),
-                    // wizard for 30 to 49 (20 of 101), warrior for 50 to 100 (51 of 101).
+                    // Ratkin has a wider archer band than goblin: archer for 0 to 29 (30 of 100),
+                    // wizard for 30 to 49 (20 of 100), warrior for 50 to 99 (50 of 100).
                     if (rnd < 30) return XQConsts.EnemiesVariants.archer;
                     else if (rnd < 50) return XQConsts.EnemiesVariants.wizard;
                     return XQConsts.EnemiesVariants.warrior;
@@ -225,13 +225,13 @@ namespace Zenvodor.XQuestARPG1.Engine.Stats
                 case XQConsts.EnemiesTypes.poison_trap:
                     return XQConsts.EnemiesVariants.warrior;
                 case XQConsts.EnemiesTypes.poison_claw:
-                    // Wizard for 0 to 19, which is 20 of 101 draws; warrior for the other 81.
+                    // Wizard for 0 to 19, which is 20 of 100 draws; warrior for the other 80.
                     if (rnd < 20) return XQConsts.EnemiesVariants.wizard;
                     return XQConsts.EnemiesVariants.warrior;
                 case XQConsts.EnemiesTypes.pangolin:
                     return XQConsts.EnemiesVariants.warrior;
                 case XQConsts.EnemiesTypes.insect:
-                    // Same split as poison_claw: wizard 20 of 101, warrior 81.
+                    // Same split as poison_claw: wizard 20 of 100, warrior 80.
                     if (rnd < 20) return XQConsts.EnemiesVariants.wizard;
                     return XQConsts.EnemiesVariants.warrior;
                 case XQConsts.EnemiesTypes.parazite_slider:
@@ -249,7 +249,7 @@ namespace Zenvodor.XQuestARPG1.Engine.Stats
                 case XQConsts.EnemiesTypes.parazite_juggernaut:
                     return XQConsts.EnemiesVariants.warrior;
                 case XQConsts.EnemiesTypes.demon_dog:
-                    // Wizard for 0 to 29, which is 30 of 101 draws; warrior for the other 71.
+                    // Wizard for 0 to 29, which is 30 of 100 draws; warrior for the other 70.
                     if (rnd < 30) return XQConsts.EnemiesVariants.wizard;
                     return XQConsts.EnemiesVariants.warrior;
                 case XQConsts.EnemiesTypes.rain_soldier:
@@ -263,12 +263,12 @@ namespace Zenvodor.XQuestARPG1.Engine.Stats
                 case XQConsts.EnemiesTypes.white_ghost:
                     return XQConsts.EnemiesVariants.warrior;
                 case XQConsts.EnemiesTypes.troll:
-                    // Same split as demon_dog: wizard 30 of 101, warrior 71.
+                    // Same split as demon_dog: wizard 30 of 100, warrior 70.
                     if (rnd < 30) return XQConsts.EnemiesVariants.wizard;
                     return XQConsts.EnemiesVariants.warrior;
                 case XQConsts.EnemiesTypes.lizard:
                     // Lizard is the only type here with archer but no wizard. Archer covers 0 to
-                    // 34 (35 of 101), warrior the other 66.
+                    // 34 (35 of 100), warrior the other 65.
                     if (rnd < 35) return XQConsts.EnemiesVariants.archer;
                     return XQConsts.EnemiesVariants.warrior;
                 case XQConsts.EnemiesTypes.lizard_leader:
@@ -278,7 +278,7 @@ namespace Zenvodor.XQuestARPG1.Engine.Stats
                 case XQConsts.EnemiesTypes.cyclop_leader:
                     return XQConsts.EnemiesVariants.warrior;
                 case XQConsts.EnemiesTypes.beasts:
-                    // Wizard for 0 to 24 (25 of 101), warrior for the other 76.
+                    // Wizard for 0 to 24 (25 of 100), warrior for the other 75.
                     if (rnd < 25) return XQConsts.EnemiesVariants.wizard;
                     return XQConsts.EnemiesVariants.warrior;
                 case XQConsts.EnemiesTypes.pighead:
@@ -316,8 +316,8 @@ namespace Zenvodor.XQuestARPG1.Engine.Stats
                 case XQConsts.EnemiesTypes.boss_demongod:
                     return XQConsts.EnemiesVariants.warrior;
                 case XQConsts.EnemiesTypes.boss_twinsdemon:
-                    // Wizard covers 0 to 49, which is 50 of 101 draws. Warrior gets 51 of 101, so
-                    // the split is just over half warrior rather than even.
+                    // Wizard covers 0 to 49, which is 50 of 100 draws. Warrior gets the other 50, so
+                    // the split is even.
                     if (rnd < 50) return XQConsts.EnemiesVariants.wizard;
                     return XQConsts.EnemiesVariants.warrior;
 

@@ -1,7 +1,6 @@
 using Zenvodor.XQuestARPG1.Common;
 using Zenvodor.XQuestARPG1.Domain.Chars;
 using Zenvodor.XQuestARPG1.Domain.Character;
-using Zenvodor.XQuestARPG1.Engine.GameCore;
 
 namespace Zenvodor.XQuestARPG1.Engine.Stats
 {

@@ -4,8 +4,7 @@ using Zenvodor.XQuestARPG1.Common;
 using Zenvodor.XQuestARPG1.Domain.Chars;
 using Zenvodor.XQuestARPG1.Domain.Character;
 using Zenvodor.XQuestARPG1.Domain.Quests;
-using Zenvodor.XQuestARPG1.Engine.GameCore;
-using Zenvodor.XQuestARPG1.Common.XQConsts;
+using static Zenvodor.XQuestARPG1.Common.XQConsts;
 
 namespace Zenvodor.XQuestARPG1.Engine.Stats
 {

@@ -880,6 +880,11 @@ namespace Zenvodor.XQuestARPG1.Game.Scenes
                         }
                         elemental += hitEffects.Where(x => IsElementalEffect(x.EffectType)).Sum(x => x.Value);
                     }
+                    if (hitSpell != null)
+                    {
+                        // A ranger arrow spell adds its element to the arrow's hit.
+                        elemental += hitSpell.Effects.Where(x => x.Length == GameCardSpell.SpellLengths.Instant && IsElementalEffect(x.EffectType)).Sum(x => x.Value);
+                    }
                     dmg = (dmg + elemental) * damageFactor;
                     if (XQGameContext.RndPct(a.GetCriticalPct()))
                     {
@@ -894,7 +899,7 @@ namespace Zenvodor.XQuestARPG1.Game.Scenes
                         float stunLength;
                         if (XQGameContext.RndPct(a.GetAttackStunPct(out stunLength)) && stunLength > 0f)
                         {
-                            AddSpellEffect(target, new GameCardSpellEffect(GameCardSpell.EffectTypes.Stun, 0f, stunLength));
+                            AddSpellEffect(target, new GameCardSpellEffect(GameCardSpell.EffectTypes.Stun, 0f, XQConsts.SpellCardTarget.Enemy, GameCardSpell.SpellLengths.OverTime, stunLength));
                         }
                     }
                 }
@@ -1052,7 +1057,7 @@ namespace Zenvodor.XQuestARPG1.Game.Scenes
 
         /// <summary>
         /// Summons stand around the caster, of the caster's side and level, and carry the caster's
-        /// id. A timed ally summon leaves when the effect's time is up.
+        /// id. A timed summon leaves when the effect's time is up.
         /// </summary>
         private void Summon(CharBaseController caster, GameCardSpellEffect effect)
         {
@@ -1065,13 +1070,12 @@ namespace Zenvodor.XQuestARPG1.Game.Scenes
                 go.transform.position = caster.transform.position + offset;
                 go.transform.rotation = caster.transform.rotation;
 
-                if (effect.EffectType == GameCardSpell.EffectTypes.SummonAllyTimed)
+                if (!caster.IsCharEnemy)
                 {
                     Ally ally = new Ally(effect.SummonAllyType, caster.Char.CharLevel);
                     ally.EvokerCharId = caster.Char.CharId;
                     AllyController summoned = AllyController.Generate(go, ally, EnemyStatsHelper.GetAllyController(effect.SummonAllyType));
                     summoned.Activate(heroController);
-                    Destroy(go, effect.Duration);
                 }
                 else
                 {
@@ -1079,6 +1083,10 @@ namespace Zenvodor.XQuestARPG1.Game.Scenes
                     Enemy enemy = new Enemy(effect.SummonEnemyType, variant, XQConsts.EnemiesGrades.regular, caster.Char.CharLevel);
                     enemy.EvokerCharId = caster.Char.CharId;
                     EnemyController.Generate(go, enemy, EnemyStatsHelper.GetEnemyController(effect.SummonEnemyType));
+                }
+                if (effect.EffectType == GameCardSpell.EffectTypes.SummonAllyTimed)
+                {
+                    Destroy(go, effect.Duration);
                 }
             }
         }

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using Zenvodor.XQuestARPG1.Data;
 using Zenvodor.XQuestARPG1.Common;
 using Zenvodor.XQuestARPG1.Utilities;
 using Zenvodor.XQuestARPG1.Engine;

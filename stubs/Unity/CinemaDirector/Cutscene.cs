@@ -1,42 +1,28 @@
-// Stands in for Cinema Director (namespace CinemaDirector): Cutscene, which ends after its duration on the frame loop, and its actor track groups.
-using System;
+// Stands in for Cinema Director (namespace CinemaDirector): Cutscene, which runs for its duration on the frame loop, and its actor track groups.
 using UnityEngine;
 
 namespace CinemaDirector
 {
-    public enum CutsceneState { Inactive, Playing, Paused }
-    public class CutsceneEventArgs : EventArgs { }
-    public delegate void CutsceneHandler(object sender, CutsceneEventArgs e);
-
+    // The timeline (shots, actor tracks, events) is scene data and is missing; only the running time is kept.
     public class Cutscene : MonoBehaviour
     {
         public float Duration = 30f;
-        public float RunningTime { get; private set; }
-        public CutsceneState State { get; private set; }
-        public event CutsceneHandler CutsceneFinished;
+        private float runningTime;
+        private bool playing;
 
-        public void Play()
-        {
-            if (State == CutsceneState.Inactive) RunningTime = 0f;
-            State = CutsceneState.Playing;
-        }
+        public void Play() { playing = true; }
 
-        public void Pause() { if (State == CutsceneState.Playing) State = CutsceneState.Paused; }
-
-        // Stopping a cutscene that still runs finishes it.
         public void Stop()
         {
-            var running = State != CutsceneState.Inactive;
-            State = CutsceneState.Inactive;
-            RunningTime = 0f;
-            if (running) CutsceneFinished?.Invoke(this, new CutsceneEventArgs());
+            playing = false;
+            runningTime = 0f;
         }
 
         private void Update()
         {
-            if (State != CutsceneState.Playing) return;
-            RunningTime += Time.deltaTime;
-            if (RunningTime >= Duration) Stop();
+            if (!playing) return;
+            runningTime += Time.deltaTime;
+            if (runningTime >= Duration) Stop();
         }
     }
 

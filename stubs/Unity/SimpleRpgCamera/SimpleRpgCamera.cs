@@ -8,7 +8,7 @@ public class SimpleRpgCamera : MonoBehaviour
     public float distance = 10f;
     // x = yaw, y = pitch, in degrees.
     public Vector2 originRotation = new Vector2(0f, 40f);
-    public float shakeAmount, shakeTimeLeft;
+    private float shakeAmount, shakeTimeLeft;
 
     public void ShakeSpellLarge() { Shake(0.4f, 0.5f); }
     public void ShakeSpellSmall() { Shake(0.15f, 0.3f); }

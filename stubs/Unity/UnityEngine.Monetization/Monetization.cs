@@ -7,7 +7,6 @@ namespace UnityEngine.Monetization
     public class PlacementContent
     {
         public string placementId { get; }
-        public bool ready => false;
         public PlacementContent(string placementId) { this.placementId = placementId; }
     }
 

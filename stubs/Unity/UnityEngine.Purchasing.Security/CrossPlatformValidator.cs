@@ -3,10 +3,7 @@ using System;
 
 namespace UnityEngine.Purchasing.Security
 {
-    public interface IPurchaseReceipt
-    {
-        string productID { get; }
-    }
+    public interface IPurchaseReceipt { }
 
     public class IAPSecurityException : Exception
     {

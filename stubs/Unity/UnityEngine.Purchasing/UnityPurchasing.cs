@@ -7,10 +7,10 @@ using UnityEngine.Purchasing.Extension;
 
 namespace UnityEngine.Purchasing
 {
-    public enum ProductType { Consumable, NonConsumable, Subscription }
+    public enum ProductType { Consumable, NonConsumable }
     public enum PurchaseProcessingResult { Complete, Pending }
-    public enum InitializationFailureReason { PurchasingUnavailable, NoProductsAvailable, AppNotKnown }
-    public enum PurchaseFailureReason { PurchasingUnavailable, ExistingPurchasePending, ProductUnavailable, SignatureInvalid, UserCancelled, PaymentDeclined, DuplicateTransaction, Unknown }
+    public enum InitializationFailureReason { NoProductsAvailable }
+    public enum PurchaseFailureReason { ProductUnavailable, PaymentDeclined }
 
     public static class GooglePlay { public const string Name = "GooglePlay"; }
     public static class MacAppStore { public const string Name = "MacAppStore"; }
@@ -28,6 +28,7 @@ namespace UnityEngine.Purchasing
     {
         ProductCollection products { get; }
         void InitiatePurchase(string productId);
+        void InitiatePurchase(Product product);
     }
 
     // Store extensions (Apple restore, Google deferred purchases...) do not exist here.
@@ -37,8 +38,7 @@ namespace UnityEngine.Purchasing
     {
         public string id { get; }
         public string storeSpecificId { get; }
-        public ProductType type { get; }
-        public ProductDefinition(string id, string storeSpecificId, ProductType type) { this.id = id; this.storeSpecificId = storeSpecificId; this.type = type; }
+        public ProductDefinition(string id, string storeSpecificId) { this.id = id; this.storeSpecificId = storeSpecificId; }
     }
 
     public class ProductMetadata
@@ -57,10 +57,8 @@ namespace UnityEngine.Purchasing
         public ProductDefinition definition { get; }
         // No store answers here: title and description are the id, the price is unknown (0).
         public ProductMetadata metadata { get; }
-        public bool availableToPurchase { get; }
         public string receipt { get; internal set; }
-        public bool hasReceipt => !string.IsNullOrEmpty(receipt);
-        public Product(ProductDefinition definition) { this.definition = definition; metadata = new ProductMetadata("", definition.id, definition.id, "USD", 0m); availableToPurchase = true; }
+        public Product(ProductDefinition definition) { this.definition = definition; metadata = new ProductMetadata("", definition.id, definition.id, "USD", 0m); }
     }
 
     public class ProductCollection
@@ -68,7 +66,6 @@ namespace UnityEngine.Purchasing
         public Product[] all { get; }
         public ProductCollection(Product[] all) { this.all = all; }
         public Product WithID(string id) => all.FirstOrDefault(p => p.definition.id == id);
-        public Product WithStoreSpecificID(string id) => all.FirstOrDefault(p => p.definition.storeSpecificId == id);
     }
 
     public class PurchaseEventArgs
@@ -97,14 +94,14 @@ namespace UnityEngine.Purchasing
     public class ConfigurationBuilder
     {
         private readonly IPurchasingModule module;
-        public HashSet<ProductDefinition> products { get; } = new HashSet<ProductDefinition>();
+        internal readonly List<ProductDefinition> products = new List<ProductDefinition>();
         private ConfigurationBuilder(IPurchasingModule module) { this.module = module; }
         public static ConfigurationBuilder Instance(IPurchasingModule first, params IPurchasingModule[] rest) => new ConfigurationBuilder(first);
 
         public ConfigurationBuilder AddProduct(string id, ProductType type, IDs storeIDs)
         {
-            products.RemoveWhere(p => p.id == id);
-            products.Add(new ProductDefinition(id, storeIDs == null ? id : storeIDs.For(module.storeName, id), type));
+            products.RemoveAll(p => p.id == id);
+            products.Add(new ProductDefinition(id, storeIDs == null ? id : storeIDs.For(module.storeName, id)));
             return this;
         }
     }
@@ -130,13 +127,14 @@ namespace UnityEngine.Purchasing
             public ProductCollection products { get; }
             public StoreController(IStoreListener listener, Product[] all) { this.listener = listener; products = new ProductCollection(all); }
 
-            public void InitiatePurchase(string productId)
+            public void InitiatePurchase(string productId) { InitiatePurchase(products.WithID(productId)); }
+
+            public void InitiatePurchase(Product product)
             {
-                var product = products.WithID(productId) ?? products.WithStoreSpecificID(productId);
                 if (product == null) { listener.OnPurchaseFailed(null, PurchaseFailureReason.ProductUnavailable); return; }
                 if (!succeedNext.Remove(product.definition.id))
                 {
-                    Debug.Log("IAP: no store, purchase of " + productId + " not paid");
+                    Debug.Log("IAP: no store, purchase of " + product.definition.id + " not paid");
                     listener.OnPurchaseFailed(product, PurchaseFailureReason.PaymentDeclined);
                     return;
                 }

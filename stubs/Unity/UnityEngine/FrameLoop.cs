@@ -3,7 +3,7 @@
 //                           LateUpdate, OnGUI, end-of-frame coroutines and destroys, then advances Time.
 //   FrameLoop.Run(frames)   calls Step that many times.
 //   FrameLoop.Reset()       destroys every object (scene, DontDestroyOnLoad, Resources placeholders), stops all
-//                           coroutines, resets Time (timeScale 1), the active scene and the error count.
+//                           coroutines, resets Time (timeScale 1), Input, the active scene and the error count.
 //   FrameLoop.Errors        how many exceptions messages and coroutines have thrown (each is also logged).
 using System;
 using System.Collections;
@@ -32,6 +32,7 @@ namespace UnityEngine
         public static void Step()
         {
             SceneManager.ApplyPending();
+            Input.NextFrame();
             Pass(Start);
             for (fixedAcc += Time.unscaledDeltaTime * Time.timeScale; fixedAcc >= Time.fixedDeltaTime * 0.999f; fixedAcc -= Time.fixedDeltaTime)
             {
@@ -58,6 +59,7 @@ namespace UnityEngine
             fixedAcc = 0;
             Errors = 0;
             Time.Reset();
+            Input.Reset();
             SceneManager.Reset();
             Resources.UnloadUnusedAssets();
         }

@@ -39,6 +39,8 @@ namespace UnityEngine
         public Vector3 center { get; set; }
         public float radius { get; set; } = 0.5f;
         public float height { get; set; } = 2;
+        public float stepOffset { get; set; } = 0.3f;
+        public float slopeLimit { get; set; } = 45;
         public bool isGrounded { get; private set; }
         public Vector3 velocity { get; private set; }
 

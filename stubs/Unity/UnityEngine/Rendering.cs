@@ -22,6 +22,8 @@ namespace UnityEngine
             }
             set => sharedMaterial = value;
         }
+        // One material slot: its instance, as `material` gives it.
+        public Material[] materials => new[] { material };
         public bool isVisible => enabled && gameObject.activeInHierarchy;
     }
 

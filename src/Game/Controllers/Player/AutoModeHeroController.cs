@@ -5,28 +5,16 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.AI;
 using Assets.Scripts.Controllers;
-using Assets.Scripts.Domain.Spells;
-using Assets.Scripts.Engine.Effects;
-using Assets.Scripts.Engine.Engine;
 using Assets.Scripts.Engine.Input;
-using Assets.Scripts.Engine.Pool;
-using Assets.Scripts.Engine.Projectiles;
-using Assets.Scripts.Engine.Timing;
 using Assets.Scripts.Game.Controllers;
 using Assets.Scripts.Items;
 using Zenvodor.XQuestARPG1.Common;
 using Zenvodor.XQuestARPG1.Controllers;
 using Zenvodor.XQuestARPG1.Controls;
 using Zenvodor.XQuestARPG1.Domain.Cards;
-using Zenvodor.XQuestARPG1.Domain.ViewModels.Common;
-using Zenvodor.XQuestARPG1.Effects;
-using Zenvodor.XQuestARPG1.Game.Controllers.FX;
-using Zenvodor.XQuestARPG1.Game.LootItems;
 using Zenvodor.XQuestARPG1.Game.Scenes;
 using Zenvodor.XQuestARPG1.Items;
-using Zenvodor.XQuestARPG1.Quests;
 using Zenvodor.XQuestARPG1.Utilities;
-using Hero = Zenvodor.XQuestARPG1.Domain.Characters.GameCharHero;
 using com.ootii.Actors;
 namespace Zenvodor.XQuestARPG1.Game.Controllers.Player
 {
@@ -183,11 +171,11 @@ namespace Zenvodor.XQuestARPG1.Game.Controllers.Player
                         else if (Hero.MPCurrent >= skillItem.MagicCost && skillItem.CurrentCooldown == 0)
                         {
                             int pct = XQContext.GetAutoSpellPct(skillItem.SpellType);
-                            // rnd runs from 1 to 100 and the test is strict, so pct 100 casts 99
-                            // times in 100, and pct 1 never casts.
+                            // rnd runs from 1 to 100, so pct 100 always casts and pct 1 casts
+                            // once in 100.
                             int rnd = XQGameContext.Rnd.Next(1, 101);
 
-                            if (rnd < pct)
+                            if (rnd <= pct)
                             {
                                 if (this.CheckSpellConditions(skillItem))
                                 {

@@ -1,7 +1,6 @@
 using UnityEngine;
 
 using Zenvodor.XQuestARPG1.Items.Base;
-using Zenvodor.XQuestARPG1.Items.Controllers;
 
 namespace Zenvodor.XQuestARPG1.Items.Game.Effects
 {

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 
 using Zenvodor.XQuestARPG1.Items.Base;
-using Zenvodor.XQuestARPG1.Items.Controllers;
 using Zenvodor.XQuestARPG1.Utilities;
 
 namespace Zenvodor.XQuestARPG1.Items.Game.Effects

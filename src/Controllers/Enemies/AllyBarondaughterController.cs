@@ -1,0 +1,46 @@
+using UnityEngine;
+
+namespace Zenvodor.XQuestARPG1.Controllers.Enemies
+{
+    /// <summary>
+    /// The baron's daughter, escorted in a quest: she only follows the hero, her weapons hidden,
+    /// until the quest hands them to her (EnableWeapons); from then on she fights. Her weapons are
+    /// the model's children whose names start with "Weapon".
+    /// </summary>
+    public class AllyBarondaughterController : AllyController
+    {
+        private bool hasWeapons;
+
+        private void Awake()
+        {
+            isArmed = hasWeapons;
+        }
+
+        protected override void Initialize()
+        {
+            if (!isInitialized)
+            {
+                base.Initialize();
+                ShowWeapons(hasWeapons);
+            }
+        }
+
+        public void EnableWeapons()
+        {
+            hasWeapons = true;
+            isArmed = true;
+            ShowWeapons(true);
+        }
+
+        private void ShowWeapons(bool visible)
+        {
+            foreach (Transform child in gameObject.GetComponentsInChildren<Transform>(true))
+            {
+                if (child != transform && child.name.StartsWith("Weapon"))
+                {
+                    child.gameObject.SetActive(visible);
+                }
+            }
+        }
+    }
+}
