@@ -1,6 +1,7 @@
 // Stands in for the Unity player: loads a scene, runs the frame loop and reads one command a line.
 //   press <Method> [args]                 calls that public method of a component in the scene, as a button wired
-//   press <ObjectPath>/<Method> [args]    in the inspector does (the path picks the object)
+//   press <ObjectPath>/<Method> [args]    in the inspector does (the path picks the object; `texts` shows paths)
+//   press <TogglePath>/<Handler> true|false   sets that toggle, then calls its handler with the value
 //   frames <N>   texts   scene   quit
 using System;
 using System.Linq;
@@ -44,15 +45,28 @@ static class Program
         return 0;
     }
 
+    // Siblings of one name (clones of a prefab) are told apart by their order: Name, Name[1], Name[2]...
     static string PathOf(Transform t)
     {
-        return t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name;
+        if (t.parent == null) return t.name;
+        int same = 0;
+        for (int i = 0; i < t.parent.childCount && t.parent.GetChild(i) != t; i++)
+            if (t.parent.GetChild(i).name == t.name) same++;
+        return PathOf(t.parent) + "/" + t.name + (same > 0 ? "[" + same + "]" : "");
     }
 
     static void Press(string target, string[] args)
     {
         int slash = target.LastIndexOf('/');
         string path = slash < 0 ? null : target.Substring(0, slash), name = target.Substring(slash + 1);
+        // A toggle wired in the inspector: the path names the toggle, a click sets it, then its handler runs.
+        Toggle toggle = path == null || args.Length != 1 ? null
+            : UnityEngine.Object.FindObjectsOfType<Toggle>().FirstOrDefault(t => PathOf(t.transform).EndsWith(path));
+        if (toggle != null)
+        {
+            toggle.isOn = bool.Parse(args[0]);
+            path = null;
+        }
         foreach (MonoBehaviour mb in UnityEngine.Object.FindObjectsOfType<MonoBehaviour>())
         {
             if (path != null && !PathOf(mb.transform).EndsWith(path)) continue;
