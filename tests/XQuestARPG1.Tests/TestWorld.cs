@@ -13,6 +13,8 @@ namespace Zenvodor.XQuestARPG1.Tests
         public static void FreshData()
         {
             Environment.SetEnvironmentVariable("XQ_DATA_DIR", Path.Combine(Path.GetTempPath(), "xq-tests-" + Guid.NewGuid().ToString("N")));
+            // Affixes, merchant stock, names and potion picks roll this: seeded, every run rolls alike.
+            XQGameContext.Rnd = new System.Random(7);
             Restart();
         }
 

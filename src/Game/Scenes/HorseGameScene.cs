@@ -114,6 +114,8 @@ namespace Zenvodor.XQuestARPG1.Game.Scenes
         private void Player_PowerupCollision(PowerupScriptCS powerup, GameObject collisionObject)
         {
             powerup.PickedUpEffect();
+            // Its FixedUpdate would show the picked item again while it is in range.
+            powerup.enabled = false;
             AddScore(PICKUP_POINTS);
         }
 
