@@ -8,11 +8,12 @@ public static class UnityExtensions
     private const string MOBILE_DISSOLVE_SHADER = "Mobile/Dissolve";
 
     /// <summary>
-    /// The first descendant with the name, depth first, inactive ones included; null if none.
+    /// The first descendant with the name, depth first, inactive ones included; else what Find
+    /// gives for a direct child (null here in Unity; the stand-in's placeholder prefab grows it).
     /// </summary>
     public static GameObject FindByName(this GameObject go, string name)
     {
-        Transform found = FindChild(go.transform, name);
+        Transform found = FindChild(go.transform, name) ?? go.transform.Find(name);
         return found != null ? found.gameObject : null;
     }
 

@@ -11,7 +11,10 @@ namespace Zenvodor.XQuestARPG1.Common
     /// </summary>
     public class AutoLogEngine
     {
-        private readonly string filePath = Path.Combine(Application.persistentDataPath, "automode.log");
+        private string filePath
+        {
+            get { return Path.Combine(Application.persistentDataPath, "automode.log"); }
+        }
 
         public void Log(string action, string item, object[] values)
         {

@@ -198,7 +198,7 @@ namespace Zenvodor.XQuestARPG1.Common
         public static XQConsts.GameRespecResults HeroManagementRespec;
         public static XQConsts.TaskCompletedResult ActCompletedResult;
 
-        public static AutoLogEngine X;
+        public static AutoLogEngine X = new AutoLogEngine();
 
         public static int TestEnvCurrentSceneIdx;
         public static int RecordQuestIdx;

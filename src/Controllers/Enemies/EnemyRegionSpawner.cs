@@ -43,10 +43,15 @@ namespace Zenvodor.XQuestARPG1.Controllers.Enemies
         }
 
         /// <summary>
-        /// Readies the spawner again; immediate spawns now instead of waiting for the hero.
+        /// Readies the spawner again; immediate spawns now instead of waiting for the hero. A
+        /// spawner whose enemies are in the level (alive or dead) is left as it is.
         /// </summary>
         public void Arm(bool immediate)
         {
+            if (enemies.Count > 0)
+            {
+                return;
+            }
             isArmed = true;
             IsSpawnCompleted = false;
             if (immediate)

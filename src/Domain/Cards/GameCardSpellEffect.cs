@@ -42,6 +42,7 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
         public XQConsts.EnemiesTypes SummonEnemyType;
         [JsonIgnore, XmlIgnore]
         public XQConsts.AllyTypes SummonAllyType;
+
         public GameCardSpellEffect()
         {
         }

@@ -16,6 +16,7 @@ using Zenvodor.XQuestARPG1.Game.Controllers;
 using Zenvodor.XQuestARPG1.Game.Controllers.Player;
 using Zenvodor.XQuestARPG1.Items.Base;
 using Zenvodor.XQuestARPG1.Items.Game;
+using Zenvodor.XQuestARPG1.Items.Game.Effects;
 using Zenvodor.XQuestARPG1.Panels;
 using Zenvodor.XQuestARPG1.Utilities;
 using System;
@@ -96,7 +97,7 @@ namespace Zenvodor.XQuestARPG1.Game.Scenes
         #region Runtime state
 
         [HideInInspector]
-        public new SimpleRpgCamera camera;
+        public SimpleRpgCamera camera;
         [HideInInspector]
         public ScoreFlash ScoreFlashCharacter;
         [HideInInspector]
@@ -922,6 +923,7 @@ namespace Zenvodor.XQuestARPG1.Game.Scenes
                         a.IncreaseCurrentMagicPoints(manaLeech);
                     }
                     PushCombatText(target, (isCritical ? "!" : "") + damage, target.IsCharEnemy ? (isCritical ? Color.yellow : Color.white) : Color.red);
+                    ShowBlood(attacker, target);
                 }
                 if (attacker.IsCharHero && target is EnemyController)
                 {
@@ -934,6 +936,39 @@ namespace Zenvodor.XQuestARPG1.Game.Scenes
                 LogHelper.LogException(ex);
             }
             return result;
+        }
+
+        /// <summary>
+        /// Blood where the hit lands, facing the attacker, and a splat on the ground under the
+        /// target; none while blood is off in the settings.
+        /// </summary>
+        private void ShowBlood(CharBaseController attacker, CharBaseController target)
+        {
+            if (Pool == null || XQContext.Settings.IsBloodDisabled)
+            {
+                return;
+            }
+            Vector3 toAttacker = attacker.transform.position - target.transform.position;
+            toAttacker.y = 0f;
+            Quaternion facing = toAttacker.sqrMagnitude > 0f ? Quaternion.LookRotation(toAttacker) : target.transform.rotation;
+            float[] yRange = target.HitYRange;
+            float y = (yRange != null && yRange.Length > 1) ? UnityEngine.Random.Range(yRange[0], yRange[1]) : target.ColliderHeight * 0.5f;
+
+            GameObject blood = Pool.Spawn(Assets.Scripts.Engine.PoolManager.BLOOD_EFFECT, target.transform.position + Vector3.up * y, facing);
+            blood.transform.localScale = Vector3.one * target.BloodScale;
+            BloodEffectBase effect = blood.GetComponentInChildren<BloodEffectBase>(true);
+            if (effect != null)
+            {
+                effect.Initialize(target);
+            }
+
+            GameObject splat = Pool.Spawn(Assets.Scripts.Engine.PoolManager.BLOOD_SPLAT, target.transform.position, facing);
+            splat.transform.localScale = Vector3.one * target.BloodSplatScale;
+            BloodSplatEffect splatEffect = splat.GetComponentInChildren<BloodSplatEffect>(true);
+            if (splatEffect != null)
+            {
+                splatEffect.Initialize(target.BloodSplatColor);
+            }
         }
 
         private static bool IsElementalEffect(GameCardSpell.EffectTypes effectType)

@@ -17,7 +17,6 @@ namespace UnityEngine.AI
     {
         public Vector3[] corners { get; internal set; } = new Vector3[0];
         public NavMeshPathStatus status { get; internal set; } = NavMeshPathStatus.PathInvalid;
-        public void ClearCorners() { corners = new Vector3[0]; status = NavMeshPathStatus.PathInvalid; }
     }
 
     public static class NavMesh
@@ -38,10 +37,7 @@ namespace UnityEngine.AI
         }
     }
 
-    public class NavMeshObstacle : Behaviour
-    {
-        public bool carving { get; set; }
-    }
+    public class NavMeshObstacle : Behaviour { }
 
     public class NavMeshAgent : Behaviour
     {
@@ -57,13 +53,10 @@ namespace UnityEngine.AI
         public bool updateRotation { get; set; } = true;
         public bool isStopped { get; set; }
         [field: System.NonSerialized] public bool hasPath { get; private set; }
-        public bool pathPending => false;
-        public bool isOnNavMesh => enabled && gameObject.activeInHierarchy;
         public Vector3 velocity { get; set; }
         public ObstacleAvoidanceType obstacleAvoidanceType { get; set; } = ObstacleAvoidanceType.HighQualityObstacleAvoidance;
 
         Vector3 Position => updatePosition || sim == null ? transform.position : sim.Value;
-        public Vector3 nextPosition => Position;
         public Vector3 destination { get => hasPath ? target : Position; set => SetDestination(value); }
         public float remainingDistance => hasPath ? Vector3.Distance(Position, target) : 0;
         public NavMeshPath path

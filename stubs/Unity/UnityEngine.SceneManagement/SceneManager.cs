@@ -15,38 +15,30 @@ namespace UnityEngine.SceneManagement
     public struct Scene
     {
         public string name { get; internal set; }
-        public int buildIndex => -1;
-        public bool isLoaded => !string.IsNullOrEmpty(name);
     }
-
-    public enum LoadSceneMode { Single, Additive }
 
     public static class SceneManager
     {
         static Scene active;
         static string pending;
-        static AsyncOperation pendingOp;
 
         public static Scene GetActiveScene() => active;
-        public static void LoadScene(string sceneName) { pending = sceneName; pendingOp = null; }
-        public static AsyncOperation LoadSceneAsync(string sceneName) { LoadScene(sceneName); return pendingOp = new AsyncOperation(); }
+        public static void LoadScene(string sceneName) { pending = sceneName; }
 
         public static T CreateFilled<T>(Transform parent = null) where T : Component => (T)CreateFilled(typeof(T), typeof(T).Name, parent, 0);
 
-        internal static void Reset() { active = default; pending = null; pendingOp = null; }
+        internal static void Reset() { active = default; pending = null; }
 
         internal static void ApplyPending()
         {
             if (pending == null) return;
             var sceneName = pending;
-            var op = pendingOp;
             pending = null;
             var type = FindSceneType(sceneName);
             if (type == null) { Debug.LogError("Scene '" + sceneName + "' couldn't be loaded: no scene class " + sceneName + " or " + sceneName + "Scene."); return; }
             foreach (var g in FrameLoop.objects.Where(g => g.transform.parentT is null && !g.asset && !g.dontDestroy).ToList()) FrameLoop.DestroyNow(g);
             active = new Scene { name = sceneName };
             CreateFilled(type, sceneName, null, 0);
-            if (op != null) op.isDone = true;
         }
 
         static Type FindSceneType(string sceneName)

@@ -39,20 +39,13 @@ namespace UnityEngine
     public sealed class AnimationState
     {
         public string name { get; internal set; }
-        public AnimationClip clip { get; internal set; }
-        public float length => clip?.length ?? 0;
     }
 
-    // Enumerates one state per clip added; Play(name) makes that state the playing one.
+    // The clips come with the art, which is missing: no states to enumerate, so Play finds none.
     public class Animation : Behaviour, IEnumerable
     {
         readonly List<AnimationState> states = new List<AnimationState>();
-        AnimationState playing;
-        public bool isPlaying => playing != null;
-        public AnimationState this[string name] => states.FirstOrDefault(s => s.name == name);
-        public void AddClip(AnimationClip clip, string newName) => states.Add(new AnimationState { name = newName, clip = clip });
-        public bool Play(string animation) => (playing = this[animation]) != null;
-        public void Stop() => playing = null;
-        public IEnumerator GetEnumerator() => states.ToList().GetEnumerator();
+        public bool Play(string animation) => states.Any(s => s.name == animation);
+        public IEnumerator GetEnumerator() => states.GetEnumerator();
     }
 }

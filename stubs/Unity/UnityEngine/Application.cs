@@ -1,11 +1,10 @@
-// Stand-in for UnityEngine.Application and the player settings around it (SystemLanguage, RuntimePlatform, Screen, QualitySettings, RenderSettings).
+// Stand-in for UnityEngine.Application and the player settings around it (SystemLanguage, Screen, QualitySettings, RenderSettings).
 using System;
 using System.IO;
 
 namespace UnityEngine
 {
     public enum SystemLanguage { Arabic, Chinese, Dutch, English, French, German, Greek, Italian, Japanese, Korean, Polish, Portuguese, Russian, Spanish, Turkish, Unknown }
-    public enum RuntimePlatform { WindowsPlayer, OSXPlayer, LinuxPlayer, Android, IPhonePlayer, WindowsEditor, OSXEditor, LinuxEditor }
 
     public static class Application
     {
@@ -22,13 +21,10 @@ namespace UnityEngine
         }
         public static SystemLanguage systemLanguage => SystemLanguage.English;
         public static int targetFrameRate { get; set; } = -1;
-        public static RuntimePlatform platform => OperatingSystem.IsWindows() ? RuntimePlatform.WindowsPlayer : OperatingSystem.IsMacOS() ? RuntimePlatform.OSXPlayer : RuntimePlatform.LinuxPlayer;
         public static bool isEditor => false;
         public static bool isPlaying => true;
         public static string identifier => "com.DefaultCompany.XQuestARPG1";
-        public static event Action quitting;
         public static void OpenURL(string url) => Debug.Log("OpenURL: " + url);
-        public static void Quit() { Debug.Log("Application.Quit"); quitting?.Invoke(); }
     }
 
     public static class Screen

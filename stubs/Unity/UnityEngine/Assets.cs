@@ -1,21 +1,9 @@
-// Stand-in for UnityEngine asset types (Sprite, Texture, Texture2D, Material, Shader, Font, AnimationClip, controllers): blank objects that keep their values.
+// Stand-in for UnityEngine asset types (Sprite, Material, Shader, Font, AnimationClip, controllers): blank objects that keep their values.
 using System.Collections.Generic;
 using System.Linq;
 
 namespace UnityEngine
 {
-    public class Texture : Object
-    {
-        public int width { get; protected set; }
-        public int height { get; protected set; }
-    }
-
-    public class Texture2D : Texture
-    {
-        public Texture2D(int width, int height) { this.width = width; this.height = height; }
-        internal Texture2D() { }
-    }
-
     public sealed class Sprite : Object { }
 
     public sealed class Shader : Object
@@ -28,16 +16,13 @@ namespace UnityEngine
         readonly Dictionary<string, Color> colors = new Dictionary<string, Color>();
         readonly Dictionary<string, float> floats = new Dictionary<string, float>();
         public Shader shader { get; set; }
-        public Texture mainTexture { get; set; }
         public Material(Shader shader) { this.shader = shader; name = shader?.name ?? ""; }
-        public Material(Material source) { shader = source.shader; name = source.name; mainTexture = source.mainTexture; colors = new Dictionary<string, Color>(source.colors); floats = new Dictionary<string, float>(source.floats); }
+        public Material(Material source) { shader = source.shader; name = source.name; colors = new Dictionary<string, Color>(source.colors); floats = new Dictionary<string, float>(source.floats); }
         internal Material() { }
         public Color color { get => GetColor("_Color"); set => SetColor("_Color", value); }
         public Color GetColor(string name) => colors.TryGetValue(name, out var c) ? c : Color.white;
         public void SetColor(string name, Color value) => colors[name] = value;
-        public float GetFloat(string name) => floats.TryGetValue(name, out var f) ? f : 0;
         public void SetFloat(string name, float value) => floats[name] = value;
-        public bool HasProperty(string name) => colors.ContainsKey(name) || floats.ContainsKey(name);
     }
 
     public sealed class Font : Object { }
@@ -72,12 +57,6 @@ namespace UnityEngine
             get => overrides.TryGetValue(original, out var o) ? o : null;
             set { if (controller != null && controller.animationClips.Contains(original)) overrides[original] = value; }
         }
-        public AnimationClip this[string name]
-        {
-            get { var c = Clip(name); return c == null ? null : this[c]; }
-            set { var c = Clip(name); if (c != null) this[c] = value; }
-        }
-        AnimationClip Clip(string name) => controller?.animationClips.FirstOrDefault(c => c.name == name);
         public void GetOverrides(List<KeyValuePair<AnimationClip, AnimationClip>> list)
         {
             list.Clear();

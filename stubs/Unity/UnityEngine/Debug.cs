@@ -6,15 +6,9 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) => Console.WriteLine(message);
-        public static void Log(object message, Object context) => Log(message);
         public static void LogWarning(object message) => Console.WriteLine("Warning: " + message);
-        public static void LogWarning(object message, Object context) => LogWarning(message);
         public static void LogError(object message) => Console.WriteLine("Error: " + message);
-        public static void LogError(object message, Object context) => LogError(message);
         public static void LogException(Exception exception) => Console.WriteLine("Exception: " + exception);
-        public static void DrawLine(Vector3 start, Vector3 end) => DrawLine(start, end, Color.white);
         public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration = 0) => Console.WriteLine($"DrawLine {start} -> {end} {color}");
-        public static void DrawRay(Vector3 start, Vector3 dir) => DrawLine(start, start + dir, Color.white);
-        public static void DrawRay(Vector3 start, Vector3 dir, Color color, float duration = 0) => DrawLine(start, start + dir, color);
     }
 }

@@ -1,8 +1,7 @@
-// Stand-in for UnityEngine immediate-mode GUI (GUI, GUIStyle, Font settings, TextAnchor): styles keep their values; nothing is drawn.
+// Stand-in for UnityEngine immediate-mode GUI (GUI, GUIStyle, TextAnchor): styles keep their values; nothing is drawn.
 namespace UnityEngine
 {
     public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
-    public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
 
     public class GUIStyleState
     {
@@ -15,14 +14,12 @@ namespace UnityEngine
         public TextAnchor alignment;
         public bool wordWrap;
         public int fontSize;
-        public FontStyle fontStyle;
         public Font font;
     }
 
     public static class GUI
     {
         // No screen to draw on: a label is laid out nowhere.
-        public static void Label(Rect position, string text) { }
         public static void Label(Rect position, string text, GUIStyle style) { }
     }
 }

@@ -21,17 +21,12 @@ namespace UnityEngine
             AttachRaw(new Transform());
             FrameLoop.objects.Add(this);
         }
-        public GameObject(string name, params Type[] components) : this(name)
-        {
-            foreach (var t in components) AddComponent(t);
-        }
 
         public GameObject gameObject => this;
         public Transform transform => (Transform)comps[0];
         public bool activeSelf => activeSelfField;
         public bool activeInHierarchy => activeSelfField && !asset && !destroyed && (transform.parentT is null || transform.parentT.gameObject.activeInHierarchy);
         internal bool ActiveInTree => activeSelfField && (transform.parentT is null || transform.parentT.gameObject.ActiveInTree);
-        public bool CompareTag(string t) => tag == t;
 
         public void SetActive(bool value)
         {
@@ -63,8 +58,7 @@ namespace UnityEngine
         internal Component AddComponent(Type type, bool fill)
         {
             foreach (RequireComponent r in type.GetCustomAttributes(typeof(RequireComponent), true))
-                foreach (var req in new[] { r.m_Type0, r.m_Type1, r.m_Type2 })
-                    if (req != null && req != type && FindComponent(req) == null && !req.IsAbstract) AddComponent(req);
+                if (r.m_Type0 != type && FindComponent(r.m_Type0) == null && !r.m_Type0.IsAbstract) AddComponent(r.m_Type0);
             if (typeof(Transform).IsAssignableFrom(type))
             {
                 if (!(transform is RectTransform) && type == typeof(RectTransform)) ReplaceTransform(new RectTransform());
@@ -85,14 +79,11 @@ namespace UnityEngine
         public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
         public Component GetComponent(Type t) => FindComponent(t) ?? Grow(t);
         public T[] GetComponents<T>() => comps.OfType<T>().ToArray();
-        public Component[] GetComponents(Type t) => comps.Where(t.IsInstanceOfType).ToArray();
 
         public T GetComponentInChildren<T>(bool includeInactive = false) => (T)(object)GetComponentInChildren(typeof(T), includeInactive);
         public Component GetComponentInChildren(Type t, bool includeInactive = false) =>
             InChildren(t, includeInactive).FirstOrDefault() ?? (includeInactive || ActiveInTree ? Grow(t) : null);
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) => InChildren(typeof(T), includeInactive).Cast<T>().ToArray();
-        public void GetComponentsInChildren<T>(bool includeInactive, List<T> result) { result.Clear(); result.AddRange(GetComponentsInChildren<T>(includeInactive)); }
-        public Component[] GetComponentsInChildren(Type t, bool includeInactive = false) => InChildren(t, includeInactive).ToArray();
 
         IEnumerable<Component> InChildren(Type t, bool includeInactive)
         {
@@ -113,20 +104,6 @@ namespace UnityEngine
                     if (c != null) return c;
                 }
             return null;
-        }
-        public static GameObject Find(string name)
-        {
-            if (name.Contains('/'))
-            {
-                var parts = name.TrimStart('/').Split('/', 2);
-                foreach (var r in FrameLoop.objects.Where(g => g.transform.parentT is null && g.name == parts[0] && g.activeInHierarchy))
-                {
-                    var t = parts.Length > 1 ? r.transform.Find(parts[1]) : r.transform;
-                    if (t is not null && t.gameObject.activeInHierarchy) return t.gameObject;
-                }
-                return null;
-            }
-            return FrameLoop.objects.FirstOrDefault(g => g.name == name && g.activeInHierarchy);
         }
     }
 }

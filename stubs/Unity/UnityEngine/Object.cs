@@ -18,7 +18,6 @@ namespace UnityEngine
         readonly int id = ++nextId;
 
         public virtual string name { get => _name; set => _name = value; }
-        public int GetInstanceID() => id;
         public override string ToString() => name + " (" + GetType().FullName + ")";
         public override bool Equals(object o) => ReferenceEquals(this, o);
         public override int GetHashCode() => id;
@@ -30,7 +29,6 @@ namespace UnityEngine
 
         public static void Destroy(Object obj) => FrameLoop.Destroy(obj, 0);
         public static void Destroy(Object obj, float t) => FrameLoop.Destroy(obj, t);
-        public static void DestroyImmediate(Object obj) => FrameLoop.DestroyNow(obj);
         public static void DontDestroyOnLoad(Object obj)
         {
             var go = obj as GameObject ?? (obj as Component)?.gameObject;
@@ -45,7 +43,6 @@ namespace UnityEngine
 
         public static T Instantiate<T>(T original) where T : Object => Instantiate(original, null, false);
         public static T Instantiate<T>(T original, Transform parent) where T : Object => Instantiate(original, parent, false);
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => Instantiate(original, position, rotation, null);
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
         {
             return (T)Clone(original, parent, false, t => { t.position = position; t.rotation = rotation; });

@@ -24,7 +24,6 @@ namespace UnityEngine
         }
         // One material slot: its instance, as `material` gives it.
         public Material[] materials => new[] { material };
-        public bool isVisible => enabled && gameObject.activeInHierarchy;
     }
 
     public class MeshRenderer : Renderer { }
@@ -67,13 +66,11 @@ namespace UnityEngine
         public LightType type { get; set; } = LightType.Point;
         public float intensity { get; set; } = 1;
         public float range { get; set; } = 10;
-        public Color color { get; set; } = Color.white;
     }
 
     public class Camera : Behaviour
     {
         public float fieldOfView { get; set; } = 60;
-        public float nearClipPlane { get; set; } = 0.3f;
         public float farClipPlane { get; set; } = 1000;
         public int cullingMask { get; set; } = -1;
         public bool orthographic { get; set; }

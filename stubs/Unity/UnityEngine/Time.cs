@@ -11,7 +11,6 @@ namespace UnityEngine
         public static float fixedDeltaTime { get; set; } = Frame;
         public static float time { get; private set; }
         public static float unscaledTime { get; private set; }
-        public static float realtimeSinceStartup => unscaledTime;
         public static int frameCount { get; private set; }
 
         internal static void Advance() { time += Frame * timeScale; unscaledTime += Frame; frameCount++; }

@@ -26,14 +26,11 @@ namespace UnityEngine
         public Vector3 localPosition { get => lp; set => lp = value; }
         public Quaternion localRotation { get => lr; set => lr = value; }
         public Vector3 localScale { get => ls; set => ls = value; }
-        public Vector3 localEulerAngles { get => lr.eulerAngles; set => lr = Quaternion.Euler(value); }
         public Vector3 position { get => parentT is null ? lp : parentT.TransformPoint(lp); set => lp = parentT is null ? value : parentT.InverseTransformPoint(value); }
         public Quaternion rotation { get => parentT is null ? lr : parentT.rotation * lr; set => lr = parentT is null ? value : Quaternion.Inverse(parentT.rotation) * value; }
-        public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
         public Vector3 lossyScale => parentT is null ? ls : Vector3.Scale(parentT.lossyScale, ls);
         public Vector3 forward { get => rotation * Vector3.forward; set => rotation = Quaternion.LookRotation(value); }
         public Vector3 right => rotation * Vector3.right;
-        public Vector3 up => rotation * Vector3.up;
 
         public Vector3 TransformPoint(Vector3 p) => position + rotation * Vector3.Scale(lossyScale, p);
         public Vector3 InverseTransformPoint(Vector3 p)
@@ -42,8 +39,6 @@ namespace UnityEngine
             var s = lossyScale;
             return new Vector3(s.x == 0 ? 0 : v.x / s.x, s.y == 0 ? 0 : v.y / s.y, s.z == 0 ? 0 : v.z / s.z);
         }
-        public Vector3 TransformDirection(Vector3 d) => rotation * d;
-        public Vector3 InverseTransformDirection(Vector3 d) => Quaternion.Inverse(rotation) * d;
 
         public void LookAt(Transform target) => LookAt(target.position, Vector3.up);
         public void LookAt(Vector3 point) => LookAt(point, Vector3.up);
@@ -58,7 +53,6 @@ namespace UnityEngine
             var q = Quaternion.Euler(euler);
             if (relativeTo == Space.Self) lr = lr * q; else rotation = q * rotation;
         }
-        public void Translate(Vector3 v, Space relativeTo = Space.Self) => position += relativeTo == Space.Self ? TransformDirection(v) : v;
 
         public Transform parent { get => parentT; set => SetParent(value, true); }
         public void SetParent(Transform p) => SetParent(p, true);
@@ -84,25 +78,22 @@ namespace UnityEngine
         public int childCount => children.Count;
         public Transform GetChild(int index) => children[index];
         public bool IsChildOf(Transform p) { for (var t = this; t is not null; t = t.parentT) if (t == p) return true; return false; }
-        public void DetachChildren() { foreach (var c in children.ToList()) c.SetParent(null); }
-        public int GetSiblingIndex() => parentT?.children.IndexOf(this) ?? 0;
-        public void SetSiblingIndex(int index)
-        {
-            if (parentT is null) return;
-            var l = parentT.children;
-            l.Remove(this);
-            l.Insert(Mathf.Clamp(index, 0, l.Count), this);
-        }
-        public void SetAsFirstSibling() => SetSiblingIndex(0);
-        public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
 
-        // Direct children by name, or a path "a/b/c" below this transform.
+        // Direct children by name, or a path "a/b/c" below this transform. A placeholder grows the child asked of it.
         public Transform Find(string n)
         {
             var t = this;
             foreach (var part in n.Split('/'))
-                if ((t = t.children.FirstOrDefault(c => c.name == part)) is null) return null;
+                if ((t = t.children.FirstOrDefault(c => c.name == part) ?? t.GrowChild(part)) is null) return null;
             return t;
+        }
+
+        Transform GrowChild(string n)
+        {
+            if (!go.placeholder || go.destroyed) return null;
+            var g = new GameObject(n) { placeholder = true };
+            g.transform.SetParent(this, false);
+            return g.transform;
         }
 
         public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
@@ -111,7 +102,6 @@ namespace UnityEngine
     public class RectTransform : Transform
     {
         public Vector2 sizeDelta = new Vector2(100, 100), anchorMin = new Vector2(0.5f, 0.5f), anchorMax = new Vector2(0.5f, 0.5f), pivot = new Vector2(0.5f, 0.5f);
-        public Vector2 anchoredPosition { get => localPosition; set => localPosition = new Vector3(value.x, value.y, localPosition.z); }
         public Vector3 anchoredPosition3D { get => localPosition; set => localPosition = value; }
         public Rect rect
         {

@@ -12,8 +12,8 @@ namespace Assets.Scripts.Engine
     /// </summary>
     public class PoolManager : MonoBehaviour
     {
+        // The hit's blood (a BloodEffect or BloodEffectParticle prefab) and its splat on the ground.
         public const string BLOOD_EFFECT = "Particles/Blood/BloodEffect";
-        public const string BLOOD_EFFECT_PARTICLE = "Particles/Blood/BloodEffectParticle";
         public const string BLOOD_SPLAT = "Particles/Blood/BloodSplat";
 
         private const int PRELOAD_COUNT = 5;
@@ -30,7 +30,7 @@ namespace Assets.Scripts.Engine
             {
                 return;
             }
-            foreach (string path in new string[] { BLOOD_EFFECT, BLOOD_EFFECT_PARTICLE, BLOOD_SPLAT })
+            foreach (string path in new string[] { BLOOD_EFFECT, BLOOD_SPLAT })
             {
                 for (int i = 0; i < PRELOAD_COUNT; i++)
                 {
