@@ -12,7 +12,8 @@ namespace Zenvodor.XQuestARPG1.Scenes
 {
     /// <summary>
     /// The store that OpenMarketplace opens: the products not bought yet and still purchasable,
-    /// listed and detailed; a purchase goes through IAPEngine to the store.
+    /// listed and detailed (gold packs only with a game loaded, which they pay into); a purchase
+    /// goes through IAPEngine to the store.
     /// </summary>
     public class MarketplaceScene : BaseUIScene, IIAPHandler
     {
@@ -53,8 +54,8 @@ namespace Zenvodor.XQuestARPG1.Scenes
             List<string> ids = IAPHelper.GetAllProducts(false);
             IAPHelper.RemovePurchasedProducts(ids);
             ProductsList.SetItems(IAPEngine.Instance.StoreController.products.all
-                .Where(p => ids.Contains(p.definition.id)
-                    && (!IAPHelper.IsProductDurable(p.definition.id) || IAPHelper.IsDurableProductPurchasable(p.definition.id)))
+                .Where(p => ids.Contains(p.definition.id) && (IAPHelper.IsProductDurable(p.definition.id)
+                    ? IAPHelper.IsDurableProductPurchasable(p.definition.id) : XQContext.Slot != null))
                 .ToList());
             ProductsList.SelectFirstItem();
         }

@@ -213,5 +213,26 @@ namespace Zenvodor.XQuestARPG1.Tests
             Assert.Equal(2, XQContext.Settings.CameraDistance);
             Assert.Equal(1, XQContext.Settings.QualityLevel);
         }
+
+        [Fact]
+        public void A_slot_saved_during_a_side_quest_loads_back_with_its_parked_quest_and_saves_into_the_same_entry()
+        {
+            NewHero(true, false, false);
+            XQContext.BeginNewAct(QuestsHelper.GetActInfo(1));
+            XQContext.ActiveTaskCompleted();
+            XQContext.ActiveTaskCompleted();
+            Domain.Quests.QuestInfo side = QuestsHelper.GetQuestInfo("Q1_02S");
+            XQContext.BeginSideQuest(side, side.Tasks[0]);
+            string slotId = XQContext.Slot.SlotId;
+
+            TestWorld.Restart();
+            XQContext.LoadSavedSlot(XQContext.Slots.GetSlotById(slotId));
+            Assert.True(XQContext.IsPlayingSideQuest());
+            Assert.Equal("KillCreatures", XQContext.ActiveTask.TaskCode);
+            XQContext.AbandonSideQuest(false);
+
+            Assert.Equal("FindCave", XQContext.ActiveTask.TaskCode);
+            Assert.Equal(XQConsts.SlotSaveTypes.SideQuestAbandoned, Assert.Single(XQContext.Slots.SavedSlotsInfos).SaveType);
+        }
     }
 }

@@ -378,13 +378,20 @@ namespace Zenvodor.XQuestARPG1.Tests
         }
 
         [Fact]
-        public void Kills_give_xp_outside_the_tutorial_and_the_mercenary_board_offers_contracts_by_progress_and_dependency()
+        public void The_tutorial_gives_no_xp_nor_rewards_and_the_mercenary_board_offers_contracts_by_progress_and_dependency()
         {
             TestWorld.FreshData();
             XQContext.CreateNewGameSlot(true);
             Enemy goblin = new Enemy(XQConsts.EnemiesTypes.goblin, XQConsts.EnemiesVariants.warrior, XQConsts.EnemiesGrades.regular, 50);
             Assert.False(XQContext.EnemyKilled(goblin));
             Assert.Equal(0, XQContext.Hero.CurrentXP);
+            XQContext.BeginNewAct(QuestsHelper.GetActInfo(0));
+            int tutorialTasks;
+            XQConsts.TaskCompletedResult tutorial = CompleteQuest(out tutorialTasks);
+            Assert.Equal(new long[] { 0, 0, 0, 0 }, new long[] { tutorial.RewardXP, tutorial.RewardGold, tutorial.ActRewardXP, tutorial.ActRewardGold });
+            Assert.True(tutorial.IsActCompleted);
+            Assert.Equal(0, tutorial.CompletedActNumber);
+            Assert.Null(XQContext.Stats.GetQuest("Q0_01P"));
 
             HeroInAct1();
             Assert.Null(QuestsHelper.GetEnabledMercenaryQuests().FirstOrDefault());

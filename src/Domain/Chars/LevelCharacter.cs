@@ -1213,8 +1213,8 @@ namespace Zenvodor.XQuestARPG1.Domain.Chars
         }
 
         /// <summary>
-        /// A spell of a type already known replaces the old one in place and keeps its slot,
-        /// skipping the binding step. A new active spell gets the lowest free button from 1 to 8.
+        /// A spell of a type already known replaces the old one in place and keeps its slot and
+        /// its button. A new active spell gets the lowest free button from 1 to 8.
         /// It stays unchanged when all eight are taken.
         /// </summary>
         public void EquipSpell(GameCardSpell spell)

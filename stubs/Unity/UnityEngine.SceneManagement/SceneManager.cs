@@ -3,7 +3,8 @@
 // Before its Awake, the empty inspector fields (public or [SerializeField], not [HideInInspector]/[NonSerialized]) of type
 // GameObject or a Component type are filled with new child objects named after the field: an empty placeholder child for a
 // GameObject, a child carrying the component (filled the same way, 3 levels deep) for a Component. As Unity's serializer
-// does, a null string becomes "" and a null array or List an empty one. Objects made here have a RectTransform.
+// does, a null string becomes "" and a null array or List an empty one. Objects made here have a RectTransform; one made for a
+// field stands for a part of the prefab and, like a placeholder, grows the named child that Transform.Find asks of it.
 //   SceneManager.CreateFilled<T>(parent = null)   builds such a filled object anywhere (tests build panels with it).
 using System;
 using System.Collections.Generic;
@@ -51,7 +52,7 @@ namespace UnityEngine.SceneManagement
         // An inactive object gets the component, its fields are filled, then it is activated (so Awake sees the fields).
         static Component CreateFilled(Type type, string name, Transform parent, int depth)
         {
-            var go = new GameObject(name);
+            var go = new GameObject(name) { fieldPart = depth > 0 };
             go.ReplaceTransform(new RectTransform());
             go.SetActive(false);
             go.transform.SetParent(parent, false);

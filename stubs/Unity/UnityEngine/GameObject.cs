@@ -9,7 +9,7 @@ namespace UnityEngine
     public sealed class GameObject : Object
     {
         internal readonly List<Component> comps = new List<Component>();
-        internal bool activeSelfField = true, asset, placeholder, dontDestroy;
+        internal bool activeSelfField = true, asset, placeholder, dontDestroy, fieldPart;
 
         public int layer;
         public string tag = "Untagged";

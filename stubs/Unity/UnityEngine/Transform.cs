@@ -79,7 +79,7 @@ namespace UnityEngine
         public Transform GetChild(int index) => children[index];
         public bool IsChildOf(Transform p) { for (var t = this; t is not null; t = t.parentT) if (t == p) return true; return false; }
 
-        // Direct children by name, or a path "a/b/c" below this transform. A placeholder grows the child asked of it.
+        // Direct children by name, or a path "a/b/c" below this transform. A placeholder (or an object made for a field) grows the child asked of it.
         public Transform Find(string n)
         {
             var t = this;
@@ -90,7 +90,7 @@ namespace UnityEngine
 
         Transform GrowChild(string n)
         {
-            if (!go.placeholder || go.destroyed) return null;
+            if (!(go.placeholder || go.fieldPart) || go.destroyed) return null;
             var g = new GameObject(n) { placeholder = true };
             g.transform.SetParent(this, false);
             return g.transform;
