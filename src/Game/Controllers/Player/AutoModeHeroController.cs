@@ -440,7 +440,7 @@ namespace Zenvodor.XQuestARPG1.Game.Controllers.Player
             }
         }
 
-        public void Revive()
+        public override void Revive()
         {
             InitAnimators();
             // Animators are set up before the agent resumes, so the Update animation values have

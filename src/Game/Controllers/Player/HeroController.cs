@@ -414,7 +414,7 @@ namespace Zenvodor.XQuestARPG1.Game.Controllers.Player
         /// <summary>
         /// Back on its feet where it fell (the scene has restored its health).
         /// </summary>
-        public void Revive()
+        public virtual void Revive()
         {
             isDeathHandled = false;
             isRolling = false;
