@@ -18,7 +18,7 @@ namespace Zenvodor.XQuestARPG1.Tests
             public override int Next(int maxValue) { return next++ % maxValue; }
         }
 
-        private static EquipmentAffix Affix(XQConsts.EquipmentAffixesTypes type, int level)
+        internal static EquipmentAffix Affix(XQConsts.EquipmentAffixesTypes type, int level)
         {
             EquipmentAffix affix = new EquipmentAffix() { Type = type, Level = level };
             affix.Init();

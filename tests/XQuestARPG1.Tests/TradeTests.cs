@@ -9,13 +9,6 @@ namespace Zenvodor.XQuestARPG1.Tests
 {
     public class TradeTests
     {
-        private static EquipmentAffix Affix(XQConsts.EquipmentAffixesTypes type, int level)
-        {
-            EquipmentAffix affix = new EquipmentAffix() { Type = type, Level = level };
-            affix.Init();
-            return affix;
-        }
-
         [Fact]
         public void Buying_costs_the_price_and_selling_pays_thirty_percent_of_it()
         {
@@ -54,9 +47,9 @@ namespace Zenvodor.XQuestARPG1.Tests
             Assert.Equal(28, axe.Durability);
             Assert.Equal(300, axe.RepairCost);
 
-            axe.Suffixes.Add(Affix(XQConsts.EquipmentAffixesTypes.durability_pct, 4));
+            axe.Suffixes.Add(StatsTests.Affix(XQConsts.EquipmentAffixesTypes.durability_pct, 4));
             Assert.Equal(28 + 7, axe.GetDurabilityMax());
-            axe.Suffixes.Add(Affix(XQConsts.EquipmentAffixesTypes.indistruct, 1));
+            axe.Suffixes.Add(StatsTests.Affix(XQConsts.EquipmentAffixesTypes.indistruct, 1));
             Assert.Equal(0, axe.GetDurabilityMax());
         }
 
@@ -89,7 +82,7 @@ namespace Zenvodor.XQuestARPG1.Tests
             GameStateTests.NewHero(true, false, false);
             GameCardEquipment axe = new GameCardEquipment(XQConsts.EquipCardTypes.Axe01);
             GameCardEquipment shield = new GameCardEquipment(XQConsts.EquipCardTypes.Shield01);
-            EquipmentAffix life = Affix(XQConsts.EquipmentAffixesTypes.lifeV, 3);
+            EquipmentAffix life = StatsTests.Affix(XQConsts.EquipmentAffixesTypes.lifeV, 3);
             axe.Suffixes.Add(life);
             XQContext.Slot.PlayerGold = 12000;
             XQContext.Slot.PlayerArcanes = 5;

@@ -139,20 +139,8 @@ namespace Zenvodor.XQuestARPG1.Controllers.Enemies
                 base.OnDeath();
                 return;
             }
-            target = null;
             follow = null;
-            StopMoving();
-            if (agent != null)
-            {
-                agent.enabled = false;
-            }
-            if (capsule != null)
-            {
-                capsule.enabled = false;
-            }
-            animatorSetBool("Moving", false);
-            animatorSetTrigger("DeathTrigger");
-            sounds.PlayDeathSfx();
+            StopForDeath();
         }
 
         protected override void UpdateDead()

@@ -593,6 +593,12 @@ namespace Zenvodor.XQuestARPG1.Controllers.Enemies
         /// </summary>
         protected virtual void OnDeath()
         {
+            StopForDeath();
+            StartCoroutine(RemoveBody());
+        }
+
+        protected void StopForDeath()
+        {
             target = null;
             StopMoving();
             if (agent != null)
@@ -606,7 +612,6 @@ namespace Zenvodor.XQuestARPG1.Controllers.Enemies
             animatorSetBool("Moving", false);
             animatorSetTrigger("DeathTrigger");
             sounds.PlayDeathSfx();
-            StartCoroutine(RemoveBody());
         }
 
         protected virtual void UpdateDead()
