@@ -68,19 +68,16 @@ namespace Zenvodor.XQuestARPG1.Scenes
         public PurchaseProcessingResult ProcessPurchase(PurchaseEventArgs e)
         {
             string prodId = e.purchasedProduct.definition.id;
-            if (IAPHelper.ValidateRecepit(e))
+            if (IAPHelper.IsProductDurable(prodId))
             {
-                if (IAPHelper.IsProductDurable(prodId))
-                {
-                    XQContext.PurchasedItems.AddDurableProduct(prodId);
-                    XQContext.IAPPurchased(prodId);
-                }
-                else
-                {
-                    IAPHelper.ApplyConsumableProduct(prodId);
-                }
-                OnInitialized();
+                XQContext.PurchasedItems.AddDurableProduct(prodId);
+                XQContext.IAPPurchased(prodId);
             }
+            else
+            {
+                IAPHelper.ApplyConsumableProduct(prodId);
+            }
+            OnInitialized();
             return PurchaseProcessingResult.Complete;
         }
 
