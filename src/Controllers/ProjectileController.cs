@@ -24,7 +24,6 @@ namespace Zenvodor.XQuestARPG1.Controllers
         private const float EXPLOSION_TIME = 2f;
 
         protected CharBaseController owner;
-        protected GameObject target;
         protected ProjectileStats stats;
         protected GameCardSpell spell;
         protected string projectileId;
@@ -38,7 +37,6 @@ namespace Zenvodor.XQuestARPG1.Controllers
         public virtual void Initialize(CharBaseController owner, GameObject target, ProjectileStats stats, Vector3 spawnPosition, GameCardSpell spell, string projectileId, float damageFactor, bool isBounce, GameCardSpell rangerAbility)
         {
             this.owner = owner;
-            this.target = target;
             this.stats = stats;
             this.spell = spell;
             this.projectileId = projectileId;

@@ -14,7 +14,6 @@ namespace Zenvodor.XQuestARPG1.Controls
 
         public Text txtTitle;
         public Text txtMessage;
-        public Button btnYes;
         public Button btnNo;
 
         private bool result;

@@ -67,7 +67,6 @@ namespace Zenvodor.XQuestARPG1.Engine.Language
     public static class XAchievRes
     {
         public static readonly XResTable ResourceManager = new XResTable("XAchievRes");
-        public static string GetString(string key) { return ResourceManager.GetString(key); }
         public static void Reset() { ResourceManager.Reset(); }
     }
 }

@@ -11,11 +11,6 @@ namespace Assets.Scripts.Game.Controllers
         private GameObject marker;
         private GameObject target;
 
-        public GameObject Target
-        {
-            get { return target; }
-        }
-
         public void SetTarget(GameObject newTarget)
         {
             target = newTarget;
