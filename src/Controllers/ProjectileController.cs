@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using Zenvodor.XQuestARPG1.Common;
 using Zenvodor.XQuestARPG1.Controllers.Enemies;
@@ -142,16 +143,7 @@ namespace Zenvodor.XQuestARPG1.Controllers
         /// </summary>
         protected List<CharBaseController> GetCharactersInArea(float radius)
         {
-            var result = new List<CharBaseController>();
-            foreach (GameObject obj in AIUtils.GetObjectsInSight(transform, Vector3.zero, 360f, radius, targetMask, Vector3.zero, 0, true, false))
-            {
-                CharBaseController character = obj.GetComponent<CharBaseController>();
-                if (character != null && character != owner)
-                {
-                    result.Add(character);
-                }
-            }
-            return result;
+            return AIUtils.GetCharactersInSight(transform, Vector3.zero, 360f, radius, targetMask, Vector3.zero, 0, true, false).Where(x => x != owner).ToList();
         }
     }
 }

@@ -151,7 +151,7 @@ namespace Zenvodor.XQuestARPG1.Engine
         public static LocationInfo GetLocationById(string locationId)
         {
             string mainId = GetMainLocationId(locationId);
-            return locations.FirstOrDefault(x => x.Id == locationId) ?? locations.FirstOrDefault(x => x.Id == mainId);
+            return locations.FirstOrDefault(x => x.Id == mainId);
         }
 
         public static string GetLocationNameById(string locationId)

@@ -147,9 +147,7 @@ namespace Zenvodor.XQuestARPG1.Panels
 
         public void ButtonResetClicked()
         {
-            StdStats edit = currentHero.EditStats;
-            currentHero.AvailableStatsPoints += edit.Str + edit.Dex + edit.Int + edit.Con;
-            currentHero.EditStats = new StdStats();
+            currentHero.ResetEditStats();
             LoadCharStats();
         }
     }

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using UnityEngine.Purchasing;
 using Zenvodor.XQuestARPG1.Common;
@@ -51,11 +50,9 @@ namespace Zenvodor.XQuestARPG1.Scenes
 
         public void OnInitialized()
         {
-            List<string> ids = IAPHelper.GetAllProducts(false);
-            IAPHelper.RemovePurchasedProducts(ids);
             ProductsList.SetItems(IAPEngine.Instance.StoreController.products.all
-                .Where(p => ids.Contains(p.definition.id) && (IAPHelper.IsProductDurable(p.definition.id)
-                    ? IAPHelper.IsDurableProductPurchasable(p.definition.id) : XQContext.Slot != null))
+                .Where(p => IAPHelper.IsProductDurable(p.definition.id)
+                    ? IAPHelper.IsDurableProductPurchasable(p.definition.id) : XQContext.Slot != null)
                 .ToList());
             ProductsList.SelectFirstItem();
         }
@@ -76,6 +73,10 @@ namespace Zenvodor.XQuestARPG1.Scenes
             else
             {
                 IAPHelper.ApplyConsumableProduct(prodId);
+                if (XQContext.Slot.Stats != null)
+                {
+                    XQContext.Slot.Stats.AddPurchasedIap(prodId);
+                }
             }
             OnInitialized();
             return PurchaseProcessingResult.Complete;

@@ -19,6 +19,7 @@ using Zenvodor.XQuestARPG1.Game.Scenes;
 using Zenvodor.XQuestARPG1.Items;
 using Zenvodor.XQuestARPG1.Items.Game;
 using Zenvodor.XQuestARPG1.Panels;
+using static Zenvodor.XQuestARPG1.Tests.TestWorld;
 using Object = UnityEngine.Object;
 
 namespace Zenvodor.XQuestARPG1.Tests
@@ -31,23 +32,12 @@ namespace Zenvodor.XQuestARPG1.Tests
     /// </summary>
     public class LevelTests
     {
-        private static GameObject Part(Transform parent, string name, params Type[] components)
-        {
-            GameObject go = new GameObject(name);
-            go.transform.SetParent(parent, false);
-            foreach (Type component in components)
-            {
-                go.AddComponent(component);
-            }
-            return go;
-        }
-
         private static T PrefabPanel<T>(string path) where T : Component
         {
             T panel = SceneManager.CreateFilled<T>(Resources.Load<GameObject>(path).transform);
             foreach (GameFillableBar bar in panel.GetComponentsInChildren<GameFillableBar>(true))
             {
-                Part(bar.transform, "Fill", typeof(Image));
+                Child(bar.transform, "Fill", typeof(Image));
             }
             return panel;
         }
@@ -57,18 +47,18 @@ namespace Zenvodor.XQuestARPG1.Tests
             Transform controls = Resources.Load<GameObject>("GameScene/CONTROLS").transform;
             foreach (string button in new[] { "BtnAttack", "BtnRoll", "BtnPause", "BtnHeroManagement", "BtnPotionHP", "BtnPotionMP" })
             {
-                Part(controls, button, typeof(TouchButton));
+                Child(controls, button, typeof(TouchButton));
             }
-            Part(controls, "BtnInventory", typeof(TouchButton), typeof(TouchButtonSpriteAnimator));
+            Child(controls, "BtnInventory", typeof(TouchButton), typeof(TouchButtonSpriteAnimator));
             foreach (string text in new[] { "TxtInventoryCount", "TxtPotionHPCount", "TxtPotionMPCount" })
             {
-                Part(controls, text, typeof(Text));
+                Child(controls, text, typeof(Text));
             }
-            Part(controls, "ImgLevelUp", typeof(Image));
-            Part(controls, "ImgLevelUpSkills", typeof(Image));
+            Child(controls, "ImgLevelUp", typeof(Image));
+            Child(controls, "ImgLevelUpSkills", typeof(Image));
             for (int i = 1; i <= 8; i++)
             {
-                Part(controls, "BtnCast" + i, typeof(TouchButton), typeof(TouchButtonAnimatorExtended));
+                Child(controls, "BtnCast" + i, typeof(TouchButton), typeof(TouchButtonAnimatorExtended));
             }
             PrefabPanel<GameCharacterInfoPanel>("GameScene/UI/GameHeroInfoPanel");
             PrefabPanel<GameCharacterInfoPanel>("GameScene/UI/GameAllyInfoPanel").IsAlly = true;
@@ -99,9 +89,9 @@ namespace Zenvodor.XQuestARPG1.Tests
             GameObject closed = new GameObject("Closed");
             closed.SetActive(false);
             T scene = SceneManager.CreateFilled<T>(closed.transform);
-            Part(scene.transform, "Hero", typeof(CharPlaceholder));
-            CharPlaceholder ally = Part(scene.transform, "Ally", typeof(CharPlaceholder)).GetComponent<CharPlaceholder>();
-            ally.Placeholder = Part(ally.transform, "Mesh", typeof(Placeholder)).GetComponent<Placeholder>();
+            Child(scene.transform, "Hero", typeof(CharPlaceholder));
+            CharPlaceholder ally = Child(scene.transform, "Ally", typeof(CharPlaceholder)).GetComponent<CharPlaceholder>();
+            ally.Placeholder = Child(ally.transform, "Mesh", typeof(Placeholder)).GetComponent<Placeholder>();
             content(scene.transform);
             scene.transform.SetParent(null);
             Object.Destroy(closed);
@@ -111,11 +101,11 @@ namespace Zenvodor.XQuestARPG1.Tests
 
         private static QuestController Quest(Transform scene, string questId, params int[] taskIds)
         {
-            QuestController quest = Part(scene, questId, typeof(QuestController)).GetComponent<QuestController>();
+            QuestController quest = Child(scene, questId, typeof(QuestController)).GetComponent<QuestController>();
             quest.QuestId = questId;
             foreach (int id in taskIds)
             {
-                Part(quest.transform, "Task" + id, typeof(QuestTaskController)).GetComponent<QuestTaskController>().TaskId = id;
+                Child(quest.transform, "Task" + id, typeof(QuestTaskController)).GetComponent<QuestTaskController>().TaskId = id;
             }
             return quest;
         }
@@ -130,9 +120,7 @@ namespace Zenvodor.XQuestARPG1.Tests
         {
             Act3Slot("Q3_02P", "EnterFort1");
             ShapeLevelPrefabs();
-            SceneManager.LoadScene("A3O2");
-            FrameLoop.Run(2);
-            A3O2Scene loaded = Object.FindObjectOfType<A3O2Scene>();
+            A3O2Scene loaded = MenuScenesTests.Load<A3O2Scene>("A3O2");
             Assert.Same(XQContext.Hero, loaded.GetComponentInChildren<HeroController>().Char);
             Assert.NotNull(GameActionsPanel.Instance);
             Assert.Equal(XQContext.ActiveTask.Info.GetTaskDescription(), loaded.GetComponentInChildren<GameActiveTaskInfoPanel>().textTxtTaskDesc.text);
@@ -148,9 +136,9 @@ namespace Zenvodor.XQuestARPG1.Tests
                 Quest(level, "Q3_02P", 2, 3, 4);
                 for (int i = 1; i <= 2; i++)
                 {
-                    Part(level, "Chest" + i, typeof(OpenableObject));
-                    Part(level, "Barrel" + i, typeof(BreakableObject));
-                    Part(level, "Checkpoint" + i, typeof(SaveCheckpoint)).transform.position = new Vector3(5f * i, 0f, 0f);
+                    Child(level, "Chest" + i, typeof(OpenableObject));
+                    Child(level, "Barrel" + i, typeof(BreakableObject));
+                    Child(level, "Checkpoint" + i, typeof(SaveCheckpoint)).transform.position = new Vector3(5f * i, 0f, 0f);
                 }
             });
             FrameLoop.Step();
@@ -201,21 +189,13 @@ namespace Zenvodor.XQuestARPG1.Tests
 
         private static EnemyRegionSpawner Spawner(Transform parent, XQConsts.EnemiesTypes type, XQConsts.EnemiesGrades grade, Vector3 position)
         {
-            EnemyRegionSpawner spawner = Part(parent, "Region", typeof(EnemyRegionSpawner)).GetComponent<EnemyRegionSpawner>();
+            EnemyRegionSpawner spawner = Child(parent, "Region", typeof(EnemyRegionSpawner)).GetComponent<EnemyRegionSpawner>();
             spawner.transform.position = position;
             spawner.EnemyType = type;
             spawner.EnemyGrade = grade;
             spawner.RandomVariant = false;
             spawner.EnemyVariant = XQConsts.EnemiesVariants.warrior;
             return spawner;
-        }
-
-        /// <summary>The player's press of a button for one frame.</summary>
-        private static void Press(string button)
-        {
-            CF2Input.SetButton(button, true);
-            FrameLoop.Step();
-            CF2Input.SetButton(button, false);
         }
 
         /// <summary>What one attack takes from a target at full health, once the attacker is free to act.</summary>
@@ -269,28 +249,11 @@ namespace Zenvodor.XQuestARPG1.Tests
         {
             foreach (var item in new[] { new { Name = "Chest", Type = typeof(OpenableObject), Z = 1.5f }, new { Name = "Barrel", Type = typeof(BreakableObject), Z = -1.5f } })
             {
-                GameObject breakable = Part(level, item.Name, item.Type, typeof(BoxCollider));
+                GameObject breakable = Child(level, item.Name, item.Type, typeof(BoxCollider));
                 breakable.transform.position = new Vector3(0f, 0f, item.Z);
                 breakable.layer = XQContext.Layers.Breakable;
             }
-            Part(level, "Checkpoint", typeof(SaveCheckpoint), typeof(BoxCollider)).transform.position = new Vector3(3f, 0f, 0f);
-        }
-
-        /// <summary>Unity's trigger message, as Unity sends it when collider enters receiver's trigger.</summary>
-        private static void Enter(Component receiver, Collider collider)
-        {
-            foreach (MonoBehaviour behaviour in receiver.GetComponents<MonoBehaviour>())
-            {
-                for (Type type = behaviour.GetType(); type != typeof(MonoBehaviour); type = type.BaseType)
-                {
-                    var message = type.GetMethod("OnTriggerEnter", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly);
-                    if (message != null)
-                    {
-                        message.Invoke(behaviour, new object[] { collider });
-                        break;
-                    }
-                }
-            }
+            Child(level, "Checkpoint", typeof(SaveCheckpoint), typeof(BoxCollider)).transform.position = new Vector3(3f, 0f, 0f);
         }
 
         [Fact]
@@ -447,7 +410,7 @@ namespace Zenvodor.XQuestARPG1.Tests
 
         private static T Service<T>(Transform level, string name) where T : Component
         {
-            return Part(level, name, typeof(T)).GetComponent<T>();
+            return Child(level, name, typeof(T)).GetComponent<T>();
         }
 
         [Fact]
@@ -584,7 +547,7 @@ namespace Zenvodor.XQuestARPG1.Tests
         /// <summary>A trigger region of a task or spawner, which the hero walks into.</summary>
         private static GameObject Region(Component owner)
         {
-            return Part(owner.transform, "Trigger", typeof(BoxCollider));
+            return Child(owner.transform, "Trigger", typeof(BoxCollider));
         }
 
         private static EnemyController[] Foes(GameScene scene)
@@ -657,16 +620,16 @@ namespace Zenvodor.XQuestARPG1.Tests
                 Task(quest, 6).CompleteOnBossKilled = true;
                 foreach (string name in new[] { "Cutscene1", "Cutscene2" })
                 {
-                    Part(level, name, typeof(CinemaDirector.Cutscene));
-                    Part(level, name.ToLower() + "CompleteTrigger");
+                    Child(level, name, typeof(CinemaDirector.Cutscene));
+                    Child(level, name.ToLower() + "CompleteTrigger");
                 }
                 foreach (string region in new[] { "1", "1", "2" })
                 {
                     Spawner(level, XQConsts.EnemiesTypes.boss_arachnya, region == "1" ? XQConsts.EnemiesGrades.boss : XQConsts.EnemiesGrades.regular, new Vector3(0f, 0f, 40f)).RegionCode = region;
                 }
-                AllyQuestCharacter daughter = Part(level.gameObject.FindByName("AlliesGroup").transform, "Daughter", typeof(AllyQuestCharacter)).GetComponent<AllyQuestCharacter>();
+                AllyQuestCharacter daughter = Child(level.gameObject.FindByName("AlliesGroup").transform, "Daughter", typeof(AllyQuestCharacter)).GetComponent<AllyQuestCharacter>();
                 daughter.AllyType = XQConsts.AllyTypes.baron_daughter;
-                daughter.Placeholder = Part(daughter.transform, "Mesh", typeof(Placeholder)).GetComponent<Placeholder>();
+                daughter.Placeholder = Child(daughter.transform, "Mesh", typeof(Placeholder)).GetComponent<Placeholder>();
             });
             Func<string, bool> shown = name => scene.gameObject.FindByName(name).activeSelf;
             Assert.True(!shown("WallBoss1") && !shown("FinalRocks") && shown("A3O3Location") && !shown("A3BaseLocation") && !shown("Cutscene1"));

@@ -1,10 +1,11 @@
 using System.Linq;
 using UnityEngine;
-using UnityEngine.SceneManagement;
+using UnityEngine.Purchasing;
 using UnityEngine.UI;
 using Xunit;
 using Zenvodor.XQuestARPG1.Common;
 using Zenvodor.XQuestARPG1.Panels;
+using Zenvodor.XQuestARPG1.Scenes;
 
 namespace Zenvodor.XQuestARPG1.Tests
 {
@@ -23,8 +24,7 @@ namespace Zenvodor.XQuestARPG1.Tests
             string heroName = XQContext.Slot.Hero.Name;
             XQContext.IsInitialized = false;
 
-            SceneManager.LoadScene("MainMenuScene");
-            FrameLoop.Run(2);
+            MenuScenesTests.Load<MainMenuScene>("MainMenuScene");
 
             Assert.True(XQContext.IsInitialized);
             Assert.True(Shows(heroName));
@@ -34,10 +34,7 @@ namespace Zenvodor.XQuestARPG1.Tests
         public void The_store_refuses_a_purchase_and_unlocks_nothing()
         {
             TestWorld.FreshData();
-            SceneManager.LoadScene("MarketplaceScene");
-            FrameLoop.Run(2);
-
-            IAPProductDetailsPanel details = Object.FindObjectOfType<IAPProductDetailsPanel>();
+            IAPProductDetailsPanel details = MenuScenesTests.Load<IAPProductDetailsPanel>("MarketplaceScene");
             string productId = details.Item.definition.id;
             details.OnPurchaseButtonClick();
             FrameLoop.Run(2);
@@ -45,6 +42,22 @@ namespace Zenvodor.XQuestARPG1.Tests
             Assert.False(XQContext.IsProductPurchased(productId));
             Assert.True(XQContext.IsAdsEnabled);
             Assert.Contains(Object.FindObjectsOfType<Text>(), t => t.text.StartsWith("The store could not complete the request"));
+        }
+
+        [Fact]
+        public void A_paid_act_pack_is_owned_after_a_restart_turns_ads_off_and_leaves_the_store()
+        {
+            TestWorld.FreshData();
+            UnityPurchasing.TestSucceedNextPurchase("aql_act2pack");
+            IAPProductDetailsPanel details = MenuScenesTests.Load<IAPProductDetailsPanel>("MarketplaceScene");
+            Assert.Equal("aql_act2pack", details.Item.definition.id);
+            details.OnPurchaseButtonClick();
+            FrameLoop.Run(2);
+
+            Assert.False(XQContext.IsAdsEnabled);
+            Assert.NotEqual("aql_act2pack", details.Item.definition.id);
+            TestWorld.Restart();
+            Assert.True(XQContext.IsProductPurchased("aql_act2pack"));
         }
     }
 }

@@ -14,6 +14,7 @@ using Zenvodor.XQuestARPG1.Game.Controllers.Player;
 using Zenvodor.XQuestARPG1.Game.Scenes;
 using Zenvodor.XQuestARPG1.Panels;
 using static Assets.Scripts.Controllers.Characters.Horse.EndlessRunnerKit.HorsePlayerCollider;
+using static Zenvodor.XQuestARPG1.Tests.TestWorld;
 
 namespace Zenvodor.XQuestARPG1.Tests
 {
@@ -24,18 +25,6 @@ namespace Zenvodor.XQuestARPG1.Tests
     /// </summary>
     public class MiniGameTests
     {
-        private static void Hit(HorsePlayerCollider player, Collider other)
-        {
-            typeof(HorsePlayerCollider).GetMethod("OnTriggerEnter", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(player, new object[] { other });
-        }
-
-        private static GameObject Child(Transform parent, string name)
-        {
-            GameObject go = new GameObject(name);
-            go.transform.SetParent(parent, false);
-            return go;
-        }
-
         /// <summary>A touch-controls panel over its input rig (with canvas), pad manager and named buttons.</summary>
         private static T Rigged<T>(Transform parent, params string[] buttons) where T : Component
         {
@@ -101,9 +90,9 @@ namespace Zenvodor.XQuestARPG1.Tests
             Collider coinCollider = coin.gameObject.AddComponent<SphereCollider>();
             coin.InitPowerupScript();
 
-            Hit(player, bonusZone);
-            Hit(player, bar);
-            Hit(player, coinCollider);
+            Enter(player, bonusZone);
+            Enter(player, bar);
+            Enter(player, coinCollider);
 
             Assert.Equal(new object[] { fence, bonusZone.gameObject, true }, obstacles[0]);
             Assert.Equal(new object[] { fence, bar.gameObject, false }, obstacles[1]);
@@ -122,7 +111,7 @@ namespace Zenvodor.XQuestARPG1.Tests
             Assert.True(coin.RenderedObject.activeSelf);
             Assert.False(coin.PickupEffect.activeSelf);
 
-            Hit(side, coin.GetComponent<Collider>());
+            Enter(side, coin.GetComponent<Collider>());
             FrameLoop.Step();
             Text score = scene.scorePanel.txtScore;
             Assert.True(score.transform.localScale.x > 1f);
@@ -145,8 +134,8 @@ namespace Zenvodor.XQuestARPG1.Tests
             Collider log = Item<ObstacleScriptCS>(won, "Log", 60f).GetComponent<Collider>();
             won.TrackLength = 20f;
             RunCountdown(won);
-            Hit(front, bonusZone);
-            Hit(side, log);
+            Enter(front, bonusZone);
+            Enter(side, log);
             Assert.True(fence.PickupEffect.activeSelf);
             FrameLoop.Run(60);
 
@@ -160,7 +149,7 @@ namespace Zenvodor.XQuestARPG1.Tests
             HorseGameScene lost = Runner(out front, out side);
             Collider rock = Item<ObstacleScriptCS>(lost, "Rock", 60f).GetComponent<Collider>();
             RunCountdown(lost);
-            Hit(front, rock);
+            Enter(front, rock);
             FrameLoop.Step();
 
             panel = lost.gameOverPanel;
@@ -169,25 +158,34 @@ namespace Zenvodor.XQuestARPG1.Tests
             Assert.Equal("0", panel.txtBonusGold.text);
         }
 
-        [Fact]
-        public void The_runner_intro_counts_3_2_1_0_and_then_raises_its_event_once()
+        /// <summary>
+        /// An intro shows Get ready, 3, 2, 1 through its quiet frames, then 0 and raises its event
+        /// (subscribed by onCompleted) once within ten more.
+        /// </summary>
+        private static void CountsDown(Text txtIntro, System.Action<System.Action> onCompleted, int quietFrames)
         {
-            TestWorld.FreshData();
-            HorseGameIntroCanvas intro = SceneManager.CreateFilled<HorseGameIntroCanvas>();
             int raised = 0;
-            intro.CountdownCompleted += () => raised++;
+            onCompleted(() => raised++);
             var shown = new List<string>();
-            for (int frame = 0; frame < 95; frame++)
+            for (int frame = 0; frame < quietFrames; frame++)
             {
                 FrameLoop.Step();
-                if (shown.LastOrDefault() != intro.txtIntro.text) shown.Add(intro.txtIntro.text);
+                if (shown.LastOrDefault() != txtIntro.text) shown.Add(txtIntro.text);
             }
             Assert.Equal(0, raised);
             FrameLoop.Run(10);
 
             Assert.Equal(1, raised);
             Assert.Equal(new[] { XRes.GetString("gameGetReady"), "3", "2", "1" }, shown);
-            Assert.Equal("0", intro.txtIntro.text);
+            Assert.Equal("0", txtIntro.text);
+        }
+
+        [Fact]
+        public void The_runner_intro_counts_3_2_1_0_and_then_raises_its_event_once()
+        {
+            TestWorld.FreshData();
+            HorseGameIntroCanvas intro = SceneManager.CreateFilled<HorseGameIntroCanvas>();
+            CountsDown(intro.txtIntro, raise => intro.CountdownCompleted += raise, 95);
         }
 
         [Fact]
@@ -254,20 +252,7 @@ namespace Zenvodor.XQuestARPG1.Tests
         {
             TestWorld.FreshData();
             FightingGameIntroCanvas intro = SceneManager.CreateFilled<FightingGameIntroCanvas>();
-            int raised = 0;
-            intro.CountdownCompleted += () => raised++;
-            var shown = new List<string>();
-            for (int frame = 0; frame < 170; frame++)
-            {
-                FrameLoop.Step();
-                if (shown.LastOrDefault() != intro.txtIntro.text) shown.Add(intro.txtIntro.text);
-            }
-            Assert.Equal(0, raised);
-            FrameLoop.Run(10);
-
-            Assert.Equal(1, raised);
-            Assert.Equal(new[] { XRes.GetString("gameGetReady"), "3", "2", "1" }, shown);
-            Assert.Equal("0", intro.txtIntro.text);
+            CountsDown(intro.txtIntro, raise => intro.CountdownCompleted += raise, 170);
         }
 
         [Fact]

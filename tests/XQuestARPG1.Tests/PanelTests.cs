@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using ControlFreak2;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -18,6 +17,7 @@ using Zenvodor.XQuestARPG1.Game.Scenes;
 using Zenvodor.XQuestARPG1.Items;
 using Zenvodor.XQuestARPG1.Items.Base;
 using Zenvodor.XQuestARPG1.Panels;
+using static Zenvodor.XQuestARPG1.Tests.TestWorld;
 using Object = UnityEngine.Object;
 
 namespace Zenvodor.XQuestARPG1.Tests
@@ -52,9 +52,7 @@ namespace Zenvodor.XQuestARPG1.Tests
         /// <summary>A text under the object, as the prefab holds a button's label.</summary>
         private static Text Label(Component parent)
         {
-            GameObject go = new GameObject("Text");
-            go.transform.SetParent(parent.transform, false);
-            return go.AddComponent<Text>();
+            return Child(parent.transform, "Text", typeof(Text)).GetComponent<Text>();
         }
 
         /// <summary>A warrior in act 3 at its second quest (the mercenary board is open), in the level A3O2.</summary>
@@ -82,21 +80,6 @@ namespace Zenvodor.XQuestARPG1.Tests
         private static ItemSelectableIconPanel Icon(object card)
         {
             return Shown<ItemSelectableIconPanel>().Single(i => i.Item == card);
-        }
-
-        private static EquipmentAffix Gem(XQConsts.EquipmentAffixesTypes type, int level)
-        {
-            EquipmentAffix affix = new EquipmentAffix { Type = type, Level = level };
-            affix.Init();
-            return affix;
-        }
-
-        /// <summary>A rig button pressed for one frame, as the touch controls press it.</summary>
-        private static void Press(string button)
-        {
-            CF2Input.SetButton(button, true);
-            FrameLoop.Step();
-            CF2Input.SetButton(button, false);
         }
 
         private static float Fill(GameFillableBar bar)
@@ -270,7 +253,7 @@ namespace Zenvodor.XQuestARPG1.Tests
         {
             GameStateTests.NewHero(true, false, false);
             GameCardEquipment ring = new GameCardEquipment(XQConsts.EquipCardTypes.Accessory3, XQConsts.EquipRarities.C_Rare);
-            EquipmentAffix fire = Gem(XQConsts.EquipmentAffixesTypes.firedmgV_pct, 2);
+            EquipmentAffix fire = StatsTests.Affix(XQConsts.EquipmentAffixesTypes.firedmgV_pct, 2);
             ring.Suffixes.Add(fire);
             GemDetailsPanel gems = SceneManager.CreateFilled<GemDetailsPanel>();
             Text button = Label(gems.btnSingle);
@@ -281,16 +264,16 @@ namespace Zenvodor.XQuestARPG1.Tests
             gems.SetCurrentItem(ring, null, -1);
             Assert.True(gems.pnlNothingSelected.activeSelf && !gems.pnlDetails.activeSelf);
             Assert.Equal("enchantSelect", gems.txtInfoNoSelection.text);
-            EquipmentAffix strength = Gem(XQConsts.EquipmentAffixesTypes.strengthV, 3);
+            EquipmentAffix strength = StatsTests.Affix(XQConsts.EquipmentAffixesTypes.strengthV, 3);
             gems.SetCurrentItem(ring, strength, 4);
             Assert.Equal(new[] { "10,000", "enchantButton" }, new[] { gems.txtGoldCost.text, button.text });
             Assert.False(gems.txtArcaneCost.gameObject.activeSelf);
             gems.BtnSingleClicked();
             Assert.Equal(new object[] { ring, strength, 4 }, chosen);
-            gems.SetCurrentItem(ring, Gem(XQConsts.EquipmentAffixesTypes.icedmgV_pct, 1), 0);
+            gems.SetCurrentItem(ring, StatsTests.Affix(XQConsts.EquipmentAffixesTypes.icedmgV_pct, 1), 0);
             Assert.False(gems.btnSingle.gameObject.activeSelf);
             Assert.Equal("Only one gem of the affixGroup_elemental group can be set in this item.", gems.txtInfuseWarning.text);
-            gems.SetCurrentItem(ring, Gem(XQConsts.EquipmentAffixesTypes.firedmgV_pct, 1), 0);
+            gems.SetCurrentItem(ring, StatsTests.Affix(XQConsts.EquipmentAffixesTypes.firedmgV_pct, 1), 0);
             Assert.Equal("gemsSameAffix", gems.txtInfuseWarning.text);
 
             gems.SetCurrentMode(GemDetailsPanel.GemDetailsModes.Extract);
@@ -601,8 +584,7 @@ namespace Zenvodor.XQuestARPG1.Tests
             HelpPanel help = SceneManager.CreateFilled<HelpPanel>();
             GameObject[] pages = new[] { "HelpGame01", "HelpGame02" }.Select(name =>
             {
-                GameObject page = new GameObject(name);
-                page.transform.SetParent(help.transform, false);
+                GameObject page = Child(help.transform, name);
                 page.SetActive(false);
                 return page;
             }).ToArray();

@@ -9,11 +9,9 @@ namespace Zenvodor.XQuestARPG1.Controllers.Enemies
     /// </summary>
     public class AllyBarondaughterController : AllyController
     {
-        private bool hasWeapons;
-
         private void Awake()
         {
-            isArmed = hasWeapons;
+            isArmed = false;
         }
 
         protected override void Initialize()
@@ -21,13 +19,12 @@ namespace Zenvodor.XQuestARPG1.Controllers.Enemies
             if (!isInitialized)
             {
                 base.Initialize();
-                ShowWeapons(hasWeapons);
+                ShowWeapons(isArmed);
             }
         }
 
         public void EnableWeapons()
         {
-            hasWeapons = true;
             isArmed = true;
             ShowWeapons(true);
         }

@@ -160,7 +160,10 @@ namespace Zenvodor.XQuestARPG1.Controllers.Enemies
             }
         }
 
-        private void PlaceNearHero()
+        /// <summary>
+        /// A step behind the hero, facing the same way (also where the ally enters a level).
+        /// </summary>
+        public void PlaceNearHero()
         {
             if (hero == null)
             {

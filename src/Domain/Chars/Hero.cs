@@ -93,7 +93,14 @@ namespace Zenvodor.XQuestARPG1.Domain.Chars
         public override void PrepareForSave()
         {
             SpellEffects.RemoveAll(x => x.CurrentDurationValue <= 0f);
+            ResetEditStats();
+        }
 
+        /// <summary>
+        /// Drops the unconfirmed stat edits and gives their points back to the pool.
+        /// </summary>
+        public void ResetEditStats()
+        {
             if (EditStats != null)
             {
                 AvailableStatsPoints += EditStats.Str + EditStats.Dex + EditStats.Int + EditStats.Con;

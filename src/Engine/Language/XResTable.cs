@@ -27,8 +27,9 @@ namespace Zenvodor.XQuestARPG1.Engine.Language
 
             if (current == null)
             {
-                current = Load(XQHelper.GetCurrentLanguage());
-                english = Load("en");
+                string language = XQHelper.GetCurrentLanguage();
+                current = Load(language);
+                english = (language == "en" ? current : Load("en"));
             }
 
             string value;

@@ -259,9 +259,7 @@ namespace Zenvodor.XQuestARPG1.Game.Scenes
             }
             else
             {
-                Transform hero = heroController.transform;
-                allyController.transform.position = hero.position - hero.forward * 1.5f + hero.right;
-                allyController.transform.rotation = hero.rotation;
+                allyController.PlaceNearHero();
             }
             allyInfoPanel.CharsInfoUpdated();
         }
@@ -900,7 +898,7 @@ namespace Zenvodor.XQuestARPG1.Game.Scenes
                         float stunLength;
                         if (XQGameContext.RndPct(a.GetAttackStunPct(out stunLength)) && stunLength > 0f)
                         {
-                            AddSpellEffect(target, new GameCardSpellEffect(GameCardSpell.EffectTypes.Stun, 0f, XQConsts.SpellCardTarget.Enemy, GameCardSpell.SpellLengths.OverTime, stunLength));
+                            AddSpellEffect(target, new GameCardSpellEffect(GameCardSpell.EffectTypes.Stun, 0f, stunLength));
                         }
                     }
                 }

@@ -1,4 +1,5 @@
 using System.Collections;
+using System.Collections.Generic;
 using UnityEngine;
 
 namespace Zenvodor.XQuestARPG1.Items.Effects
@@ -19,21 +20,19 @@ namespace Zenvodor.XQuestARPG1.Items.Effects
 
         private IEnumerator DoDissolve()
         {
-            Renderer[] renderers = GetComponentsInChildren<Renderer>();
+            var materials = new List<Material>();
+            foreach (Renderer renderer in GetComponentsInChildren<Renderer>())
+            {
+                materials.AddRange(renderer.materials);
+            }
             float time = 0f;
             while (time < DISSOLVE_TIME)
             {
                 time += Time.deltaTime;
                 float amount = Mathf.Clamp01(time / DISSOLVE_TIME);
-                foreach (Renderer renderer in renderers)
+                foreach (Material material in materials)
                 {
-                    if (renderer != null)
-                    {
-                        foreach (Material material in renderer.materials)
-                        {
-                            material.SetFloat(DISSOLVE_PROPERTY, amount);
-                        }
-                    }
+                    material.SetFloat(DISSOLVE_PROPERTY, amount);
                 }
                 yield return null;
             }

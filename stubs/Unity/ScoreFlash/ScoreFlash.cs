@@ -1,12 +1,8 @@
-// Stands in for the ScoreFlash package (ScoreFlash, ScoreFlashFollow3D): score popups go to the log and the last ones are kept.
-using System.Collections.Generic;
+// Stands in for the ScoreFlash package (ScoreFlash, ScoreFlashFollow3D): score popups go to the log.
 using UnityEngine;
 
 public class ScoreFlash : MonoBehaviour
 {
-    public const int MaxMessages = 20;
-    public readonly List<string> Messages = new List<string>();
-
     public void PushLocal(object message) { Add(message.ToString()); }
     public void PushLocal(object message, Color color) { Add(message.ToString()); }
     public void PushWorld(ScoreFlashFollow3D follow, object message, Color color) { Add(message + " @" + follow.WorldPosition); }
@@ -14,8 +10,6 @@ public class ScoreFlash : MonoBehaviour
     private void Add(string text)
     {
         Debug.Log("ScoreFlash " + name + ": " + text);
-        Messages.Add(text);
-        if (Messages.Count > MaxMessages) Messages.RemoveAt(0);
     }
 }
 

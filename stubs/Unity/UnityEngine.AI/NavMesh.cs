@@ -4,7 +4,6 @@ using UnityEngine;
 namespace UnityEngine.AI
 {
     public enum ObstacleAvoidanceType { NoObstacleAvoidance, LowQualityObstacleAvoidance, MedQualityObstacleAvoidance, GoodQualityObstacleAvoidance, HighQualityObstacleAvoidance }
-    public enum NavMeshPathStatus { PathComplete, PathPartial, PathInvalid }
 
     public struct NavMeshHit
     {
@@ -16,7 +15,6 @@ namespace UnityEngine.AI
     public sealed class NavMeshPath
     {
         public Vector3[] corners { get; internal set; } = new Vector3[0];
-        public NavMeshPathStatus status { get; internal set; } = NavMeshPathStatus.PathInvalid;
     }
 
     public static class NavMesh
@@ -32,7 +30,6 @@ namespace UnityEngine.AI
         public static bool CalculatePath(Vector3 sourcePosition, Vector3 targetPosition, int areaMask, NavMeshPath path)
         {
             path.corners = new[] { sourcePosition, targetPosition };
-            path.status = NavMeshPathStatus.PathComplete;
             return true;
         }
     }

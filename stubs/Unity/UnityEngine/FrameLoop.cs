@@ -73,7 +73,7 @@ namespace UnityEngine
         }
 
         // The most-derived declaration, public or not, taking no parameters.
-        internal static MethodInfo FindMethod(Type t, string name)
+        static MethodInfo FindMethod(Type t, string name)
         {
             for (; t != typeof(Object); t = t.BaseType)
             {
@@ -211,7 +211,7 @@ namespace UnityEngine
                 Debug.LogError("Coroutine couldn't be started because the the game object '" + owner.name + "' is inactive!");
                 return null;
             }
-            var c = new Coroutine { owner = owner, Root = e };
+            var c = new Coroutine { owner = owner };
             c.stack.Push(e);
             routines.Add(c);
             Advance(c);

@@ -412,7 +412,8 @@ namespace Zenvodor.XQuestARPG1.Game.Controllers.Player
         }
 
         /// <summary>
-        /// Back on its feet where it fell (the scene has restored its health).
+        /// Back on its feet where it fell (the scene has restored its health and then updates its
+        /// regeneration).
         /// </summary>
         public virtual void Revive()
         {
@@ -421,7 +422,6 @@ namespace Zenvodor.XQuestARPG1.Game.Controllers.Player
             IsStunned = false;
             canAction = true;
             InitAnimators();
-            InitCharacterStats();
         }
 
         private void OnDeath()

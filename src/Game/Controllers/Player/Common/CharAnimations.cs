@@ -114,7 +114,10 @@ namespace Zenvodor.XQuestARPG1.Game.Controllers.Player.Common
             return new Vector3(0f, owner.ColliderHeight * (0.5f + 0.1f * (option % 3)), owner.ColliderRadius);
         }
 
-        private static string GetAttackName(int option, bool ranged)
+        /// <summary>
+        /// The clip slot of attack option n; per-attack tables (lengths, trails, sounds) use it as key.
+        /// </summary>
+        public static string GetAttackName(int option, bool ranged)
         {
             return (ranged ? "AttackRange" : "Attack") + (option + 1);
         }

@@ -42,7 +42,7 @@ namespace Zenvodor.XQuestARPG1.Game.Controllers.Player.Common
             Enemy enemy = owner.Char as Enemy;
             if (enemy != null && enemy.SfxTypes != null)
             {
-                enemy.SfxTypes.TryGetValue((ranged ? "AttackRange" : "Attack") + (option + 1), out sfxName);
+                enemy.SfxTypes.TryGetValue(CharAnimations.GetAttackName(option, ranged), out sfxName);
             }
             PlayChar(sfxName);
         }
