@@ -209,7 +209,35 @@ namespace Zenvodor.XQuestARPG1.Panels {
 
     } // EoF DlgLearn_ConfirmDialogClosed
 
+    /// <summary>
+    /// Every learned spell goes back to spell points, for the act's respec price in arcanes.
+    /// </summary>
     public void ButtonRespecSkillsClicked() {
+      try {
+       int statsCost, skillsCost, bothCost;
+       LevelHelper.GetRespectCosts(out statsCost, out skillsCost, out bothCost);
+       if (parentScene.CheckPurse(0, skillsCost)) {
+        this.confirmDlg = parentScene.CreateConfirmDialog(XRes.GetString("stdDialogTitle"), XRes.GetString("heroesConfirmRespecSkills"), BaseUIScene.ConfirmDialogSizes.Medium);
+        this.confirmDlg.ConfirmDialogClosed += DlgRespec_ConfirmDialogClosed;
+        this.confirmDlg.Show();
+       }
+      } catch (Exception ex) {
+       LogHelper.LogException(ex);
+      }
+    }
+
+    private void DlgRespec_ConfirmDialogClosed(ConfirmDialog dlg, bool result) {
+      try {
+       if (result) {
+        XQContext.RespecHero(XQConsts.GameRespecResults.Skills);
+        LoadSpellTree();
+       }
+      } catch (Exception ex) {
+       LogHelper.LogException(ex);
+      } finally {
+       this.confirmDlg = null;
+       parentScene.DestroyDialog(dlg);
+      }
     }
 
     #endregion

@@ -124,6 +124,8 @@ namespace Zenvodor.XQuestARPG1.Scenes
 
         public void ButtonHeroManagementClicked()
         {
+            XQContext.HeroManagementMode = XQConsts.ManagementModes.Hero;
+            NavigateTo("HeroManagementScene");
         }
     }
 }

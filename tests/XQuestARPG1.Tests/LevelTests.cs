@@ -67,7 +67,7 @@ namespace Zenvodor.XQuestARPG1.Tests
         }
 
         /// <summary>An act-3 warrior (or mage) playing quest questId at the task taskCode.</summary>
-        private static void Act3Slot(string questId, string taskCode, bool mage = false)
+        internal static void Act3Slot(string questId, string taskCode, bool mage = false)
         {
             GameStateTests.NewHero(!mage, false, mage);
             XQContext.BeginNewAct(QuestsHelper.GetActInfo(3));
@@ -83,7 +83,7 @@ namespace Zenvodor.XQuestARPG1.Tests
         /// the objects content places under it; it opens (Awake) after them and starts on the
         /// first frame (the characters it makes start on the next).
         /// </summary>
-        private static T Open<T>(Action<Transform> content) where T : GameScene
+        internal static T Open<T>(Action<Transform> content) where T : GameScene
         {
             ShapeLevelPrefabs();
             GameObject closed = new GameObject("Closed");

@@ -49,12 +49,6 @@ namespace Zenvodor.XQuestARPG1.Tests
             return errors;
         }
 
-        /// <summary>A text under the object, as the prefab holds a button's label.</summary>
-        private static Text Label(Component parent)
-        {
-            return Child(parent.transform, "Text", typeof(Text)).GetComponent<Text>();
-        }
-
         /// <summary>A warrior in act 3 at its second quest (the mercenary board is open), in the level A3O2.</summary>
         private static GameScene Level()
         {
@@ -68,18 +62,6 @@ namespace Zenvodor.XQuestARPG1.Tests
         private static T[] Shown<T>() where T : Object
         {
             return Object.FindObjectsOfType<T>();
-        }
-
-        /// <summary>Answers Yes on the confirm dialog open now.</summary>
-        private static void ConfirmYes()
-        {
-            Shown<ConfirmDialog>().Single(d => d.IsOpen).ButtonYesClicked();
-            FrameLoop.Step();
-        }
-
-        private static ItemSelectableIconPanel Icon(object card)
-        {
-            return Shown<ItemSelectableIconPanel>().Single(i => i.Item == card);
         }
 
         private static float Fill(GameFillableBar bar)
@@ -124,177 +106,7 @@ namespace Zenvodor.XQuestARPG1.Tests
             Assert.Empty(Errors());
         }
         [Fact]
-        public void The_spell_book_shows_categories_tree_and_details_learns_and_upgrades_for_a_point_and_binds_hotkeys()
-        {
-            Hero hero = GameStateTests.NewHero(false, false, true);
-            hero.CharLevel = 4;
-            hero.AvailableSpellPoints = 2;
-            HeroDetailsSpellsPanel book = SceneManager.CreateFilled<HeroDetailsSpellsPanel>();
-            book.SetParent(SceneManager.CreateFilled<BaseUIScene>());
-            Label(book.detailsPanel.btnBinding);
-            book.SetCurrentHero(hero);
-            SpellCategoryToggle[] tabs = Shown<SpellCategoryToggle>();
-            Assert.Equal(CardsHelper.GetSpellCategories(), tabs.Select(t => t.Category));
-            Assert.Equal(new[] { XQConsts.SpellCategories.warrior }, tabs.Where(t => t.IsSelected).Select(t => t.Category));
-            Assert.Equal("2", book.treePanel.txtSkillPoints.text);
-
-            tabs.Single(t => t.Category == XQConsts.SpellCategories.mage).OnButtonClick();
-            FrameLoop.Step();
-            Assert.Equal(new[] { XQConsts.SpellCategories.mage }, tabs.Where(t => t.IsSelected).Select(t => t.Category));
-            ItemSelectableIconPanel[] icons = Shown<ItemSelectableIconPanel>();
-            Assert.Equal(CardsHelper.GetHeroSpellTree(hero, XQConsts.SpellCategories.mage).Select(x => x.SpellType), icons.Select(i => ((GameCardSpell)i.Item).SpellType));
-            Assert.Equal(XQConsts.SpellCardTypes.Fireball, book.detailsPanel.Item.SpellType);
-            Assert.True(icons[0].IsSelected && !icons[0].IsGrayed && icons[1].IsGrayed);
-
-            icons[2].OnButtonClick();
-            Assert.False(book.detailsPanel.btnLearn.gameObject.activeSelf);
-            Assert.True(book.detailsPanel.txtSpellRequirements.gameObject.activeSelf);
-            icons[1].OnButtonClick();
-            Assert.Equal(XQConsts.SpellCardTypes.GlowingBoulder, book.detailsPanel.Item.SpellType);
-            Assert.False(book.detailsPanel.btnBinding.gameObject.activeSelf);
-            book.detailsPanel.BtnLearnClicked();
-            ConfirmYes();
-            GameCardSpell boulder = hero.Spells.Single(x => x.SpellType == XQConsts.SpellCardTypes.GlowingBoulder);
-            Assert.Equal(2, boulder.ButtonBinding);
-            Assert.Equal(1, hero.AvailableSpellPoints);
-            Assert.Same(boulder, book.detailsPanel.Item);
-
-            Icon(hero.Spells[0]).OnButtonClick();
-            Assert.Equal("spellLearnLevel 2", book.detailsPanel.txtButtonLearn.text);
-            book.detailsPanel.BtnLearnClicked();
-            ConfirmYes();
-            Assert.Equal(new[] { 2, 1 }, new[] { hero.Spells[0].SpellLevel, hero.Spells[0].ButtonBinding });
-            Assert.Equal(0, hero.AvailableSpellPoints);
-            Assert.False(book.detailsPanel.btnLearn.gameObject.activeSelf);
-
-            Icon(boulder).OnButtonClick();
-            Assert.Equal("2", book.detailsPanel.btnBinding.GetComponentInChildren<Text>().text);
-            book.detailsPanel.BtnBindingClicked();
-            Button[] numbers = book.detailsPanel.GridBindings.GetComponentsInChildren<Button>();
-            Assert.Equal(new[] { "1", "2" }, numbers.Select(b => b.GetComponentInChildren<Text>().text));
-            numbers[0].onClick.Invoke();
-            Assert.Equal(new[] { 2, 1 }, new[] { hero.Spells[0].ButtonBinding, boulder.ButtonBinding });
-            Assert.Equal("1", book.detailsPanel.btnBinding.GetComponentInChildren<Text>().text);
-            Assert.Empty(Errors());
-        }
-        [Fact]
-        public void Equipment_list_and_details_show_each_market_modes_price_and_button_and_send_the_choice()
-        {
-            GameStateTests.NewHero(true, false, false);
-            EquipmentListPanel list = SceneManager.CreateFilled<EquipmentListPanel>();
-            EquipmentDetailsPanel details = SceneManager.CreateFilled<EquipmentDetailsPanel>();
-            Text button = Label(details.btnSingle);
-            list.OnItemSelected += details.SetCurrentItem;
-            object[] chosen = null;
-            details.ButtonSingleClicked += (item, idx) => chosen = new object[] { item, idx };
-            GameCardEquipment armour = new GameCardEquipment(XQConsts.EquipCardTypes.BodyFighter, XQConsts.EquipRarities.C_Rare);
-            armour.Durability = 1;
-            var cards = new System.Collections.Generic.List<GameCardEquipment> { new GameCardEquipment(XQConsts.EquipCardTypes.Sword05), armour };
-
-            var modes = new[]
-            {
-                new { List = EquipmentListPanel.ItemsListTypes.MarketPurchase, Details = EquipmentDetailsPanel.EquipmentDetailsModes.MarketBuy, Price = armour.GoldCost, Button = "itemPurchase" },
-                new { List = EquipmentListPanel.ItemsListTypes.MarketSell, Details = EquipmentDetailsPanel.EquipmentDetailsModes.MarketSell, Price = armour.SellCost, Button = "itemSell" },
-                new { List = EquipmentListPanel.ItemsListTypes.MarketRepair, Details = EquipmentDetailsPanel.EquipmentDetailsModes.MarketRepair, Price = armour.RepairCost, Button = "itemRepair" },
-                new { List = EquipmentListPanel.ItemsListTypes.MarketBuyBack, Details = EquipmentDetailsPanel.EquipmentDetailsModes.MarketBuyBack, Price = armour.SellCost, Button = "equipsBuyBack" },
-            };
-            foreach (var mode in modes)
-            {
-                list.SetMode(mode.List);
-                details.SetCurrentMode(mode.Details);
-                list.SetItems(cards);
-                FrameLoop.Step();
-                EquipmentListItemPanel row = Shown<EquipmentListItemPanel>().Single(r => r.Item == armour);
-                row.OnButtonClick();
-                Assert.True(row.IsSelected);
-                Assert.Equal(1, list.GetSelectedIndex());
-                Assert.Equal(mode.Price.ToString("#,##0"), row.txtGoldCost.text);
-                Assert.Equal(mode.Price.ToString("#,##0"), details.txtGoldCost.text);
-                Assert.Equal(mode.Button, button.text);
-                details.BtnSingleClicked();
-                Assert.Equal(new object[] { armour, 1 }, chosen);
-            }
-            Assert.Empty(Errors());
-        }
-
-        [Fact]
-        public void Equipment_details_offer_equip_compare_and_unequip_by_what_the_hero_wears_and_may_wear()
-        {
-            Hero hero = GameStateTests.NewHero(true, false, false);
-            EquipmentDetailsPanel details = SceneManager.CreateFilled<EquipmentDetailsPanel>();
-            Text single = Label(details.btnSingle), left = Label(details.btnDoubleLeft), right = Label(details.btnDoubleRight);
-            System.Func<Button, bool> shown = b => b.gameObject.activeSelf;
-
-            details.SetCurrentMode(EquipmentDetailsPanel.EquipmentDetailsModes.HeroManagementInventory);
-            details.SetCurrentItem(new GameCardEquipment(XQConsts.EquipCardTypes.BodyFighter), 0);
-            Assert.Equal(new[] { false, true, true }, new[] { details.btnSingle, details.btnDoubleLeft, details.btnDoubleRight }.Select(shown));
-            Assert.Equal(new[] { "itemCompare", "itemEquip" }, new[] { left.text, right.text });
-            details.SetCurrentItem(new GameCardEquipment(XQConsts.EquipCardTypes.HeadFighter), 0);
-            Assert.Equal(new[] { false, false, true }, new[] { details.btnSingle, details.btnDoubleLeft, details.btnDoubleRight }.Select(shown));
-            details.SetCurrentItem(new GameCardEquipment(XQConsts.EquipCardTypes.Sword05), 0);
-            Assert.Equal(new[] { false, true, false }, new[] { details.btnSingle, details.btnDoubleLeft, details.btnDoubleRight }.Select(shown));
-            Assert.True(details.equipRequirementsPanel.activeSelf);
-            Assert.Contains("9", details.txtEquipStatsRequirements.text);
-
-            details.SetCurrentMode(EquipmentDetailsPanel.EquipmentDetailsModes.HeroManagementEquipped);
-            details.SetCurrentItem(hero.Weapon, 0);
-            Assert.False(shown(details.btnSingle));
-            details.SetCurrentItem(hero.EquipmentSlots.Get(XQConsts.EquipSlots.Body), 0);
-            Assert.True(shown(details.btnSingle));
-            Assert.Equal("itemUnequip", single.text);
-
-            details.SetCurrentMode(EquipmentDetailsPanel.EquipmentDetailsModes.CompareEquipped);
-            details.SetCurrentItem(hero.EquipmentSlots.Get(XQConsts.EquipSlots.Body), 0);
-            Assert.Equal(new[] { "equipsCurrentlyEquipped", "stdClose" }, new[] { details.txtHeaderTitle.text, single.text });
-            Assert.Empty(Errors());
-        }
-        [Fact]
-        public void Gem_details_price_enchant_and_extract_refuse_a_clashing_gem_and_identify_prices_an_unknown_item()
-        {
-            GameStateTests.NewHero(true, false, false);
-            GameCardEquipment ring = new GameCardEquipment(XQConsts.EquipCardTypes.Accessory3, XQConsts.EquipRarities.C_Rare);
-            EquipmentAffix fire = StatsTests.Affix(XQConsts.EquipmentAffixesTypes.firedmgV_pct, 2);
-            ring.Suffixes.Add(fire);
-            GemDetailsPanel gems = SceneManager.CreateFilled<GemDetailsPanel>();
-            Text button = Label(gems.btnSingle);
-            object[] chosen = null;
-            gems.ButtonSingleClicked += (equip, affix, idx) => chosen = new object[] { equip, affix, idx };
-
-            gems.SetCurrentMode(GemDetailsPanel.GemDetailsModes.Enchant);
-            gems.SetCurrentItem(ring, null, -1);
-            Assert.True(gems.pnlNothingSelected.activeSelf && !gems.pnlDetails.activeSelf);
-            Assert.Equal("enchantSelect", gems.txtInfoNoSelection.text);
-            EquipmentAffix strength = StatsTests.Affix(XQConsts.EquipmentAffixesTypes.strengthV, 3);
-            gems.SetCurrentItem(ring, strength, 4);
-            Assert.Equal(new[] { "10,000", "enchantButton" }, new[] { gems.txtGoldCost.text, button.text });
-            Assert.False(gems.txtArcaneCost.gameObject.activeSelf);
-            gems.BtnSingleClicked();
-            Assert.Equal(new object[] { ring, strength, 4 }, chosen);
-            gems.SetCurrentItem(ring, StatsTests.Affix(XQConsts.EquipmentAffixesTypes.icedmgV_pct, 1), 0);
-            Assert.False(gems.btnSingle.gameObject.activeSelf);
-            Assert.Equal("Only one gem of the affixGroup_elemental group can be set in this item.", gems.txtInfuseWarning.text);
-            gems.SetCurrentItem(ring, StatsTests.Affix(XQConsts.EquipmentAffixesTypes.firedmgV_pct, 1), 0);
-            Assert.Equal("gemsSameAffix", gems.txtInfuseWarning.text);
-
-            gems.SetCurrentMode(GemDetailsPanel.GemDetailsModes.Extract);
-            gems.SetCurrentItem(ring, fire, 0);
-            Assert.True(gems.btnSingle.gameObject.activeSelf && !gems.txtGoldCost.gameObject.activeSelf);
-            Assert.Equal(new[] { "2", "extractButton" }, new[] { gems.txtArcaneCost.text, button.text });
-
-            IdentifyDetailsPanel identify = SceneManager.CreateFilled<IdentifyDetailsPanel>();
-            Text identifyButton = Label(identify.btnSingle);
-            GameCardEquipment unknown = new GameCardEquipment(XQConsts.EquipCardTypes.BodyFighter, XQConsts.EquipRarities.C_Rare, 0, true);
-            identify.ButtonSingleClicked += (equip, idx) => chosen = new object[] { equip, idx };
-            identify.SetCurrentItem(unknown, 2);
-            Assert.Equal(new[] { "185", "3", "identifyButton" }, new[] { identify.txtGoldCost.text, identify.txtArcaneCost.text, identifyButton.text });
-            identify.BtnSingleClicked();
-            Assert.Equal(new object[] { unknown, 2 }, chosen);
-            identify.SetCurrentItem(ring, 0);
-            Assert.False(identify.gameObject.activeSelf);
-            Assert.Empty(Errors());
-        }
-        [Fact]
-        public void The_bag_groups_the_items_uses_and_drops_them_in_the_level_and_item_details_price_buy_and_sell()
+        public void The_bag_groups_the_items_uses_and_drops_them_in_the_level_and_a_full_bag_buys_no_more()
         {
             GameScene scene = Level();
             Errors();
@@ -320,14 +132,7 @@ namespace Zenvodor.XQuestARPG1.Tests
             Assert.True(bag.IsOpen);
 
             ItemDetailsPanel details = SceneManager.CreateFilled<ItemDetailsPanel>();
-            Text button = Label(details.btnSingle);
             GameCardItem potion = new GameCardItem(XQConsts.ItemCardTypes.PotionHP01);
-            details.SetCurrentMode(ItemDetailsPanel.ItemDetailsModes.MarketPurchase);
-            details.SetCurrentItem(potion, 0);
-            Assert.Equal(new[] { "40", "itemPurchase" }, new[] { details.txtGoldCost.text, button.text });
-            details.SetCurrentMode(ItemDetailsPanel.ItemDetailsModes.MarketSell);
-            details.SetCurrentItem(potion, 0);
-            Assert.Equal(new[] { "10", "itemSell" }, new[] { details.txtGoldCost.text, button.text });
             while (XQContext.Hero.HasInventorySpace())
             {
                 XQContext.Items.Add(new GameCardItem(XQConsts.ItemCardTypes.PotionHP01));
@@ -338,83 +143,6 @@ namespace Zenvodor.XQuestARPG1.Tests
             Assert.Equal("itemInventoryFull", details.txtItemRequirements.text);
             Assert.Empty(Errors());
         }
-        [Fact]
-        public void The_hero_stats_page_places_free_points_confirms_them_as_the_heros_and_resets_the_rest()
-        {
-            Hero hero = GameStateTests.NewHero(true, false, false);
-            hero.AvailableStatsPoints = 2;
-            int str = hero.Stats.UserStr, dex = hero.Stats.UserDex;
-            HeroDetailsStatsPanel page = SceneManager.CreateFilled<HeroDetailsStatsPanel>();
-            CharStatsPanel stats = page.statsPanel;
-            int updated = 0;
-            page.HeroEquipmentUpdated += () => updated++;
-            page.SetCurrentHero(hero);
-            Assert.Equal("heroStatPoints: 2", stats.txtStatsPoints.text);
-            Assert.True(stats.btnStr.gameObject.activeSelf && !stats.btnConfirm.gameObject.activeSelf);
-
-            stats.ButtonStrClicked();
-            Assert.Equal((hero.GetCurrentStats().Str + 1) + " (+1)", stats.txtStr.text);
-            stats.ButtonConfirmClicked();
-            Assert.Equal(new[] { str + 1, 1, 1 }, new[] { hero.Stats.UserStr, hero.AvailableStatsPoints, updated });
-            stats.ButtonDexClicked();
-            Assert.False(stats.btnDex.gameObject.activeSelf);
-            stats.ButtonResetClicked();
-            Assert.Equal(new[] { dex, 1 }, new[] { hero.Stats.UserDex, hero.AvailableStatsPoints });
-            Assert.Equal(hero.GetCurrentStats().Dex.ToString(), stats.txtDex.text);
-            page.UpdateHeroName("Zed");
-            Assert.Equal("Zed", stats.txtName.text);
-            Assert.Empty(Errors());
-        }
-
-        [Fact]
-        public void The_gold_and_arcanes_counter_shows_the_purse_and_asks_for_the_store()
-        {
-            GameStateTests.NewHero(true, false, false);
-            XQContext.Slot.PlayerGold = 12345;
-            XQContext.Slot.PlayerArcanes = 7;
-            PlayerGoldArcanesPanel counter = SceneManager.CreateFilled<PlayerGoldArcanesPanel>();
-            counter.UpdateCurrentGold(true, false);
-            Assert.Equal(new[] { "12,345", "7" }, new[] { counter.txtGold.text, counter.txtArcanes.text });
-            Assert.True(counter.playerGoldPanel.activeSelf && !counter.playerGoldPanelNoIAP.activeSelf);
-            var asked = new System.Collections.Generic.List<bool>();
-            counter.OpenIAPDialog += isGold => asked.Add(isGold);
-            counter.ButtonIAPGoldClicked();
-            counter.ButtonIAPArcanesClicked();
-            Assert.Equal(new[] { true, false }, asked);
-            Assert.Empty(Errors());
-        }
-
-        [Fact]
-        public void The_quest_journal_lists_quests_and_shows_the_picked_ones_tasks_and_dialogue_log()
-        {
-            GameStateTests.NewHero(true, false, false);
-            XQContext.Hero.Name = "Ann";
-            QuestInfo main = QuestsHelper.GetQuestInfo("Q1_01P"), side = QuestsHelper.GetQuestInfo(QuestsHelper.GetActInfo(1).SideQuestIds[0]);
-            main.Tasks[1].IsCompleted = true;
-            QuestListPanel quests = SceneManager.CreateFilled<QuestListPanel>();
-            TaskListPanel tasks = SceneManager.CreateFilled<TaskListPanel>();
-            quests.OnItemSelected += (quest, idx) => tasks.SetItems(quest, quest.Tasks);
-            quests.SetItems(new System.Collections.Generic.List<QuestInfo> { main, side });
-            quests.SelectFirstItem();
-
-            QuestListItemPanel[] rows = Shown<QuestListItemPanel>();
-            Assert.Equal(new[] { "questPrimary", "questSide" }, rows.Select(r => r.txtQuestType.text));
-            Assert.Equal("questACT 1", rows[0].txtAct.text);
-            Assert.Equal(main.QuestTitle, tasks.txtQuestTitle.text);
-            TaskListItemPanel[] taskRows = Shown<TaskListItemPanel>();
-            Assert.Equal(main.Tasks.Where(t => !string.IsNullOrEmpty(t.GetTaskDescription())).Select(t => t.Id), taskRows.Select(r => r.Item.Id));
-            Assert.Equal(taskRows.Select(r => r.Item.IsCompleted), taskRows.Select(r => r.txtTaskTitleCompleted.gameObject.activeSelf));
-            Assert.Contains(taskRows, r => r.Item.IsCompleted);
-            var log = main.Tasks.SelectMany(t => t.Lines).SelectMany(l => new[] { QuestsHelper.GetCharName(l), l.LineText });
-            Assert.Equal(log, Shown<QuestDialogueListItemPanel>().Select(d => d.txtContent.text));
-            Assert.Contains("Ann", log);
-
-            rows[1].OnButtonClick();
-            Assert.Equal(new[] { false, true }, rows.Select(r => r.IsSelected));
-            Assert.Equal(side.QuestTitle, tasks.txtQuestTitle.text);
-            Assert.Empty(Errors());
-        }
-
         [Fact]
         public void The_new_quest_window_tells_the_offer_and_the_answer_and_quest_completed_shows_each_quests_rewards()
         {

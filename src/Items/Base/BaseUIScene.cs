@@ -120,6 +120,30 @@ namespace Zenvodor.XQuestARPG1.Items.Base
         }
 
         /// <summary>
+        /// The slot's purse covers the cost; otherwise the game's no-gold or no-arcanes message
+        /// offers the store, and false is returned.
+        /// </summary>
+        public bool CheckPurse(int goldCost, int arcanesCost)
+        {
+            bool noGold = XQContext.Slot.PlayerGold < goldCost;
+            if (!noGold && XQContext.Slot.PlayerArcanes >= arcanesCost)
+            {
+                return true;
+            }
+            ConfirmDialog dlg = CreateConfirmDialog(XRes.GetString("stdDialogTitle"), XRes.GetString(noGold ? "gamenogold" : "gamenoarcanes"), ConfirmDialogSizes.Medium, true);
+            dlg.ConfirmDialogClosed += (d, result) =>
+            {
+                DestroyConfirmDialog();
+                if (result)
+                {
+                    OpenMarketplace();
+                }
+            };
+            dlg.Show();
+            return false;
+        }
+
+        /// <summary>
         /// Logs the error and, unless silent, tells the player in an alert.
         /// </summary>
         public void HandleException(Exception ex, string message = null, bool silent = false)

@@ -4,7 +4,8 @@
 // GameObject or a Component type are filled with new child objects named after the field: an empty placeholder child for a
 // GameObject, a child carrying the component (filled the same way, 3 levels deep) for a Component. As Unity's serializer
 // does, a null string becomes "" and a null array or List an empty one. Objects made here have a RectTransform; one made for a
-// field stands for a part of the prefab and, like a placeholder, grows the named child that Transform.Find asks of it.
+// field stands for a part of the prefab and, like a placeholder, grows the named child that Transform.Find asks of it and
+// the component that GetComponentInChildren asks of it.
 //   SceneManager.CreateFilled<T>(parent = null)   builds such a filled object anywhere (tests build panels with it).
 using System;
 using System.Collections.Generic;

@@ -73,16 +73,17 @@ namespace UnityEngine
         Component FindComponent(Type t) => comps.FirstOrDefault(t.IsInstanceOfType);
 
         // A placeholder adds a missing concrete component when asked for it.
-        Component Grow(Type t) =>
-            placeholder && !t.IsAbstract && !t.IsInterface && typeof(Component).IsAssignableFrom(t) && !destroyed ? AddComponent(t, true) : null;
+        Component Grow(Type t, bool part = false) =>
+            (placeholder || part) && !t.IsAbstract && !t.IsInterface && typeof(Component).IsAssignableFrom(t) && !destroyed ? AddComponent(t, true) : null;
 
         public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
         public Component GetComponent(Type t) => FindComponent(t) ?? Grow(t);
         public T[] GetComponents<T>() => comps.OfType<T>().ToArray();
 
         public T GetComponentInChildren<T>(bool includeInactive = false) => (T)(object)GetComponentInChildren(typeof(T), includeInactive);
+        // An object made for a field (a prefab's part) grows it too, as a button holds its label.
         public Component GetComponentInChildren(Type t, bool includeInactive = false) =>
-            InChildren(t, includeInactive).FirstOrDefault() ?? (includeInactive || ActiveInTree ? Grow(t) : null);
+            InChildren(t, includeInactive).FirstOrDefault() ?? (includeInactive || ActiveInTree ? Grow(t, fieldPart) : null);
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) => InChildren(typeof(T), includeInactive).Cast<T>().ToArray();
 
         IEnumerable<Component> InChildren(Type t, bool includeInactive)
