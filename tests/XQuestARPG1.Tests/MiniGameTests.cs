@@ -277,5 +277,84 @@ namespace Zenvodor.XQuestARPG1.Tests
             FrameLoop.Step();
             Assert.Null(FightingGameActionsPanel.Instance);
         }
+
+        /// <summary>
+        /// The duel of the Fight quest Q1_06F, begun in act 1 as its activator begins it, with both
+        /// HP bars and the opponent 6 m away; past its countdown.
+        /// </summary>
+        private static FightingGameScene Duel()
+        {
+            GameStateTests.NewHero(true, false, false);
+            Common.XQContext.BeginNewAct(QuestsHelper.GetActInfo(1));
+            var fight = QuestsHelper.GetQuestInfo("Q1_06F");
+            Common.XQContext.BeginSideQuest(fight, fight.Tasks[0]);
+            FightingGameScene scene = SceneManager.CreateFilled<FightingGameScene>();
+            scene.actionsPanel = Rigged<FightingGameActionsPanel>(scene.transform, "BtnAttack1", "BtnAttack2", "BtnAttack3", "BtnPause");
+            foreach (bool isEnemy in new[] { false, true })
+            {
+                GameObject bar = Child(scene.transform, "HpBar");
+                bar.SetActive(false);
+                Child(bar.transform, "Fill").AddComponent<Image>();
+                Child(bar.transform, "Value").AddComponent<Text>();
+                FightingGameCharacterInfoPanel panel = bar.AddComponent<FightingGameCharacterInfoPanel>();
+                panel.hpBar = bar.AddComponent<GameFillableBar>();
+                panel.IsEnemy = isEnemy;
+                bar.SetActive(true);
+            }
+            scene.enemy.transform.position = new Vector3(0f, 0f, 6f);
+            FrameLoop.Run(180);
+            Assert.Equal(FightingGameScene.GameStatuses.Normal, scene.GameStatus);
+            return scene;
+        }
+
+        [Fact]
+        public void A_won_duel_completes_the_Fight_task_and_goes_on_to_the_next_task_location()
+        {
+            FightingGameScene scene = Duel();
+            for (int i = 0; i < 200 && scene.GameStatus == FightingGameScene.GameStatuses.Normal; i++)
+            {
+                Press("Attack3");
+            }
+            FrameLoop.Step();
+
+            Assert.True(scene.GameStatus == FightingGameScene.GameStatuses.GameOver && scene.enemy.HPCurrent == 0 && scene.hero.HPCurrent > 0);
+            var bars = scene.GetComponentsInChildren<FightingGameCharacterInfoPanel>().Select(p => p.hpBar.GetComponentInChildren<Text>().text);
+            Assert.Equal(new[] { scene.hero.HPCurrent + "/100", "0/100" }, bars);
+            Assert.Equal("Finish", Common.XQContext.ActiveTask.Info.TaskCode);
+            Assert.Equal("A1O3", Common.XQContext.Slot.LocationId);
+            Assert.Equal(Common.XQConsts.SlotSaveTypes.TaskCompleted, Common.XQContext.Slot.SaveType);
+        }
+
+        [Fact]
+        public void A_strike_blocked_by_the_chance_of_its_tier_leaves_the_opponent_HP()
+        {
+            FightingGameScene scene = Duel();
+            FrameLoop.Run(30);
+            // Seeded, the first roll is 42: under the medium tier's 50%, not under the low tier's 40%.
+            Common.XQGameContext.Rnd = new System.Random(9);
+            Press("Attack2");
+            Assert.Equal(100, scene.enemy.HPCurrent);
+            Common.XQGameContext.Rnd = new System.Random(9);
+            Press("Attack1");
+            Assert.Equal(96, scene.enemy.HPCurrent);
+        }
+
+        [Fact]
+        public void A_lost_duel_leaves_the_Fight_task_open_and_offers_to_fight_again_or_leave()
+        {
+            FightingGameScene scene = Duel();
+            scene.hero.HPCurrent = 1;
+            FrameLoop.Run(90);
+
+            Controls.ConfirmDialog dialog = scene.GetComponentInChildren<Controls.ConfirmDialog>();
+            Assert.True(scene.GameStatus == FightingGameScene.GameStatuses.GameOver && scene.hero.HPCurrent == 0);
+            Assert.True(dialog.IsOpen && dialog.btnNo.gameObject.activeSelf);
+            Assert.Equal("Fight", Common.XQContext.ActiveTask.Info.TaskCode);
+            Assert.Equal("A1O3F1", Common.XQContext.Slot.LocationId);
+            dialog.ButtonNoClicked();
+            FrameLoop.Step();
+            Assert.Equal("ActSelectionScene", SceneManager.GetActiveScene().name);
+            Assert.False(Common.XQContext.IsQuestCompleted("Q1_06F"));
+        }
     }
 }
