@@ -2,10 +2,12 @@
 //   press <Method> [args]                 calls that public method of a component in the scene, as a button wired
 //   press <ObjectPath>/<Method> [args]    in the inspector does (the path picks the object; `texts` shows paths)
 //   press <TogglePath>/<Handler> true|false   sets that toggle, then calls its handler with the value
+//   (a handler BtnXClicked/ButtonXClicked whose button field btnX is hidden or disabled is not called)
 //   frames <N>   texts   scene   quit
 using System;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -67,12 +69,19 @@ static class Program
             toggle.isOn = bool.Parse(args[0]);
             path = null;
         }
+        string hidden = null;
         foreach (MonoBehaviour mb in UnityEngine.Object.FindObjectsOfType<MonoBehaviour>())
         {
             if (path != null && !PathOf(mb.transform).EndsWith(path)) continue;
             MethodInfo method = mb.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance)
                 .FirstOrDefault(m => m.Name == name && m.GetParameters().Length == args.Length);
             if (method == null) continue;
+            Button button = ButtonOf(mb, name);
+            if (button != null && !(button.gameObject.activeInHierarchy && button.enabled))
+            {
+                hidden = PathOf(button.transform);
+                continue;
+            }
             object[] values = method.GetParameters()
                 .Select((p, i) => p.ParameterType.IsEnum ? Enum.Parse(p.ParameterType, args[i]) : Convert.ChangeType(args[i], p.ParameterType))
                 .ToArray();
@@ -80,6 +89,18 @@ static class Program
             catch (TargetInvocationException ex) { Debug.LogException(ex.InnerException); }
             return;
         }
-        Console.WriteLine("nothing to press: " + target);
+        Console.WriteLine(hidden != null ? "button hidden: " + hidden : "nothing to press: " + target);
+    }
+
+    // The handler BtnXClicked or ButtonXClicked belongs to the component's Button field btnX, if it has one:
+    // Unity cannot click a button that is not active in the hierarchy, nor one whose component is disabled.
+    static Button ButtonOf(MonoBehaviour mb, string handler)
+    {
+        Match m = Regex.Match(handler, "^(?:Btn|Button)(.+)Clicked$");
+        if (!m.Success) return null;
+        FieldInfo field = mb.GetType().GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance)
+            .FirstOrDefault(f => typeof(Button).IsAssignableFrom(f.FieldType)
+                && string.Equals(f.Name, "btn" + m.Groups[1].Value, StringComparison.OrdinalIgnoreCase));
+        return field?.GetValue(mb) as Button;
     }
 }
