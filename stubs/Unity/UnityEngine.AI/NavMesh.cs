@@ -3,7 +3,7 @@ using UnityEngine;
 
 namespace UnityEngine.AI
 {
-    public enum ObstacleAvoidanceType { NoObstacleAvoidance, LowQualityObstacleAvoidance, MedQualityObstacleAvoidance, GoodQualityObstacleAvoidance, HighQualityObstacleAvoidance }
+    public enum ObstacleAvoidanceType { HighQualityObstacleAvoidance }
 
     public struct NavMeshHit
     {

@@ -112,6 +112,7 @@ namespace UnityEngine.Purchasing
 
         // Test hook only: the next purchase of this product id is paid and goes through ProcessPurchase.
         public static void TestSucceedNextPurchase(string productId) { succeedNext.Add(productId); }
+        internal static void Reset() { succeedNext.Clear(); }
 
         public static void Initialize(IStoreListener listener, ConfigurationBuilder builder)
         {

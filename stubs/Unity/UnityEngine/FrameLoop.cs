@@ -3,7 +3,8 @@
 //                           LateUpdate, OnGUI, end-of-frame coroutines and destroys, then advances Time.
 //   FrameLoop.Run(frames)   calls Step that many times.
 //   FrameLoop.Reset()       destroys every object (scene, DontDestroyOnLoad, Resources placeholders), stops all
-//                           coroutines, resets Time (timeScale 1), Input, the active scene and the error count.
+//                           coroutines, resets Time (timeScale 1), Input, the active scene, the error count and
+//                           the billing test hook (a paid purchase a test set up and did not use).
 //   FrameLoop.Errors        how many exceptions messages and coroutines have thrown (each is also logged).
 using System;
 using System.Collections;
@@ -61,6 +62,7 @@ namespace UnityEngine
             Time.Reset();
             Input.Reset();
             SceneManager.Reset();
+            Purchasing.UnityPurchasing.Reset();
             Resources.UnloadUnusedAssets();
         }
 
@@ -176,7 +178,7 @@ namespace UnityEngine
                     g.transform.parentT?.children.Remove(g.transform);
                     break;
                 case Transform:
-                    Debug.LogError("Destroying the transform component is not permitted. Destroy the GameObject instead.");
+                    Debug.LogError("A transform cannot be destroyed on its own; destroy its object.");
                     break;
                 case Component c:
                     Disable(c);
@@ -208,7 +210,7 @@ namespace UnityEngine
         {
             if (!owner.go.activeInHierarchy)
             {
-                Debug.LogError("Coroutine couldn't be started because the the game object '" + owner.name + "' is inactive!");
+                Debug.LogError("No coroutine starts on '" + owner.name + "': its object is not active.");
                 return null;
             }
             var c = new Coroutine { owner = owner };

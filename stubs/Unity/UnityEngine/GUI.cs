@@ -1,7 +1,7 @@
 // Stand-in for UnityEngine immediate-mode GUI (GUI, GUIStyle, TextAnchor): styles keep their values; nothing is drawn.
 namespace UnityEngine
 {
-    public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
+    public enum TextAnchor { UpperCenter }
 
     public class GUIStyleState
     {

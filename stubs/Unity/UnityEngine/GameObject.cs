@@ -58,7 +58,7 @@ namespace UnityEngine
         internal Component AddComponent(Type type, bool fill)
         {
             foreach (RequireComponent r in type.GetCustomAttributes(typeof(RequireComponent), true))
-                if (r.m_Type0 != type && FindComponent(r.m_Type0) == null && !r.m_Type0.IsAbstract) AddComponent(r.m_Type0);
+                if (r.required != type && FindComponent(r.required) == null && !r.required.IsAbstract) AddComponent(r.required);
             if (typeof(Transform).IsAssignableFrom(type))
             {
                 if (!(transform is RectTransform) && type == typeof(RectTransform)) ReplaceTransform(new RectTransform());

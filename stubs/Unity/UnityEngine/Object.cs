@@ -54,7 +54,7 @@ namespace UnityEngine
 
         static Object Clone(Object original, Transform parent, bool worldSpace, Action<Transform> place)
         {
-            if (IsNull(original)) throw new ArgumentException("The Object you want to instantiate is null.");
+            if (IsNull(original)) throw new ArgumentException("Instantiate was given no object to copy.");
             var srcGo = original as GameObject ?? (original as Component)?.gameObject;
             if (srcGo is null)
             {

@@ -1,11 +1,8 @@
 // Stand-in for UnityEngine physics (colliders, CharacterController, Physics queries). There is no physics world:
 // linecasts hit nothing, and a CharacterController moves freely over flat ground at the height where it first moved.
-using System;
 
 namespace UnityEngine
 {
-    [Flags] public enum CollisionFlags { None = 0, Sides = 1, Above = 2, Below = 4 }
-
     public class Collider : Behaviour { }
 
     public class BoxCollider : Collider
@@ -32,7 +29,7 @@ namespace UnityEngine
         public bool isGrounded { get; private set; }
         public Vector3 velocity { get; private set; }
 
-        public CollisionFlags Move(Vector3 motion)
+        public void Move(Vector3 motion)
         {
             var p = transform.position;
             ground ??= p.y;
@@ -41,7 +38,6 @@ namespace UnityEngine
             if (isGrounded) to.y = ground.Value;
             velocity = Time.deltaTime > 0 ? (to - p) / Time.deltaTime : Vector3.zero;
             transform.position = to;
-            return isGrounded ? CollisionFlags.Below : CollisionFlags.None;
         }
     }
 

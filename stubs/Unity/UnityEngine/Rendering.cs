@@ -3,9 +3,9 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public enum SkinQuality { Auto, Bone1, Bone2, Bone4 }
-    public enum RenderMode { ScreenSpaceOverlay, ScreenSpaceCamera, WorldSpace }
-    public enum LightType { Spot, Directional, Point, Area }
+    public enum SkinQuality { Auto }
+    public enum RenderMode { ScreenSpaceOverlay }
+    public enum LightType { Point }
 
     public class Renderer : Behaviour
     {
