@@ -103,7 +103,7 @@ namespace Zenvodor.XQuestARPG1.Common
 
         public enum QuestTaskCompletionTypes { ObjectActivated, AreaCleared, BossKilled }
 
-        public enum QuestMercenaryTypes { CollectItems, DefeatBoss, DefeatAllEnemies }
+        public enum QuestMercenaryTypes { CollectItems, DefeatBoss }
 
         public enum TaskSpecials { None, TeleportDisabled }
 

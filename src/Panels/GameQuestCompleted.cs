@@ -60,12 +60,8 @@ namespace Zenvodor.XQuestARPG1.Panels
                 // Each quest offers its own video bonus; the label goes back to the prefab's text.
                 isRewardAssigned = false;
                 SetActive(btnRewardVideo, true);
-                ResText videoLabel = txtRewardVideo != null ? txtRewardVideo.GetComponent<ResText>() : null;
                 SetText(txtRewardVideo, string.Empty);
-                if (videoLabel != null)
-                {
-                    videoLabel.LoadLanguageResource();
-                }
+                txtRewardVideo.GetComponent<ResText>().LoadLanguageResource();
 
                 this.gameObject.SetActive(true);
                 Win.Show();

@@ -3,6 +3,7 @@ using Zenvodor.XQuestARPG1.Domain;
 using Zenvodor.XQuestARPG1.Items;
 using Zenvodor.XQuestARPG1.Items.Base;
 using Zenvodor.XQuestARPG1.Engine;
+using Zenvodor.XQuestARPG1.Engine.Language;
 using Zenvodor.XQuestARPG1.Game.Scenes;
 using Zenvodor.XQuestARPG1.Utilities;
 using Zenvodor.XQuestARPG1.Controls;
@@ -91,7 +92,7 @@ namespace Zenvodor.XQuestARPG1.Panels
 
 			LevelHelper.GetRespectCosts(out statsCost, out skillsCost, out bothCost);
 
-			string strFree = Engine.Language.XRes.GetString("gameFree");
+			string strFree = XRes.GetString("gameFree");
             // A cost of zero or less shows the localized "free" text instead of a number.
             SetText(this.txtCostStats, statsCost > 0 ? statsCost.ToString() : strFree);
             SetText(this.txtCostSkills, skillsCost > 0 ? skillsCost.ToString() : strFree);
@@ -166,11 +167,11 @@ namespace Zenvodor.XQuestARPG1.Panels
 					 (result == XQConsts.GameRespecResults.StatsAndSkills && XQContext.Slot.PlayerArcanes < bothCost))
 				{
 					// no arcanes available, ask for IAP
-					var strMsg = Engine.Language.XRes.GetString("gamenoarcanes");
+					var strMsg = XRes.GetString("gamenoarcanes");
 
 					var iptDlg =
 						GameScene.Instance.CreateConfirmDialog(
-						Engine.Language.XRes.GetString("stdDialogTitle"),
+						XRes.GetString("stdDialogTitle"),
 						strMsg,
 						BaseUIScene.ConfirmDialogSizes.Medium, true);
 

@@ -24,9 +24,9 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
             RestoreHP, Summon, SummonAllyTimed
         }
 
-        // OnCast: the effects come with the cast; OnHitTarget: a toggled ranger spell that rides
-        // on each arrow.
-        public enum EffectTriggers { OnCast, OnHitTarget }
+        // OnHitTarget: a toggled ranger spell that rides on each arrow; an effect left at the
+        // default (0) comes with the cast.
+        public enum EffectTriggers { OnHitTarget = 1 }
 
         // Whom the AI looks for before casting.
         public enum SpellTargets { Enemy, Ally, Self }
