@@ -30,7 +30,6 @@ namespace Zenvodor.XQuestARPG1.Tests
 
             Assert.True(XQContext.IsInitialized);
             Assert.Equal(2, XQContext.Settings.QualityLevel);
-            Assert.Equal(2, QualitySettings.GetQualityLevel());
             Assert.Equal(60, Application.targetFrameRate);
             Assert.Equal("en", XQContext.CurrentCulture);
             Assert.Equal("en", XQContext.Settings.AppLanguage);

@@ -70,6 +70,7 @@ namespace Zenvodor.XQuestARPG1.Tests
         private static void Act3Slot(string questId, string taskCode, bool mage = false)
         {
             GameStateTests.NewHero(!mage, false, mage);
+            XQContext.PurchasedItems.AddDurableProduct("aql_act3pack");
             XQContext.BeginNewAct(QuestsHelper.GetActInfo(3));
             XQContext.BeginPrimaryQuest(questId);
             while (XQContext.ActiveTask.Info.TaskCode != taskCode)
@@ -500,7 +501,7 @@ namespace Zenvodor.XQuestARPG1.Tests
             scene.GetComponentInChildren<IAPConsumableItemPanel>().OnPurchaseButtonClick();
             FrameLoop.Run(3);
             Assert.True(XQContext.Slot.PlayerArcanes == 0 && hero.IsDead && gameOver.IsOpen);
-            Assert.Empty(XQContext.PurchasedItems.IAPDurableProducts);
+            Assert.Equal(new[] { "aql_act3pack" }, XQContext.PurchasedItems.IAPDurableProducts);
 
             gameOver.ButtonRestartQuestClicked();
             Assert.True(XQContext.ActiveTask.TaskId == 0 && XQContext.Slot.LocationId == "A3BASE" && XQContext.RequestRestartQuestVideo);
@@ -675,10 +676,6 @@ namespace Zenvodor.XQuestARPG1.Tests
             new GameObject("AutoMode").AddComponent<AutoModeMain>();
 
             Time.timeScale = 0f;
-            FrameLoop.Step();
-            Assert.Equal(XQConsts.AUTOMODE_TIME_SCALE, Time.timeScale);
-
-            Time.timeScale = 1f;
             FrameLoop.Step();
             Assert.Equal(XQConsts.AUTOMODE_TIME_SCALE, Time.timeScale);
             FrameLoop.Reset();

@@ -4,6 +4,7 @@ using UnityEngine.Purchasing;
 using UnityEngine.UI;
 using Xunit;
 using Zenvodor.XQuestARPG1.Common;
+using Zenvodor.XQuestARPG1.Engine;
 using Zenvodor.XQuestARPG1.Panels;
 using Zenvodor.XQuestARPG1.Scenes;
 
@@ -31,7 +32,7 @@ namespace Zenvodor.XQuestARPG1.Tests
         }
 
         [Fact]
-        public void The_store_refuses_a_purchase_and_unlocks_nothing()
+        public void The_store_refuses_a_purchase_unlocks_nothing_and_once_closed_leaves_a_late_answer_pending()
         {
             TestWorld.FreshData();
             IAPProductDetailsPanel details = MenuScenesTests.Load<IAPProductDetailsPanel>("MarketplaceScene");
@@ -42,6 +43,10 @@ namespace Zenvodor.XQuestARPG1.Tests
             Assert.False(XQContext.IsProductPurchased(productId));
             Assert.True(XQContext.IsAdsEnabled);
             Assert.Contains(Object.FindObjectsOfType<Text>(), t => t.text.StartsWith("The store could not complete the request"));
+
+            // With the store screen closed, a late answer of the store is left pending.
+            FrameLoop.Reset();
+            Assert.Equal(PurchaseProcessingResult.Pending, IAPEngine.Instance.ProcessPurchase(null));
         }
 
         [Fact]

@@ -59,6 +59,7 @@ namespace Zenvodor.XQuestARPG1.Tests
         private static GameScene Level()
         {
             GameStateTests.NewHero(true, false, false);
+            XQContext.PurchasedItems.AddDurableProduct("aql_act3pack");
             XQContext.BeginNewAct(QuestsHelper.GetActInfo(3));
             XQContext.BeginPrimaryQuest("Q3_02P");
             XQContext.Slot.LocationId = "A3O2";

@@ -98,6 +98,7 @@ namespace Zenvodor.XQuestARPG1.Tests
 
             GameActInfo act1 = QuestsHelper.GetActInfo(1);
             Assert.True(act1.IsCompleted);
+            XQContext.PurchasedItems.AddDurableProduct("aql_act2pack");
             XQContext.BeginNewAct(QuestsHelper.GetActInfo(2));
             Assert.Equal("Q2_01P", XQContext.ActiveQuest.QuestId);
             Assert.True(QuestsHelper.GetActInfo(2).IsCurrent);

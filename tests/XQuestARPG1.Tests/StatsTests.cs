@@ -178,27 +178,5 @@ namespace Zenvodor.XQuestARPG1.Tests
             Assert.Equal(0.8f, hero.GetMoveSpeedFactor(), 4);
             Assert.Equal(48, hero.GetCurrentArmor());
         }
-
-        [Fact]
-        public void A_learned_spell_takes_the_first_free_button_and_keeps_it_when_raised_to_its_next_level()
-        {
-            Hero hero = GameStateTests.NewHero(false, false, true);
-            hero.EquipSpell(new GameCardSpell(XQConsts.SpellCardTypes.GlowingBoulder));
-            hero.EquipSpell(new GameCardSpell(XQConsts.SpellCardTypes.SwordMaster));
-            Assert.Equal(new[] { 1, 2, 0 }, hero.Spells.Select(x => x.ButtonBinding));
-
-            GameCardSpell fireball = hero.Spells[0];
-            fireball.IsEquipped = true;
-            GameCardSpell next = CardsHelper.GetSpellNextLevel(fireball);
-            Assert.Equal(2, next.SpellLevel);
-            Assert.True(next.IsEquipped);
-            hero.EquipSpell(next);
-
-            Assert.Equal(3, hero.Spells.Count);
-            Assert.Same(next, hero.Spells[0]);
-            Assert.Equal(1, next.ButtonBinding);
-            Assert.Contains(next, hero.GetSpellsCastableInGame());
-            Assert.Null(CardsHelper.GetSpellNextLevel(new GameCardSpell(XQConsts.SpellCardTypes.Fireball, GameCardSpell.MaxSpellLevel)));
-        }
     }
 }

@@ -113,6 +113,7 @@ namespace Zenvodor.XQuestARPG1.Tests
         public void A_respec_refunds_stats_skills_or_both_for_the_act_price_down_to_zero_arcanes()
         {
             Hero hero = GameStateTests.NewHero(true, false, false);
+            XQContext.PurchasedItems.AddDurableProduct("aql_act2pack");
             XQContext.BeginNewAct(QuestsHelper.GetActInfo(2));
             hero.EquipSpell(new GameCardSpell(XQConsts.SpellCardTypes.Berserker, 3));
             GameCardEquipment shield = new GameCardEquipment(XQConsts.EquipCardTypes.Shield01);
