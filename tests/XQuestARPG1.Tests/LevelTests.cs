@@ -238,10 +238,15 @@ namespace Zenvodor.XQuestARPG1.Tests
             long xp = XQContext.Hero.CurrentXP;
             FrameLoop.Run(60);
             enemy.Char.HPCurrent = 1;
+            // A roll of 8 loots the ninth accessory, of 3 slots, rolled with 4: its rarity is that of the slots it keeps.
+            XQGameContext.Rnd = new Roll(8);
             hero.AttackMelee();
             FrameLoop.Run(30);
             Assert.Equal(xp + ((Domain.Chars.Enemy)enemy.Char).XPPerKill, XQContext.Hero.CurrentXP);
             Assert.Equal("EnterFort2", XQContext.ActiveTask.Info.TaskCode);
+            Enter(scene.GetComponentsInChildren<PickableObject>().Single(x => x.IsEquipment), hero.GetComponent<CharacterController>());
+            GameCardEquipment loot = XQContext.Equipments.Last();
+            Assert.Equal(CardsHelper.GetEquipmentRarity(loot.SuffixesSlots, loot.Suffixes.Count), loot.Rarity);
             Assert.Equal(0, FrameLoop.Errors);
         }
 

@@ -1236,7 +1236,6 @@ namespace Zenvodor.XQuestARPG1.Game.Scenes
                     pickable.EquipmentType = cards[XQGameContext.Rnd.Next(cards.Count)].EquipmentType;
                     pickable.EquipmentAffixesSlots = maxAff;
                     pickable.EquipmentAffixesCount = availAff;
-                    pickable.EquipmentRarity = maxAff > 0 ? CardsHelper.GetEquipmentRarity(maxAff, availAff) : XQConsts.EquipRarities.A_Common;
                     pickable.EquipmentIsUnidentified = availAff > 0;
                 }
             }
@@ -1274,6 +1273,7 @@ namespace Zenvodor.XQuestARPG1.Game.Scenes
                 {
                     equip = new GameCardEquipment(pickable.EquipmentType, pickable.EquipmentRarity, pickable.EquipmentSetNumber, pickable.EquipmentIsUnidentified);
                     equip.InitAffixes(pickable.EquipmentAffixesSlots, pickable.EquipmentAffixesCount);
+                    equip.Rarity = CardsHelper.GetEquipmentRarity(equip.SuffixesSlots, equip.Suffixes.Count);
                     XQContext.Equipments.Add(equip);
                 }
                 else if (pickable.ItemType != XQConsts.ItemCardTypes.None)
