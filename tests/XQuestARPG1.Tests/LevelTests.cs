@@ -234,6 +234,9 @@ namespace Zenvodor.XQuestARPG1.Tests
             Assert.Equal((int)(top * armour), Damage(enemy, () => Press("Attack")));
             Assert.Equal((int)((top * hit.Where(x => x.EffectType == GameCardSpell.EffectTypes.DamageFactor).Sum(x => x.Value) + hit.Where(x => x.EffectType == GameCardSpell.EffectTypes.AddFireDamage).Sum(x => x.Value)) * armour),
                 Damage(enemy, () => Press("Cast1")));
+            // The shaman's shadow pillar, of damage factor 0, only weakens.
+            GameCardSpell pillar = new Domain.Chars.Ally(XQConsts.AllyTypes.shaman1, 1).Spells.Single(x => x.SpellType == XQConsts.SpellCardTypes.AllyShadowPillar);
+            Assert.Equal(0, Damage(enemy, () => scene.HandleProjectileAttack(hero, enemy, pillar, 1f, null)));
 
             long xp = XQContext.Hero.CurrentXP;
             FrameLoop.Run(60);

@@ -282,7 +282,10 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                 case XQConsts.SpellCardTypes.AllyShadowPillar:
                     bool isFire = (stats.SpellType == XQConsts.SpellCardTypes.AllyFirePillar);
                     SetProjectile("AREA", isFire ? "AreaFirePillar" : "AreaShadowPillar", 2f);
-                    AddEffect(EffectTypes.DamageFactor, stats.DamageFactor, enemy, SpellLengths.Instant, 0f);
+                    if (stats.DamageFactor > 0f)
+                    {
+                        AddEffect(EffectTypes.DamageFactor, stats.DamageFactor, enemy, SpellLengths.Instant, 0f);
+                    }
                     if (!isFire)
                     {
                         // The shadow weakens instead of burning.

@@ -836,8 +836,9 @@ namespace Zenvodor.XQuestARPG1.Game.Scenes
 
         /// <summary>
         /// Weapon hits can be dodged or blocked; spells always land. Damage is a roll in the
-        /// attacker's range plus elemental damage, scaled by the spell, critical hits doubled,
-        /// then lowered by armour and absorb shields.
+        /// attacker's range plus elemental damage, scaled by the spell (a spell of neither damage
+        /// factor nor element deals none), critical hits doubled, then lowered by armour and
+        /// absorb shields.
         /// </summary>
         private CombatHandlerResult HandleAttack(CharBaseController attacker, CharBaseController target, GameCardSpell spell, float damageFactor, GameCardSpell hitSpell, int fixedDamage)
         {
@@ -872,11 +873,7 @@ namespace Zenvodor.XQuestARPG1.Game.Scenes
                     if (spell != null)
                     {
                         var hitEffects = spell.Effects.Where(x => x.Target == XQConsts.SpellCardTarget.Enemy && x.Length == GameCardSpell.SpellLengths.Instant).ToList();
-                        var factors = hitEffects.Where(x => x.EffectType == GameCardSpell.EffectTypes.DamageFactor).ToList();
-                        if (factors.Count > 0)
-                        {
-                            dmg *= factors.Sum(x => x.Value);
-                        }
+                        dmg *= hitEffects.Where(x => x.EffectType == GameCardSpell.EffectTypes.DamageFactor).Sum(x => x.Value);
                         elemental += hitEffects.Where(x => IsElementalEffect(x.EffectType)).Sum(x => x.Value);
                     }
                     if (hitSpell != null)
@@ -890,7 +887,7 @@ namespace Zenvodor.XQuestARPG1.Game.Scenes
                         dmg *= 2f;
                         isCritical = true;
                     }
-                    damage = Math.Max(1, (int)(dmg * (1f - t.GetCurrentDamageReduction())));
+                    damage = (spell != null && dmg <= 0f) ? 0 : Math.Max(1, (int)(dmg * (1f - t.GetCurrentDamageReduction())));
                     result.DamageForSplash = damage;
 
                     if (spell == null)
