@@ -583,6 +583,9 @@ namespace Zenvodor.XQuestARPG1.Tests
                 Transform bossRegion = level.gameObject.FindByName("MiniBossRegion").transform;
                 EnemyRegionSpawner boss = Spawner(bossRegion, XQConsts.EnemiesTypes.ogre, XQConsts.EnemiesGrades.miniboss, new Vector3(0f, 0f, 40f));
                 boss.TriggerRegion = Region(boss);
+                // An ordinary region that the hero never enters stays empty.
+                EnemyRegionSpawner outside = Spawner(level, XQConsts.EnemiesTypes.skeleton, XQConsts.EnemiesGrades.regular, new Vector3(0f, 0f, -40f));
+                outside.TriggerRegion = Region(outside);
             };
             Act3Slot(questId, "KillMiniBoss");
             Assert.Single(Foes(Open<T>(content)));

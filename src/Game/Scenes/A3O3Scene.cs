@@ -89,7 +89,7 @@ namespace Zenvodor.XQuestARPG1.Game.Scenes
         private void SpawnMiniBoss(bool focus)
         {
             SetActive(MiniBossRegion, true);
-            SpawnRegionsByCode(null, true);
+            SpawnRegionsByCode(null, true, MiniBossRegion);
 
             if (focus)
             {

@@ -535,13 +535,13 @@ namespace Zenvodor.XQuestARPG1.Game.Scenes
         #region Enemies
 
         /// <summary>
-        /// Readies the spawners of a region (null: those without a region code); immediate spawns
-        /// them now instead of when the hero walks in. Spawners that already spawned are left as
-        /// they are.
+        /// Readies the spawners of a region (null: those without a region code), under region when
+        /// given, else in the whole level; immediate spawns them now instead of when the hero walks
+        /// in. Spawners that already spawned are left as they are.
         /// </summary>
-        protected void SpawnRegionsByCode(string regionCode, bool immediate = false)
+        protected void SpawnRegionsByCode(string regionCode, bool immediate = false, GameObject region = null)
         {
-            foreach (var spawner in GetComponentsInChildren<EnemyRegionSpawner>())
+            foreach (var spawner in (region != null ? region : gameObject).GetComponentsInChildren<EnemyRegionSpawner>())
             {
                 if (spawner.RegionCode == regionCode || (string.IsNullOrEmpty(regionCode) && string.IsNullOrEmpty(spawner.RegionCode)))
                 {
