@@ -358,6 +358,12 @@ namespace Zenvodor.XQuestARPG1.Tests
             // Around its spawn point: legs of 3 units, a second one begun.
             Assert.InRange(wander, 2.5f, 6f);
             Assert.True(attack < troll.GetMeleeAttackDistance() && fallback > attack && flee > 4f, attack + " " + fallback + " " + flee);
+            // Lured 15 units off and then left by its foe, it wanders back around its spawn point.
+            hero.transform.position = new Vector3(0f, 0f, -200f);
+            troll.transform.position = spawn + new Vector3(0f, 0f, -15f);
+            agent.ResetPath();
+            FrameLoop.Run(450);
+            Assert.InRange(Vector3.Distance(troll.transform.position, spawn), 0f, 6f);
             Assert.Equal(0, FrameLoop.Errors);
         }
 

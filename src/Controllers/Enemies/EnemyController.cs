@@ -47,6 +47,7 @@ namespace Zenvodor.XQuestARPG1.Controllers.Enemies
         protected bool isArmed = true;
 
         private AIWander wander;
+        private Vector3 spawnPoint;
         private AIPursue pursue;
         private AIFallback fallback;
         private AIFlee flee;
@@ -240,6 +241,7 @@ namespace Zenvodor.XQuestARPG1.Controllers.Enemies
                 InitAIStats();
                 InitCharacterStats();
                 InitCharacterBlob(0f, 0.05f, 0f, 1f);
+                spawnPoint = transform.position;
                 StartIdle();
             }
         }
@@ -449,6 +451,7 @@ namespace Zenvodor.XQuestARPG1.Controllers.Enemies
             }
             wander = new AIWander();
             wander.Init(this, aiStats);
+            wander.Reset(spawnPoint);
         }
 
         private void StartPursue()
