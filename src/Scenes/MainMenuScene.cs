@@ -52,7 +52,16 @@ namespace Zenvodor.XQuestARPG1.Scenes
             if (selectedSlot != null)
             {
                 XQContext.LoadSavedSlot(selectedSlot);
-                NavigateTo("ActSelectionScene");
+                // A slot saved in the tutorial resumes at its location, as a new game with the
+                // tutorial starts there.
+                if (XQContext.IsTutorial)
+                {
+                    NavigateToGameScene();
+                }
+                else
+                {
+                    NavigateTo("ActSelectionScene");
+                }
             }
         }
 
@@ -61,6 +70,10 @@ namespace Zenvodor.XQuestARPG1.Scenes
             if (selectedSlot != null)
             {
                 XQContext.DeleteGameSlot(selectedSlot.SlotId);
+                if (XQContext.Slot != null && XQContext.Slot.SlotId == selectedSlot.SlotId)
+                {
+                    XQContext.Slot = null;
+                }
                 ShowSlots();
             }
         }

@@ -140,6 +140,8 @@ namespace Zenvodor.XQuestARPG1.Tests
             FrameLoop.Step();
             Assert.Equal(new[] { "Ann" }, XQContext.Slots.SavedSlotsInfos.Select(s => s.Hero.Name));
             Assert.Equal(new[] { "Ann" }, UnityEngine.Object.FindObjectsOfType<SavedSlotsListItem>().Select(r => r.txtHeroName.text));
+            // Bo was the loaded slot.
+            Assert.Null(XQContext.Slot);
         }
 
         [Fact]
@@ -166,6 +168,11 @@ namespace Zenvodor.XQuestARPG1.Tests
             scene.TutorialDialog.ButtonYesClicked();
             Assert.True(XQContext.IsTutorial);
             Assert.Contains("'" + XQContext.LocationId + "'", Logged(FrameLoop.Step));
+            // Loaded, the tutorial's slot resumes there too.
+            scene = Load<MainMenuScene>("MainMenuScene");
+            UnityEngine.Object.FindObjectsOfType<SavedSlotsListItem>().Single(r => r.Item.LocationId == "A0BASE").OnButtonClick();
+            scene.ButtonLoadClicked();
+            Assert.Contains("'A0BASE'", Logged(FrameLoop.Step));
 
             scene = Load<MainMenuScene>("MainMenuScene");
             string log = Logged(() =>
