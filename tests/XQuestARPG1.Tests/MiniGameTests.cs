@@ -148,14 +148,18 @@ namespace Zenvodor.XQuestARPG1.Tests
 
             HorseGameScene lost = Runner(out front, out side);
             Collider rock = Item<ObstacleScriptCS>(lost, "Rock", 60f).GetComponent<Collider>();
+            Collider coin = Item<PowerupScriptCS>(lost, "Coin", 60f).GetComponent<Collider>();
             RunCountdown(lost);
             Enter(front, rock);
+            // A coin in the same frame comes after the end: it scores nothing.
+            Enter(side, coin);
             FrameLoop.Step();
 
             panel = lost.gameOverPanel;
             Assert.Equal(HorseGameScene.GameStatuses.GameOver, lost.GameStatus);
             Assert.True(panel.IsOpen && !panel.bgSuccess.gameObject.activeSelf && panel.bgFail.gameObject.activeSelf && panel.btnRetry.gameObject.activeSelf);
             Assert.Equal("0", panel.txtBonusGold.text);
+            Assert.Equal("0", lost.scorePanel.txtScore.text);
         }
 
         /// <summary>

@@ -113,6 +113,10 @@ namespace Zenvodor.XQuestARPG1.Game.Scenes
 
         private void Player_PowerupCollision(PowerupScriptCS powerup, GameObject collisionObject)
         {
+            if (GameStatus != GameStatuses.Normal)
+            {
+                return;
+            }
             powerup.PickedUpEffect();
             // Its FixedUpdate would show the picked item again while it is in range.
             powerup.enabled = false;
