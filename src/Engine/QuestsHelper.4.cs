@@ -26,7 +26,7 @@ namespace Zenvodor.XQuestARPG1.Engine
             "Q4_01P"
         };
 
-        // Acts 1 to 6 make the game; the content of acts after this one is not in it yet.
+        // Acts 1 to 3 are in the game; the content of the acts after this one is not in it yet.
         private const int LastActInGame = 3;
 
         // Store products that unlock an act (any one of them); acts not listed are free.

@@ -9,7 +9,7 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
 
         /// <summary>
         /// Rolls the affixes of a card: distinct types from its pool, at most one per group. The
-        /// level follows the hero's level (1 to 9 gives level 1, 10 to 19 level 1 or 2, and so on
+        /// level follows the hero's level (1 to 10 gives level 1, 11 to 20 level 1 or 2, and so on
         /// up to 10), or the card's own level when there is no hero. The pool may run out before
         /// the count is reached; the slots left stay empty.
         /// </summary>
