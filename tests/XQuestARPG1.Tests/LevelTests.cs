@@ -235,14 +235,22 @@ namespace Zenvodor.XQuestARPG1.Tests
             Assert.Equal((int)(top * armour), Damage(enemy, () => Press("Attack")));
             Assert.Equal((int)((top * hit.Where(x => x.EffectType == GameCardSpell.EffectTypes.DamageFactor).Sum(x => x.Value) + hit.Where(x => x.EffectType == GameCardSpell.EffectTypes.AddFireDamage).Sum(x => x.Value)) * armour),
                 Damage(enemy, () => Press("Cast1")));
+            // The shaman's shadow pillar, of damage factor 0, only weakens.
+            GameCardSpell pillar = new Domain.Chars.Ally(XQConsts.AllyTypes.shaman1, 1).Spells.Single(x => x.SpellType == XQConsts.SpellCardTypes.AllyShadowPillar);
+            Assert.Equal(0, Damage(enemy, () => scene.HandleProjectileAttack(hero, enemy, pillar, 1f, null)));
 
             long xp = XQContext.Hero.CurrentXP;
             FrameLoop.Run(60);
             enemy.Char.HPCurrent = 1;
+            // A roll of 8 loots the ninth accessory, of 3 slots, rolled with 4: its rarity is that of the slots it keeps.
+            XQGameContext.Rnd = new Roll(8);
             hero.AttackMelee();
             FrameLoop.Run(30);
             Assert.Equal(xp + ((Domain.Chars.Enemy)enemy.Char).XPPerKill, XQContext.Hero.CurrentXP);
             Assert.Equal("EnterFort2", XQContext.ActiveTask.Info.TaskCode);
+            Enter(scene.GetComponentsInChildren<PickableObject>().Single(x => x.IsEquipment), hero.GetComponent<CharacterController>());
+            GameCardEquipment loot = XQContext.Equipments.Last();
+            Assert.Equal(CardsHelper.GetEquipmentRarity(loot.SuffixesSlots, loot.Suffixes.Count), loot.Rarity);
             Assert.Equal(0, FrameLoop.Errors);
         }
 
@@ -351,6 +359,12 @@ namespace Zenvodor.XQuestARPG1.Tests
             // Around its spawn point: legs of 3 units, a second one begun.
             Assert.InRange(wander, 2.5f, 6f);
             Assert.True(attack < troll.GetMeleeAttackDistance() && fallback > attack && flee > 4f, attack + " " + fallback + " " + flee);
+            // Lured 15 units off and then left by its foe, it wanders back around its spawn point.
+            hero.transform.position = new Vector3(0f, 0f, -200f);
+            troll.transform.position = spawn + new Vector3(0f, 0f, -15f);
+            agent.ResetPath();
+            FrameLoop.Run(450);
+            Assert.InRange(Vector3.Distance(troll.transform.position, spawn), 0f, 6f);
             Assert.Equal(0, FrameLoop.Errors);
         }
 
@@ -576,6 +590,9 @@ namespace Zenvodor.XQuestARPG1.Tests
                 Transform bossRegion = level.gameObject.FindByName("MiniBossRegion").transform;
                 EnemyRegionSpawner boss = Spawner(bossRegion, XQConsts.EnemiesTypes.ogre, XQConsts.EnemiesGrades.miniboss, new Vector3(0f, 0f, 40f));
                 boss.TriggerRegion = Region(boss);
+                // An ordinary region that the hero never enters stays empty.
+                EnemyRegionSpawner outside = Spawner(level, XQConsts.EnemiesTypes.skeleton, XQConsts.EnemiesGrades.regular, new Vector3(0f, 0f, -40f));
+                outside.TriggerRegion = Region(outside);
             };
             Act3Slot(questId, "KillMiniBoss");
             Assert.Single(Foes(Open<T>(content)));
