@@ -6,7 +6,9 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
+using Zenvodor.XQuestARPG1.Common;
 using Zenvodor.XQuestARPG1.Controllers.Enemies;
+using Zenvodor.XQuestARPG1.Controls;
 using Zenvodor.XQuestARPG1.Engine;
 using Zenvodor.XQuestARPG1.Engine.Language;
 using Zenvodor.XQuestARPG1.Engine.Stats;
@@ -289,9 +291,9 @@ namespace Zenvodor.XQuestARPG1.Tests
         private static FightingGameScene Duel()
         {
             GameStateTests.NewHero(true, false, false);
-            Common.XQContext.BeginNewAct(QuestsHelper.GetActInfo(1));
+            XQContext.BeginNewAct(QuestsHelper.GetActInfo(1));
             var fight = QuestsHelper.GetQuestInfo("Q1_06F");
-            Common.XQContext.BeginSideQuest(fight, fight.Tasks[0]);
+            XQContext.BeginSideQuest(fight, fight.Tasks[0]);
             FightingGameScene scene = SceneManager.CreateFilled<FightingGameScene>();
             scene.actionsPanel = Rigged<FightingGameActionsPanel>(scene.transform, "BtnAttack1", "BtnAttack2", "BtnAttack3", "BtnPause");
             foreach (bool isEnemy in new[] { false, true })
@@ -324,9 +326,9 @@ namespace Zenvodor.XQuestARPG1.Tests
             Assert.True(scene.GameStatus == FightingGameScene.GameStatuses.GameOver && scene.enemy.HPCurrent == 0 && scene.hero.HPCurrent > 0);
             var bars = scene.GetComponentsInChildren<FightingGameCharacterInfoPanel>().Select(p => p.hpBar.GetComponentInChildren<Text>().text);
             Assert.Equal(new[] { scene.hero.HPCurrent + "/100", "0/100" }, bars);
-            Assert.Equal("Finish", Common.XQContext.ActiveTask.Info.TaskCode);
-            Assert.Equal("A1O3", Common.XQContext.Slot.LocationId);
-            Assert.Equal(Common.XQConsts.SlotSaveTypes.TaskCompleted, Common.XQContext.Slot.SaveType);
+            Assert.Equal("Finish", XQContext.ActiveTask.Info.TaskCode);
+            Assert.Equal("A1O3", XQContext.Slot.LocationId);
+            Assert.Equal(XQConsts.SlotSaveTypes.TaskCompleted, XQContext.Slot.SaveType);
         }
 
         [Fact]
@@ -335,10 +337,10 @@ namespace Zenvodor.XQuestARPG1.Tests
             FightingGameScene scene = Duel();
             FrameLoop.Run(30);
             // Seeded, the first roll is 42: under the medium tier's 50%, not under the low tier's 40%.
-            Common.XQGameContext.Rnd = new System.Random(9);
+            XQGameContext.Rnd = new System.Random(9);
             Press("Attack2");
             Assert.Equal(100, scene.enemy.HPCurrent);
-            Common.XQGameContext.Rnd = new System.Random(9);
+            XQGameContext.Rnd = new System.Random(9);
             Press("Attack1");
             Assert.Equal(96, scene.enemy.HPCurrent);
         }
@@ -350,15 +352,15 @@ namespace Zenvodor.XQuestARPG1.Tests
             scene.hero.HPCurrent = 1;
             FrameLoop.Run(90);
 
-            Controls.ConfirmDialog dialog = scene.GetComponentInChildren<Controls.ConfirmDialog>();
+            ConfirmDialog dialog = scene.GetComponentInChildren<ConfirmDialog>();
             Assert.True(scene.GameStatus == FightingGameScene.GameStatuses.GameOver && scene.hero.HPCurrent == 0);
             Assert.True(dialog.IsOpen && dialog.btnNo.gameObject.activeSelf);
-            Assert.Equal("Fight", Common.XQContext.ActiveTask.Info.TaskCode);
-            Assert.Equal("A1O3F1", Common.XQContext.Slot.LocationId);
+            Assert.Equal("Fight", XQContext.ActiveTask.Info.TaskCode);
+            Assert.Equal("A1O3F1", XQContext.Slot.LocationId);
             dialog.ButtonNoClicked();
             FrameLoop.Step();
             Assert.Equal("ActSelectionScene", SceneManager.GetActiveScene().name);
-            Assert.False(Common.XQContext.IsQuestCompleted("Q1_06F"));
+            Assert.False(XQContext.IsQuestCompleted("Q1_06F"));
         }
     }
 }
