@@ -14,7 +14,8 @@ using Zenvodor.XQuestARPG1.Domain.Quests;
 namespace Zenvodor.XQuestARPG1.Scenes
 {
     /// <summary>
-    /// Lists the acts, selects the current one and starts it when confirmed.
+    /// Lists the acts and selects the current one; Confirm goes on with the act in progress, or
+    /// begins the act when none is in progress.
     /// </summary>
     public class ActSelectionScene : BaseUIScene
     {
@@ -101,14 +102,17 @@ namespace Zenvodor.XQuestARPG1.Scenes
         }
 
         /// <summary>
-        /// Sets up the context for the chosen act before loading the game scene; any failure is
-        /// handled by the base class.
+        /// Begins the chosen act when the slot has no quest in progress or plays another act, then
+        /// loads the game scene at the slot's location; any failure is handled by the base class.
         /// </summary>
         private void detailsPanel_ButtonConfirmClicked(GameActInfo act)
         {
             try
             {
-                XQContext.BeginNewAct(act);
+                if (XQContext.ActiveQuest == null || !act.IsCurrent)
+                {
+                    XQContext.BeginNewAct(act);
+                }
                 NavigateToGameScene();
             }
             catch (Exception ex)

@@ -116,11 +116,19 @@ namespace Zenvodor.XQuestARPG1.Tests
         }
 
         [Fact]
-        public void The_saved_slots_list_reports_the_slot_picked_which_Load_opens_and_Delete_removes()
+        public void The_saved_slots_list_reports_the_slot_picked_which_Load_opens_where_Confirm_goes_on_with_its_act_and_Delete_removes()
         {
             TestWorld.FreshData();
             SavedHero("Ann");
             SavedHero("Bo");
+            // Bo is mid-act: a quest completed, the next one past its first task.
+            XQContext.BeginNewAct(QuestsHelper.GetActInfo(1));
+            while (XQContext.Slot.CompletedQuests.Count == 0)
+            {
+                XQContext.ActiveTaskCompleted();
+            }
+            XQContext.ActiveTaskCompleted();
+            object[] progress = { XQContext.ActiveQuest.QuestId, XQContext.ActiveTask.TaskId, XQContext.LocationId, XQContext.Slot.CompletedQuests.Single().QuestId };
             MainMenuScene scene = Load<MainMenuScene>("MainMenuScene");
             SavedSlotsListItem[] rows = UnityEngine.Object.FindObjectsOfType<SavedSlotsListItem>().OrderBy(r => r.ItemIdx).ToArray();
             Assert.Equal(2, rows.Length);
@@ -133,6 +141,10 @@ namespace Zenvodor.XQuestARPG1.Tests
             Assert.Equal("Bo", XQContext.Hero.Name);
             FrameLoop.Step();
             Assert.Equal("ActSelectionScene", SceneManager.GetActiveScene().name);
+            // Confirm goes on with the act in progress.
+            UnityEngine.Object.FindObjectOfType<ActSelectionScene>().detailsPanel.BtnConfirmClicked();
+            Assert.Equal(progress, new object[] { XQContext.ActiveQuest.QuestId, XQContext.ActiveTask.TaskId, XQContext.LocationId, XQContext.Slot.CompletedQuests.Single().QuestId });
+            Assert.Contains("'" + progress[2] + "'", Logged(FrameLoop.Step));
 
             scene = Load<MainMenuScene>("MainMenuScene");
             UnityEngine.Object.FindObjectsOfType<SavedSlotsListItem>().Single(r => r.txtHeroName.text == "Bo").OnButtonClick();

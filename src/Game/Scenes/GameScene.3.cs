@@ -665,8 +665,8 @@ namespace Zenvodor.XQuestARPG1.Game.Scenes
         }
 
         /// <summary>
-        /// At a base the game is saved before leaving; elsewhere the progress since the last save
-        /// is given up.
+        /// At a base the game is saved before leaving; elsewhere it is not, and the slot's file
+        /// keeps its last save. Act selection goes on with the act in progress.
         /// </summary>
         private void ConfirmExit_Closed(ConfirmDialog dlg, bool result)
         {

@@ -163,7 +163,7 @@ namespace Zenvodor.XQuestARPG1.Game.Scenes
         /// <summary>
         /// A won run pays its gold and completes the riding quest, then the game goes on where the
         /// quest chain leads (the act's end screen when it was the act's last); a lost run is
-        /// given up.
+        /// given up, and act selection goes on with the riding task still open.
         /// </summary>
         private void GameOverPanel_AcceptClicked()
         {
