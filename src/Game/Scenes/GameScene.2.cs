@@ -213,12 +213,12 @@ namespace Zenvodor.XQuestARPG1.Game.Scenes
                 if (questController.QuestInfo == null)
                 {
                     LogHelper.LogDebug("Quest info not found for controller with quest id: " + questController.QuestId);
+                    continue;
                 }
 
                 foreach (var task in questController.Tasks)
                 {
-                    // A missing QuestInfo is only logged above. This line still reads
-                    // QuestInfo.Tasks, so a controller without quest info throws here.
+                    // A controller without quest info is skipped above, so QuestInfo is set here.
                     task.Initialize(questController.QuestId, questController.QuestInfo, questController.QuestInfo.Tasks.Where(x => x.Id == task.TaskId).FirstOrDefault());
                     task.TaskCompleted += QuestTask_TaskCompleted;
                     if (task.TaskInfo == null)
