@@ -52,6 +52,10 @@ namespace Zenvodor.XQuestARPG1.Panels
                     SetActive(btnConfirm, act.IsEnabled);
                     SetActive(btnPurchase, !act.IsEnabled);
                     SetActive(pnlNotAvailable, false);
+                    SetActive(txtPrimaryQuests, true);
+                    SetActive(txtSideQuests, true);
+                    SetActive(txtMercQuests, true);
+                    SetActive(txtFightQuests, true);
                     var cntPrimary = act.PrimaryQuestIds.Count;
                     var cntSide = act.SideQuestIds.Count;
                     var cntMerc = act.MercenaryQuestIds.Count;
@@ -63,9 +67,8 @@ namespace Zenvodor.XQuestARPG1.Panels
                 }
                 else
                 {
-                    // The quest count texts are hidden here but never re-shown in the other
-                    // branch, so reusing this panel for an available act after an unavailable one
-                    // leaves them hidden.
+                    // The quest count texts are hidden here; the other branch shows them again
+                    // when this panel is reused for an available act.
                     SetActive(pnlNotAvailable, true);
                     SetActive(btnConfirm, false);
                     SetActive(btnPurchase, false);
