@@ -24,6 +24,8 @@ namespace Zenvodor.XQuestARPG1.Panels
 
         private List<ActListItemPanel> itemsButtons;
 
+        private Vector3? gridStartPosition;
+
         public void LoadItems(List<GameActInfo> acts)
         {
             try
@@ -31,6 +33,8 @@ namespace Zenvodor.XQuestARPG1.Panels
                 // Old rows are destroyed first, so repeated loads do not stack rows or duplicate
                 // purchase handlers.
                 UIHelper.DestroyChildren(this.GridItems.transform);
+                if (!this.gridStartPosition.HasValue)
+                    this.gridStartPosition = this.GridItems.transform.localPosition;
                 int currActIndex = 0;
 
                 itemsButtons = new List<ActListItemPanel>();
@@ -57,7 +61,7 @@ namespace Zenvodor.XQuestARPG1.Panels
                 if (currActIndex > 0)
                 {
                     //scroll list
-                    var pt = this.GridItems.transform.localPosition;
+                    var pt = this.gridStartPosition.Value;
                     pt.y = pt.y + currActIndex * (this.GridItems.cellSize.y + this.GridItems.spacing.y); //scroll to select current act
                     this.GridItems.transform.localPosition = pt;
                 }
