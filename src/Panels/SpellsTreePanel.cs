@@ -105,7 +105,7 @@ namespace Zenvodor.XQuestARPG1.Panels
                                 allIcons.Add(itemIcon);
 
                                 // Row 1 gets no line, so the lines grid holds one row fewer than
-                                // the icon grid unless a gap in row 1 adds placeholders.
+                                // the icon grid.
                                 if (item.TreeRow > 1)
                                 {
                                     // Spells that ignore dependency still get an empty placeholder
@@ -127,17 +127,20 @@ namespace Zenvodor.XQuestARPG1.Panels
                             }
                             else
                             {
-                                // An empty cell needs a placeholder in both grids so that later
-                                // cells stay aligned with their column.
+                                // An empty cell needs a placeholder in both grids (the lines grid
+                                // only below row 1) so that later cells stay aligned with their column.
                                 var itemOb = new GameObject();
                                 itemOb.name = "placeholder";
                                 itemOb.AddComponent<RectTransform>();
                                 itemOb.transform.SetParent(GridItems.transform);
 
-                                itemOb = new GameObject();
-                                itemOb.name = "placeholder";
-                                itemOb.AddComponent<RectTransform>();
-                                itemOb.transform.SetParent(GridLines.transform);
+                                if (currRow > 1)
+                                {
+                                    itemOb = new GameObject();
+                                    itemOb.name = "placeholder";
+                                    itemOb.AddComponent<RectTransform>();
+                                    itemOb.transform.SetParent(GridLines.transform);
+                                }
                             }
                         }
                     }
