@@ -30,9 +30,9 @@ using UnityEngine.UI;
 namespace Zenvodor.XQuestARPG1.Game.Scenes
 {
     /// <summary>
-    /// Part 3: the level's state and settings, the init steps Start runs, combat and spell
-    /// effects, deaths and loot, pickups, music, dialogues, and the handlers of the HUD, windows
-    /// and world objects wired in part 1.
+    /// The level's state and settings, the init steps Start runs, combat and spell effects,
+    /// deaths and loot, pickups, music, dialogues, and the handlers of the HUD, windows and world
+    /// objects wired in InitSceneObjects.
     /// </summary>
     public abstract partial class GameScene : BaseUIScene
     {

@@ -9,7 +9,7 @@ using Zenvodor.XQuestARPG1.Engine.Stats;
 namespace Zenvodor.XQuestARPG1.Engine
 {
     /// <summary>
-    /// Acts, locations, rewards and dialogue speakers around the quest table of QuestsHelper.2.
+    /// Acts, locations, rewards and dialogue speakers around the quest table (GetQuestInfo).
     /// </summary>
     public partial class QuestsHelper
     {
