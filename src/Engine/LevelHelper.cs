@@ -87,7 +87,7 @@ namespace Zenvodor.XQuestARPG1.Engine
 			{
 				// The clone takes the parent's layer so it is handled with the character's layer
 				// rather than the prefab's.
-				GameObject newWeapon = UnityEngine.Object.Instantiate(weaponPrefab, parent.transform) as GameObject;
+				GameObject newWeapon = UnityEngine.Object.Instantiate(weaponPrefab, parent.transform);
 				newWeapon.layer = parent.layer;
 
 				// The Mount may sit on the root or on a child of the prefab; without one the

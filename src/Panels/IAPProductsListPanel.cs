@@ -69,7 +69,7 @@ namespace Zenvodor.XQuestARPG1.Panels {
                     Product prod = items[i];
 
                     // instantiate a new grid item from the prefab
-                    GameObject newGridItem = UnityEngine.Object.Instantiate(ItemGridPrefab) as GameObject;
+                    GameObject newGridItem = UnityEngine.Object.Instantiate(ItemGridPrefab);
 
                     // take a reference to the new GO
                     IAPProductListItem itemIconCtrl = newGridItem.GetComponent<IAPProductListItem>();

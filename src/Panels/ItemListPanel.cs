@@ -107,7 +107,7 @@ namespace Zenvodor.XQuestARPG1.Panels
                 for (int i = 0; i < items.Count; i++)
                 {
                     GameCardItem item = items[i];
-                    ItemSelectableIconPanel panel = (MonoBehaviour.Instantiate(this.ItemIconPrefab) as GameObject).GetComponent<ItemSelectableIconPanel>();
+                    ItemSelectableIconPanel panel = MonoBehaviour.Instantiate(this.ItemIconPrefab).GetComponent<ItemSelectableIconPanel>();
                     panel.SetCurrentItem(item, i);
                     panel.transform.SetParent(this.GridItems.transform);
                     // Reset the scale after parenting because the new parent can change the

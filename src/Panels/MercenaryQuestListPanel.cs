@@ -60,7 +60,7 @@ namespace Zenvodor.XQuestARPG1.Panels
                 for (int i = 0; i < this.items.Count; i++)
                 {
                     MercenaryQuestInfo item = this.items[i];
-                    MercenaryQuestSelectablePanel panel = (MonoBehaviour.Instantiate(this.ItemIconPrefab) as GameObject).GetComponent<MercenaryQuestSelectablePanel>();
+                    MercenaryQuestSelectablePanel panel = MonoBehaviour.Instantiate(this.ItemIconPrefab).GetComponent<MercenaryQuestSelectablePanel>();
                     panel.SetCurrentItem(item, i);
                     panel.transform.SetParent(this.GridItems.transform);
                     // Reset the scale after parenting because the new parent can change the

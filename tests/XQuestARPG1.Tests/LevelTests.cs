@@ -246,7 +246,7 @@ namespace Zenvodor.XQuestARPG1.Tests
             XQGameContext.Rnd = new Roll(8);
             hero.AttackMelee();
             FrameLoop.Run(30);
-            Assert.Equal(xp + ((Domain.Chars.Enemy)enemy.Char).XPPerKill, XQContext.Hero.CurrentXP);
+            Assert.Equal(xp + enemy.Char.XPPerKill, XQContext.Hero.CurrentXP);
             Assert.Equal("EnterFort2", XQContext.ActiveTask.Info.TaskCode);
             Enter(scene.GetComponentsInChildren<PickableObject>().Single(x => x.IsEquipment), hero.GetComponent<CharacterController>());
             GameCardEquipment loot = XQContext.Equipments.Last();

@@ -55,7 +55,7 @@ namespace Zenvodor.XQuestARPG1.Controllers.Enemies
 
             if (isMercenaryBoardActive) {
                 BoardText = XRes.GetString("gameTasksAvailable");
-                DMMapIcon micon = gameObject.GetComponent<DMMapIcon>() as DMMapIcon;
+                DMMapIcon micon = gameObject.GetComponent<DMMapIcon>();
                 // The minimap icon is created on first activation and afterwards only enabled or
                 // disabled, never removed.
                 if (micon == null) {
@@ -65,7 +65,7 @@ namespace Zenvodor.XQuestARPG1.Controllers.Enemies
                 }
             } else {
                 BoardText = string.Empty;
-                DMMapIcon micon = gameObject.GetComponent<DMMapIcon>() as DMMapIcon;
+                DMMapIcon micon = gameObject.GetComponent<DMMapIcon>();
                 if (micon != null) {
                     micon.enabled = false;
                 }

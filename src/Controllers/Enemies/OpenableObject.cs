@@ -53,7 +53,7 @@ namespace Zenvodor.XQuestARPG1.Controllers.Enemies
                     }
 
                     StartCoroutine(DestroySelf());
-                    DMM.DMMapIcon micon = GetComponent<DMM.DMMapIcon>() as DMM.DMMapIcon;
+                    DMM.DMMapIcon micon = GetComponent<DMM.DMMapIcon>();
                     if (micon != null) {
                         Destroy(micon);
                     }
@@ -76,7 +76,7 @@ namespace Zenvodor.XQuestARPG1.Controllers.Enemies
             yield return new WaitForSeconds(WAIT_BEFORE_PARTICLES);
             GameObject effectObject = Resources.Load("Particles/Effects/OpenableOpen") as GameObject;
             if (effectObject != null) {
-                GameObject partycleEffect = Instantiate(effectObject, transform) as GameObject;
+                GameObject partycleEffect = Instantiate(effectObject, transform);
                 partycleEffect.transform.localPosition = Vector3.zero;
                 if (mainCollider != null) {
                     // The effect is placed under the box centre horizontally, on the ground plane

@@ -80,7 +80,7 @@ namespace Zenvodor.XQuestARPG1.Controllers.Enemies
                 if (OptPickableEffect != null) {
                     OptPickableEffect.SetActive(false);
                 }
-                DMM.DMMapIcon micon = GetComponent<DMM.DMMapIcon>() as DMM.DMMapIcon;
+                DMM.DMMapIcon micon = GetComponent<DMM.DMMapIcon>();
                 if (micon != null) {
                     Destroy(micon);
                 }

@@ -726,7 +726,7 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards {
             float animTime = this.AnimationLength;
             int attackSpeedPct = this.GetAttackSpeedPct();
             if (attackSpeedPct > 0) {
-                animTime = animTime - ((float)animTime * (float)attackSpeedPct / 100f);
+                animTime = animTime - (animTime * (float)attackSpeedPct / 100f);
             }
 
             if (this.IsRanged) {

@@ -40,12 +40,12 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     // number. The one-handed staffs use a ladder of their own.
                     equip.MinHeroLevel = 1;
                     // In every weapon case DamageMin stays below DamageMax.
-                    equip.Effects.DamageMin = (int)(4);
-                    equip.Effects.DamageMax = (int)(13);
+                    equip.Effects.DamageMin = 4;
+                    equip.Effects.DamageMax = 13;
                     // One-handed durability runs 28, 26, 26, 28, 30, 28, 26, 30, 30, 32, 34, 34,
                     // 36, 36, 38 by tier, the same for axes, maces and swords. It does not rise at
                     // every tier.
-                    equip.Effects.DurabilityMax = (int)(28);
+                    equip.Effects.DurabilityMax = 28;
                     // Every case sets PrefabName to the exact name of its type constant.
                     equip.PrefabName = "Axe01";
                     break;
@@ -56,9 +56,9 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationLength = 0.805f;
                     equip.GoldCost = 800;
                     equip.MinHeroLevel = 2;
-                    equip.Effects.DamageMin = (int)(6);
-                    equip.Effects.DamageMax = (int)(16);
-                    equip.Effects.DurabilityMax = (int)(26);
+                    equip.Effects.DamageMin = 6;
+                    equip.Effects.DamageMax = 16;
+                    equip.Effects.DurabilityMax = 26;
                     equip.PrefabName = "Axe02";
                     break;
                 case XQConsts.EquipCardTypes.Axe03:
@@ -70,10 +70,10 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.MinHeroLevel = 4;
                     // From tier 03 on, melee Str runs 27, 32, 40, 45, 50, 55, 62, 67, 72, 80, 85,
                     // 90, 97. This holds for one- and two-handed axes, maces and swords alike.
-                    equip.RequiredStats.Str = (int)(27);
-                    equip.Effects.DamageMin = (int)(8);
-                    equip.Effects.DamageMax = (int)(19);
-                    equip.Effects.DurabilityMax = (int)(26);
+                    equip.RequiredStats.Str = 27;
+                    equip.Effects.DamageMin = 8;
+                    equip.Effects.DamageMax = 19;
+                    equip.Effects.DurabilityMax = 26;
                     equip.PrefabName = "Axe03";
                     break;
                 case XQConsts.EquipCardTypes.Axe04:
@@ -83,10 +83,10 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationLength = 0.805f;
                     equip.GoldCost = 2500;
                     equip.MinHeroLevel = 6;
-                    equip.RequiredStats.Str = (int)(32);
-                    equip.Effects.DamageMin = (int)(10);
-                    equip.Effects.DamageMax = (int)(22);
-                    equip.Effects.DurabilityMax = (int)(28);
+                    equip.RequiredStats.Str = 32;
+                    equip.Effects.DamageMin = 10;
+                    equip.Effects.DamageMax = 22;
+                    equip.Effects.DurabilityMax = 28;
                     equip.PrefabName = "Axe04";
                     break;
                 case XQConsts.EquipCardTypes.Axe05:
@@ -96,10 +96,10 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationLength = 0.805f;
                     equip.GoldCost = 4000;
                     equip.MinHeroLevel = 9;
-                    equip.RequiredStats.Str = (int)(40);
-                    equip.Effects.DamageMin = (int)(12);
-                    equip.Effects.DamageMax = (int)(26);
-                    equip.Effects.DurabilityMax = (int)(30);
+                    equip.RequiredStats.Str = 40;
+                    equip.Effects.DamageMin = 12;
+                    equip.Effects.DamageMax = 26;
+                    equip.Effects.DurabilityMax = 30;
                     equip.PrefabName = "Axe05";
                     break;
                 case XQConsts.EquipCardTypes.Axe06:
@@ -109,10 +109,10 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationLength = 0.805f;
                     equip.GoldCost = 6000;
                     equip.MinHeroLevel = 11;
-                    equip.RequiredStats.Str = (int)(45);
-                    equip.Effects.DamageMin = (int)(14);
-                    equip.Effects.DamageMax = (int)(30);
-                    equip.Effects.DurabilityMax = (int)(28);
+                    equip.RequiredStats.Str = 45;
+                    equip.Effects.DamageMin = 14;
+                    equip.Effects.DamageMax = 30;
+                    equip.Effects.DurabilityMax = 28;
                     equip.PrefabName = "Axe06";
                     break;
                 case XQConsts.EquipCardTypes.Axe07:
@@ -122,10 +122,10 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationLength = 0.805f;
                     equip.GoldCost = 8500;
                     equip.MinHeroLevel = 13;
-                    equip.RequiredStats.Str = (int)(50);
-                    equip.Effects.DamageMin = (int)(17);
-                    equip.Effects.DamageMax = (int)(33);
-                    equip.Effects.DurabilityMax = (int)(26);
+                    equip.RequiredStats.Str = 50;
+                    equip.Effects.DamageMin = 17;
+                    equip.Effects.DamageMax = 33;
+                    equip.Effects.DurabilityMax = 26;
                     equip.PrefabName = "Axe07";
                     break;
                 case XQConsts.EquipCardTypes.Axe08:
@@ -135,10 +135,10 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationLength = 0.805f;
                     equip.GoldCost = 11500;
                     equip.MinHeroLevel = 15;
-                    equip.RequiredStats.Str = (int)(55);
-                    equip.Effects.DamageMin = (int)(20);
-                    equip.Effects.DamageMax = (int)(38);
-                    equip.Effects.DurabilityMax = (int)(30);
+                    equip.RequiredStats.Str = 55;
+                    equip.Effects.DamageMin = 20;
+                    equip.Effects.DamageMax = 38;
+                    equip.Effects.DurabilityMax = 30;
                     equip.PrefabName = "Axe08";
                     break;
                 case XQConsts.EquipCardTypes.Axe09:
@@ -148,10 +148,10 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationLength = 0.805f;
                     equip.GoldCost = 15000;
                     equip.MinHeroLevel = 18;
-                    equip.RequiredStats.Str = (int)(62);
-                    equip.Effects.DamageMin = (int)(23);
-                    equip.Effects.DamageMax = (int)(43);
-                    equip.Effects.DurabilityMax = (int)(30);
+                    equip.RequiredStats.Str = 62;
+                    equip.Effects.DamageMin = 23;
+                    equip.Effects.DamageMax = 43;
+                    equip.Effects.DurabilityMax = 30;
                     equip.PrefabName = "Axe09";
                     break;
                 case XQConsts.EquipCardTypes.Axe10:
@@ -161,13 +161,13 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationLength = 0.805f;
                     equip.GoldCost = 19000;
                     equip.MinHeroLevel = 20;
-                    equip.RequiredStats.Str = (int)(67);
+                    equip.RequiredStats.Str = 67;
                     // A few tiers add a Dex requirement. Where they do, it matches the sword value
                     // at that tier: 36 here, 45 at tier 14.
-                    equip.RequiredStats.Dex = (int)(36);
-                    equip.Effects.DamageMin = (int)(25);
-                    equip.Effects.DamageMax = (int)(48);
-                    equip.Effects.DurabilityMax = (int)(32);
+                    equip.RequiredStats.Dex = 36;
+                    equip.Effects.DamageMin = 25;
+                    equip.Effects.DamageMax = 48;
+                    equip.Effects.DurabilityMax = 32;
                     equip.PrefabName = "Axe10";
                     break;
                 case XQConsts.EquipCardTypes.Axe11:
@@ -177,10 +177,10 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationLength = 0.805f;
                     equip.GoldCost = 23500;
                     equip.MinHeroLevel = 22;
-                    equip.RequiredStats.Str = (int)(72);
-                    equip.Effects.DamageMin = (int)(28);
-                    equip.Effects.DamageMax = (int)(52);
-                    equip.Effects.DurabilityMax = (int)(34);
+                    equip.RequiredStats.Str = 72;
+                    equip.Effects.DamageMin = 28;
+                    equip.Effects.DamageMax = 52;
+                    equip.Effects.DurabilityMax = 34;
                     equip.PrefabName = "Axe11";
                     break;
                 case XQConsts.EquipCardTypes.Axe12:
@@ -190,10 +190,10 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationLength = 0.805f;
                     equip.GoldCost = 28500;
                     equip.MinHeroLevel = 25;
-                    equip.RequiredStats.Str = (int)(80);
-                    equip.Effects.DamageMin = (int)(32);
-                    equip.Effects.DamageMax = (int)(58);
-                    equip.Effects.DurabilityMax = (int)(34);
+                    equip.RequiredStats.Str = 80;
+                    equip.Effects.DamageMin = 32;
+                    equip.Effects.DamageMax = 58;
+                    equip.Effects.DurabilityMax = 34;
                     equip.PrefabName = "Axe12";
                     break;
                 case XQConsts.EquipCardTypes.Axe13:
@@ -203,10 +203,10 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationLength = 0.805f;
                     equip.GoldCost = 34000;
                     equip.MinHeroLevel = 27;
-                    equip.RequiredStats.Str = (int)(85);
-                    equip.Effects.DamageMin = (int)(36);
-                    equip.Effects.DamageMax = (int)(66);
-                    equip.Effects.DurabilityMax = (int)(36);
+                    equip.RequiredStats.Str = 85;
+                    equip.Effects.DamageMin = 36;
+                    equip.Effects.DamageMax = 66;
+                    equip.Effects.DurabilityMax = 36;
                     equip.PrefabName = "Axe13";
                     break;
                 case XQConsts.EquipCardTypes.Axe14:
@@ -216,11 +216,11 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationLength = 0.805f;
                     equip.GoldCost = 40000;
                     equip.MinHeroLevel = 29;
-                    equip.RequiredStats.Str = (int)(90);
-                    equip.RequiredStats.Dex = (int)(45);
-                    equip.Effects.DamageMin = (int)(40);
-                    equip.Effects.DamageMax = (int)(72);
-                    equip.Effects.DurabilityMax = (int)(36);
+                    equip.RequiredStats.Str = 90;
+                    equip.RequiredStats.Dex = 45;
+                    equip.Effects.DamageMin = 40;
+                    equip.Effects.DamageMax = 72;
+                    equip.Effects.DurabilityMax = 36;
                     equip.PrefabName = "Axe14";
                     break;
                 case XQConsts.EquipCardTypes.Axe15:
@@ -230,10 +230,10 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationLength = 0.805f;
                     equip.GoldCost = 45000;
                     equip.MinHeroLevel = 32;
-                    equip.RequiredStats.Str = (int)(97);
-                    equip.Effects.DamageMin = (int)(46);
-                    equip.Effects.DamageMax = (int)(79);
-                    equip.Effects.DurabilityMax = (int)(38);
+                    equip.RequiredStats.Str = 97;
+                    equip.Effects.DamageMin = 46;
+                    equip.Effects.DamageMax = 79;
+                    equip.Effects.DurabilityMax = 38;
                     equip.PrefabName = "Axe15";
                     break;
                 // Two-handed axes cost 1.3 times the one-handed price at the same tier, from 500
@@ -247,13 +247,13 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationLength = 1.15f;
                     // Splash is a whole percent. For two-handed axes it rises from 10 to 25 across
                     // the tiers. The set step never scales it.
-                    equip.Effects.SplashPct = (int)(10);
+                    equip.Effects.SplashPct = 10;
                     equip.GoldCost = 650;
                     equip.MinHeroLevel = 1;
-                    equip.RequiredStats.Str = (int)(20);
-                    equip.Effects.DamageMin = (int)(8);
-                    equip.Effects.DamageMax = (int)(17);
-                    equip.Effects.DurabilityMax = (int)(34);
+                    equip.RequiredStats.Str = 20;
+                    equip.Effects.DamageMin = 8;
+                    equip.Effects.DamageMax = 17;
+                    equip.Effects.DurabilityMax = 34;
                     // Every two-handed melee weapon, whether axe, mace, sword or staff, gets the
                     // same 0.5 extra reach. One-handed weapons and bows never set it.
                     equip.MeleeStats.ExtraRange = 0.5f;
@@ -265,13 +265,13 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Axe2H";
                     equip.IsTwoHanded = true;
                     equip.AnimationLength = 1.15f;
-                    equip.Effects.SplashPct = (int)(11);
+                    equip.Effects.SplashPct = 11;
                     equip.GoldCost = 1040;
                     equip.MinHeroLevel = 2;
-                    equip.RequiredStats.Str = (int)(22);
-                    equip.Effects.DamageMin = (int)(12);
-                    equip.Effects.DamageMax = (int)(22);
-                    equip.Effects.DurabilityMax = (int)(38);
+                    equip.RequiredStats.Str = 22;
+                    equip.Effects.DamageMin = 12;
+                    equip.Effects.DamageMax = 22;
+                    equip.Effects.DurabilityMax = 38;
                     equip.MeleeStats.ExtraRange = 0.5f;
                     equip.PrefabName = "AxeTH02";
                     break;
@@ -281,13 +281,13 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Axe2H";
                     equip.IsTwoHanded = true;
                     equip.AnimationLength = 1.15f;
-                    equip.Effects.SplashPct = (int)(12);
+                    equip.Effects.SplashPct = 12;
                     equip.GoldCost = 1950;
                     equip.MinHeroLevel = 4;
-                    equip.RequiredStats.Str = (int)(27);
-                    equip.Effects.DamageMin = (int)(16);
-                    equip.Effects.DamageMax = (int)(25);
-                    equip.Effects.DurabilityMax = (int)(36);
+                    equip.RequiredStats.Str = 27;
+                    equip.Effects.DamageMin = 16;
+                    equip.Effects.DamageMax = 25;
+                    equip.Effects.DurabilityMax = 36;
                     equip.MeleeStats.ExtraRange = 0.5f;
                     equip.PrefabName = "AxeTH03";
                     break;
@@ -297,13 +297,13 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Axe2H";
                     equip.IsTwoHanded = true;
                     equip.AnimationLength = 1.15f;
-                    equip.Effects.SplashPct = (int)(13);
+                    equip.Effects.SplashPct = 13;
                     equip.GoldCost = 3250;
                     equip.MinHeroLevel = 6;
-                    equip.RequiredStats.Str = (int)(32);
-                    equip.Effects.DamageMin = (int)(20);
-                    equip.Effects.DamageMax = (int)(30);
-                    equip.Effects.DurabilityMax = (int)(42);
+                    equip.RequiredStats.Str = 32;
+                    equip.Effects.DamageMin = 20;
+                    equip.Effects.DamageMax = 30;
+                    equip.Effects.DurabilityMax = 42;
                     equip.MeleeStats.ExtraRange = 0.5f;
                     equip.PrefabName = "AxeTH04";
                     break;
@@ -313,13 +313,13 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Axe2H";
                     equip.IsTwoHanded = true;
                     equip.AnimationLength = 1.15f;
-                    equip.Effects.SplashPct = (int)(14);
+                    equip.Effects.SplashPct = 14;
                     equip.GoldCost = 5200;
                     equip.MinHeroLevel = 9;
-                    equip.RequiredStats.Str = (int)(40);
-                    equip.Effects.DamageMin = (int)(24);
-                    equip.Effects.DamageMax = (int)(35);
-                    equip.Effects.DurabilityMax = (int)(40);
+                    equip.RequiredStats.Str = 40;
+                    equip.Effects.DamageMin = 24;
+                    equip.Effects.DamageMax = 35;
+                    equip.Effects.DurabilityMax = 40;
                     equip.MeleeStats.ExtraRange = 0.5f;
                     equip.PrefabName = "AxeTH05";
                     break;
@@ -329,13 +329,13 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Axe2H";
                     equip.IsTwoHanded = true;
                     equip.AnimationLength = 1.15f;
-                    equip.Effects.SplashPct = (int)(15);
+                    equip.Effects.SplashPct = 15;
                     equip.GoldCost = 7800;
                     equip.MinHeroLevel = 11;
-                    equip.RequiredStats.Str = (int)(45);
-                    equip.Effects.DamageMin = (int)(28);
-                    equip.Effects.DamageMax = (int)(40);
-                    equip.Effects.DurabilityMax = (int)(44);
+                    equip.RequiredStats.Str = 45;
+                    equip.Effects.DamageMin = 28;
+                    equip.Effects.DamageMax = 40;
+                    equip.Effects.DurabilityMax = 44;
                     equip.MeleeStats.ExtraRange = 0.5f;
                     equip.PrefabName = "AxeTH06";
                     break;
@@ -345,13 +345,13 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Axe2H";
                     equip.IsTwoHanded = true;
                     equip.AnimationLength = 1.15f;
-                    equip.Effects.SplashPct = (int)(17);
+                    equip.Effects.SplashPct = 17;
                     equip.GoldCost = 11050;
                     equip.MinHeroLevel = 13;
-                    equip.RequiredStats.Str = (int)(50);
-                    equip.Effects.DamageMin = (int)(35);
-                    equip.Effects.DamageMax = (int)(44);
-                    equip.Effects.DurabilityMax = (int)(44);
+                    equip.RequiredStats.Str = 50;
+                    equip.Effects.DamageMin = 35;
+                    equip.Effects.DamageMax = 44;
+                    equip.Effects.DurabilityMax = 44;
                     equip.MeleeStats.ExtraRange = 0.5f;
                     equip.PrefabName = "AxeTH07";
                     break;
@@ -361,16 +361,16 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Axe2H";
                     equip.IsTwoHanded = true;
                     equip.AnimationLength = 1.15f;
-                    equip.Effects.SplashPct = (int)(18);
+                    equip.Effects.SplashPct = 18;
                     equip.GoldCost = 14950;
                     equip.MinHeroLevel = 15;
-                    equip.RequiredStats.Str = (int)(55);
+                    equip.RequiredStats.Str = 55;
                     // AxeTH08 and AxeTH12 add Dex at the values the two-handed swords use at those
                     // tiers: 31 and 41.
-                    equip.RequiredStats.Dex = (int)(31);
-                    equip.Effects.DamageMin = (int)(40);
-                    equip.Effects.DamageMax = (int)(51);
-                    equip.Effects.DurabilityMax = (int)(44);
+                    equip.RequiredStats.Dex = 31;
+                    equip.Effects.DamageMin = 40;
+                    equip.Effects.DamageMax = 51;
+                    equip.Effects.DurabilityMax = 44;
                     equip.MeleeStats.ExtraRange = 0.5f;
                     equip.PrefabName = "AxeTH08";
                     break;
@@ -380,13 +380,13 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Axe2H";
                     equip.IsTwoHanded = true;
                     equip.AnimationLength = 1.15f;
-                    equip.Effects.SplashPct = (int)(19);
+                    equip.Effects.SplashPct = 19;
                     equip.GoldCost = 19500;
                     equip.MinHeroLevel = 18;
-                    equip.RequiredStats.Str = (int)(62);
-                    equip.Effects.DamageMin = (int)(46);
-                    equip.Effects.DamageMax = (int)(57);
-                    equip.Effects.DurabilityMax = (int)(42);
+                    equip.RequiredStats.Str = 62;
+                    equip.Effects.DamageMin = 46;
+                    equip.Effects.DamageMax = 57;
+                    equip.Effects.DurabilityMax = 42;
                     equip.MeleeStats.ExtraRange = 0.5f;
                     equip.PrefabName = "AxeTH09";
                     break;
@@ -396,13 +396,13 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Axe2H";
                     equip.IsTwoHanded = true;
                     equip.AnimationLength = 1.15f;
-                    equip.Effects.SplashPct = (int)(20);
+                    equip.Effects.SplashPct = 20;
                     equip.GoldCost = 24700;
                     equip.MinHeroLevel = 20;
-                    equip.RequiredStats.Str = (int)(67);
-                    equip.Effects.DamageMin = (int)(51);
-                    equip.Effects.DamageMax = (int)(64);
-                    equip.Effects.DurabilityMax = (int)(46);
+                    equip.RequiredStats.Str = 67;
+                    equip.Effects.DamageMin = 51;
+                    equip.Effects.DamageMax = 64;
+                    equip.Effects.DurabilityMax = 46;
                     equip.MeleeStats.ExtraRange = 0.5f;
                     equip.PrefabName = "AxeTH10";
                     break;
@@ -412,13 +412,13 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Axe2H";
                     equip.IsTwoHanded = true;
                     equip.AnimationLength = 1.15f;
-                    equip.Effects.SplashPct = (int)(21);
+                    equip.Effects.SplashPct = 21;
                     equip.GoldCost = 30550;
                     equip.MinHeroLevel = 22;
-                    equip.RequiredStats.Str = (int)(72);
-                    equip.Effects.DamageMin = (int)(57);
-                    equip.Effects.DamageMax = (int)(70);
-                    equip.Effects.DurabilityMax = (int)(48);
+                    equip.RequiredStats.Str = 72;
+                    equip.Effects.DamageMin = 57;
+                    equip.Effects.DamageMax = 70;
+                    equip.Effects.DurabilityMax = 48;
                     equip.MeleeStats.ExtraRange = 0.5f;
                     equip.PrefabName = "AxeTH11";
                     break;
@@ -428,14 +428,14 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Axe2H";
                     equip.IsTwoHanded = true;
                     equip.AnimationLength = 1.15f;
-                    equip.Effects.SplashPct = (int)(22);
+                    equip.Effects.SplashPct = 22;
                     equip.GoldCost = 37050;
                     equip.MinHeroLevel = 25;
-                    equip.RequiredStats.Str = (int)(80);
-                    equip.RequiredStats.Dex = (int)(41);
-                    equip.Effects.DamageMin = (int)(64);
-                    equip.Effects.DamageMax = (int)(78);
-                    equip.Effects.DurabilityMax = (int)(48);
+                    equip.RequiredStats.Str = 80;
+                    equip.RequiredStats.Dex = 41;
+                    equip.Effects.DamageMin = 64;
+                    equip.Effects.DamageMax = 78;
+                    equip.Effects.DurabilityMax = 48;
                     equip.MeleeStats.ExtraRange = 0.5f;
                     equip.PrefabName = "AxeTH12";
                     break;
@@ -445,13 +445,13 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Axe2H";
                     equip.IsTwoHanded = true;
                     equip.AnimationLength = 1.15f;
-                    equip.Effects.SplashPct = (int)(23);
+                    equip.Effects.SplashPct = 23;
                     equip.GoldCost = 44200;
                     equip.MinHeroLevel = 27;
-                    equip.RequiredStats.Str = (int)(85);
-                    equip.Effects.DamageMin = (int)(72);
-                    equip.Effects.DamageMax = (int)(88);
-                    equip.Effects.DurabilityMax = (int)(50);
+                    equip.RequiredStats.Str = 85;
+                    equip.Effects.DamageMin = 72;
+                    equip.Effects.DamageMax = 88;
+                    equip.Effects.DurabilityMax = 50;
                     equip.MeleeStats.ExtraRange = 0.5f;
                     equip.PrefabName = "AxeTH13";
                     break;
@@ -461,13 +461,13 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Axe2H";
                     equip.IsTwoHanded = true;
                     equip.AnimationLength = 1.15f;
-                    equip.Effects.SplashPct = (int)(24);
+                    equip.Effects.SplashPct = 24;
                     equip.GoldCost = 52000;
                     equip.MinHeroLevel = 29;
-                    equip.RequiredStats.Str = (int)(90);
-                    equip.Effects.DamageMin = (int)(80);
-                    equip.Effects.DamageMax = (int)(96);
-                    equip.Effects.DurabilityMax = (int)(54);
+                    equip.RequiredStats.Str = 90;
+                    equip.Effects.DamageMin = 80;
+                    equip.Effects.DamageMax = 96;
+                    equip.Effects.DurabilityMax = 54;
                     equip.MeleeStats.ExtraRange = 0.5f;
                     equip.PrefabName = "AxeTH14";
                     break;
@@ -477,13 +477,13 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Axe2H";
                     equip.IsTwoHanded = true;
                     equip.AnimationLength = 1.15f;
-                    equip.Effects.SplashPct = (int)(25);
+                    equip.Effects.SplashPct = 25;
                     equip.GoldCost = 58500;
                     equip.MinHeroLevel = 32;
-                    equip.RequiredStats.Str = (int)(97);
-                    equip.Effects.DamageMin = (int)(92);
-                    equip.Effects.DamageMax = (int)(105);
-                    equip.Effects.DurabilityMax = (int)(60);
+                    equip.RequiredStats.Str = 97;
+                    equip.Effects.DamageMin = 92;
+                    equip.Effects.DamageMax = 105;
+                    equip.Effects.DurabilityMax = 60;
                     equip.MeleeStats.ExtraRange = 0.5f;
                     equip.PrefabName = "AxeTH15";
                     break;
@@ -497,9 +497,9 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationLength = 0.805f;
                     equip.GoldCost = 500;
                     equip.MinHeroLevel = 1;
-                    equip.Effects.DamageMin = (int)(3);
-                    equip.Effects.DamageMax = (int)(14);
-                    equip.Effects.DurabilityMax = (int)(28);
+                    equip.Effects.DamageMin = 3;
+                    equip.Effects.DamageMax = 14;
+                    equip.Effects.DurabilityMax = 28;
                     equip.PrefabName = "Mace01";
                     break;
                 case XQConsts.EquipCardTypes.Mace02:
@@ -509,9 +509,9 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationLength = 0.805f;
                     equip.GoldCost = 800;
                     equip.MinHeroLevel = 2;
-                    equip.Effects.DamageMin = (int)(5);
-                    equip.Effects.DamageMax = (int)(18);
-                    equip.Effects.DurabilityMax = (int)(26);
+                    equip.Effects.DamageMin = 5;
+                    equip.Effects.DamageMax = 18;
+                    equip.Effects.DurabilityMax = 26;
                     equip.PrefabName = "Mace02";
                     break;
                 case XQConsts.EquipCardTypes.Mace03:
@@ -521,10 +521,10 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationLength = 0.805f;
                     equip.GoldCost = 1500;
                     equip.MinHeroLevel = 4;
-                    equip.RequiredStats.Str = (int)(27);
-                    equip.Effects.DamageMin = (int)(7);
-                    equip.Effects.DamageMax = (int)(20);
-                    equip.Effects.DurabilityMax = (int)(26);
+                    equip.RequiredStats.Str = 27;
+                    equip.Effects.DamageMin = 7;
+                    equip.Effects.DamageMax = 20;
+                    equip.Effects.DurabilityMax = 26;
                     equip.PrefabName = "Mace03";
                     break;
                 case XQConsts.EquipCardTypes.Mace04:
@@ -534,10 +534,10 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationLength = 0.805f;
                     equip.GoldCost = 2500;
                     equip.MinHeroLevel = 6;
-                    equip.RequiredStats.Str = (int)(32);
-                    equip.Effects.DamageMin = (int)(9);
-                    equip.Effects.DamageMax = (int)(24);
-                    equip.Effects.DurabilityMax = (int)(28);
+                    equip.RequiredStats.Str = 32;
+                    equip.Effects.DamageMin = 9;
+                    equip.Effects.DamageMax = 24;
+                    equip.Effects.DurabilityMax = 28;
                     equip.PrefabName = "Mace04";
                     break;
                 case XQConsts.EquipCardTypes.Mace05:
@@ -547,10 +547,10 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationLength = 0.805f;
                     equip.GoldCost = 4000;
                     equip.MinHeroLevel = 9;
-                    equip.RequiredStats.Str = (int)(40);
-                    equip.Effects.DamageMin = (int)(10);
-                    equip.Effects.DamageMax = (int)(28);
-                    equip.Effects.DurabilityMax = (int)(30);
+                    equip.RequiredStats.Str = 40;
+                    equip.Effects.DamageMin = 10;
+                    equip.Effects.DamageMax = 28;
+                    equip.Effects.DurabilityMax = 30;
                     equip.PrefabName = "Mace05";
                     break;
                 case XQConsts.EquipCardTypes.Mace06:
@@ -560,10 +560,10 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationLength = 0.805f;
                     equip.GoldCost = 6000;
                     equip.MinHeroLevel = 11;
-                    equip.RequiredStats.Str = (int)(45);
-                    equip.Effects.DamageMin = (int)(12);
-                    equip.Effects.DamageMax = (int)(32);
-                    equip.Effects.DurabilityMax = (int)(28);
+                    equip.RequiredStats.Str = 45;
+                    equip.Effects.DamageMin = 12;
+                    equip.Effects.DamageMax = 32;
+                    equip.Effects.DurabilityMax = 28;
                     equip.PrefabName = "Mace06";
                     break;
                 case XQConsts.EquipCardTypes.Mace07:
@@ -573,10 +573,10 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationLength = 0.805f;
                     equip.GoldCost = 8500;
                     equip.MinHeroLevel = 13;
-                    equip.RequiredStats.Str = (int)(50);
-                    equip.Effects.DamageMin = (int)(15);
-                    equip.Effects.DamageMax = (int)(36);
-                    equip.Effects.DurabilityMax = (int)(26);
+                    equip.RequiredStats.Str = 50;
+                    equip.Effects.DamageMin = 15;
+                    equip.Effects.DamageMax = 36;
+                    equip.Effects.DurabilityMax = 26;
                     equip.PrefabName = "Mace07";
                     break;
                 case XQConsts.EquipCardTypes.Mace08:
@@ -586,10 +586,10 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationLength = 0.805f;
                     equip.GoldCost = 11500;
                     equip.MinHeroLevel = 15;
-                    equip.RequiredStats.Str = (int)(55);
-                    equip.Effects.DamageMin = (int)(17);
-                    equip.Effects.DamageMax = (int)(41);
-                    equip.Effects.DurabilityMax = (int)(30);
+                    equip.RequiredStats.Str = 55;
+                    equip.Effects.DamageMin = 17;
+                    equip.Effects.DamageMax = 41;
+                    equip.Effects.DurabilityMax = 30;
                     equip.PrefabName = "Mace08";
                     break;
                 case XQConsts.EquipCardTypes.Mace09:
@@ -599,10 +599,10 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationLength = 0.805f;
                     equip.GoldCost = 15000;
                     equip.MinHeroLevel = 18;
-                    equip.RequiredStats.Str = (int)(62);
-                    equip.Effects.DamageMin = (int)(20);
-                    equip.Effects.DamageMax = (int)(46);
-                    equip.Effects.DurabilityMax = (int)(30);
+                    equip.RequiredStats.Str = 62;
+                    equip.Effects.DamageMin = 20;
+                    equip.Effects.DamageMax = 46;
+                    equip.Effects.DurabilityMax = 30;
                     equip.PrefabName = "Mace09";
                     break;
                 case XQConsts.EquipCardTypes.Mace10:
@@ -612,10 +612,10 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationLength = 0.805f;
                     equip.GoldCost = 19000;
                     equip.MinHeroLevel = 20;
-                    equip.RequiredStats.Str = (int)(67);
-                    equip.Effects.DamageMin = (int)(22);
-                    equip.Effects.DamageMax = (int)(52);
-                    equip.Effects.DurabilityMax = (int)(32);
+                    equip.RequiredStats.Str = 67;
+                    equip.Effects.DamageMin = 22;
+                    equip.Effects.DamageMax = 52;
+                    equip.Effects.DurabilityMax = 32;
                     equip.PrefabName = "Mace10";
                     break;
                 case XQConsts.EquipCardTypes.Mace11:
@@ -625,10 +625,10 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationLength = 0.805f;
                     equip.GoldCost = 23500;
                     equip.MinHeroLevel = 22;
-                    equip.RequiredStats.Str = (int)(72);
-                    equip.Effects.DamageMin = (int)(25);
-                    equip.Effects.DamageMax = (int)(57);
-                    equip.Effects.DurabilityMax = (int)(34);
+                    equip.RequiredStats.Str = 72;
+                    equip.Effects.DamageMin = 25;
+                    equip.Effects.DamageMax = 57;
+                    equip.Effects.DurabilityMax = 34;
                     equip.PrefabName = "Mace11";
                     break;
                 case XQConsts.EquipCardTypes.Mace12:
@@ -638,10 +638,10 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationLength = 0.805f;
                     equip.GoldCost = 28500;
                     equip.MinHeroLevel = 25;
-                    equip.RequiredStats.Str = (int)(80);
-                    equip.Effects.DamageMin = (int)(28);
-                    equip.Effects.DamageMax = (int)(63);
-                    equip.Effects.DurabilityMax = (int)(34);
+                    equip.RequiredStats.Str = 80;
+                    equip.Effects.DamageMin = 28;
+                    equip.Effects.DamageMax = 63;
+                    equip.Effects.DurabilityMax = 34;
                     equip.PrefabName = "Mace12";
                     break;
                 case XQConsts.EquipCardTypes.Mace13:
@@ -651,10 +651,10 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationLength = 0.805f;
                     equip.GoldCost = 34000;
                     equip.MinHeroLevel = 27;
-                    equip.RequiredStats.Str = (int)(85);
-                    equip.Effects.DamageMin = (int)(31);
-                    equip.Effects.DamageMax = (int)(71);
-                    equip.Effects.DurabilityMax = (int)(36);
+                    equip.RequiredStats.Str = 85;
+                    equip.Effects.DamageMin = 31;
+                    equip.Effects.DamageMax = 71;
+                    equip.Effects.DurabilityMax = 36;
                     equip.PrefabName = "Mace13";
                     break;
                 case XQConsts.EquipCardTypes.Mace14:
@@ -664,10 +664,10 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationLength = 0.805f;
                     equip.GoldCost = 40000;
                     equip.MinHeroLevel = 29;
-                    equip.RequiredStats.Str = (int)(90);
-                    equip.Effects.DamageMin = (int)(35);
-                    equip.Effects.DamageMax = (int)(78);
-                    equip.Effects.DurabilityMax = (int)(36);
+                    equip.RequiredStats.Str = 90;
+                    equip.Effects.DamageMin = 35;
+                    equip.Effects.DamageMax = 78;
+                    equip.Effects.DurabilityMax = 36;
                     equip.PrefabName = "Mace14";
                     break;
                 case XQConsts.EquipCardTypes.Mace15:
@@ -677,10 +677,10 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationLength = 0.805f;
                     equip.GoldCost = 45000;
                     equip.MinHeroLevel = 32;
-                    equip.RequiredStats.Str = (int)(97);
-                    equip.Effects.DamageMin = (int)(40);
-                    equip.Effects.DamageMax = (int)(85);
-                    equip.Effects.DurabilityMax = (int)(38);
+                    equip.RequiredStats.Str = 97;
+                    equip.Effects.DamageMin = 40;
+                    equip.Effects.DamageMax = 85;
+                    equip.Effects.DurabilityMax = 38;
                     equip.PrefabName = "Mace15";
                     break;
                 // Two-handed maces use the same 1.3 price factor as two-handed axes, from 500 to
@@ -692,13 +692,13 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Mace2H";
                     equip.IsTwoHanded = true;
                     equip.AnimationLength = 1.15f;
-                    equip.Effects.SplashPct = (int)(10);
+                    equip.Effects.SplashPct = 10;
                     equip.GoldCost = 650;
                     equip.MinHeroLevel = 1;
-                    equip.RequiredStats.Str = (int)(20);
-                    equip.Effects.DamageMin = (int)(7);
-                    equip.Effects.DamageMax = (int)(18);
-                    equip.Effects.DurabilityMax = (int)(34);
+                    equip.RequiredStats.Str = 20;
+                    equip.Effects.DamageMin = 7;
+                    equip.Effects.DamageMax = 18;
+                    equip.Effects.DurabilityMax = 34;
                     equip.MeleeStats.ExtraRange = 0.5f;
                     equip.PrefabName = "MaceTH01";
                     break;
@@ -708,13 +708,13 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Mace2H";
                     equip.IsTwoHanded = true;
                     equip.AnimationLength = 1.15f;
-                    equip.Effects.SplashPct = (int)(11);
+                    equip.Effects.SplashPct = 11;
                     equip.GoldCost = 1040;
                     equip.MinHeroLevel = 2;
-                    equip.RequiredStats.Str = (int)(22);
-                    equip.Effects.DamageMin = (int)(12);
-                    equip.Effects.DamageMax = (int)(23);
-                    equip.Effects.DurabilityMax = (int)(38);
+                    equip.RequiredStats.Str = 22;
+                    equip.Effects.DamageMin = 12;
+                    equip.Effects.DamageMax = 23;
+                    equip.Effects.DurabilityMax = 38;
                     equip.MeleeStats.ExtraRange = 0.5f;
                     equip.PrefabName = "MaceTH02";
                     break;
@@ -724,13 +724,13 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Mace2H";
                     equip.IsTwoHanded = true;
                     equip.AnimationLength = 1.15f;
-                    equip.Effects.SplashPct = (int)(12);
+                    equip.Effects.SplashPct = 12;
                     equip.GoldCost = 1950;
                     equip.MinHeroLevel = 4;
-                    equip.RequiredStats.Str = (int)(27);
-                    equip.Effects.DamageMin = (int)(15);
-                    equip.Effects.DamageMax = (int)(27);
-                    equip.Effects.DurabilityMax = (int)(36);
+                    equip.RequiredStats.Str = 27;
+                    equip.Effects.DamageMin = 15;
+                    equip.Effects.DamageMax = 27;
+                    equip.Effects.DurabilityMax = 36;
                     equip.MeleeStats.ExtraRange = 0.5f;
                     equip.PrefabName = "MaceTH03";
                     break;
@@ -740,13 +740,13 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Mace2H";
                     equip.IsTwoHanded = true;
                     equip.AnimationLength = 1.15f;
-                    equip.Effects.SplashPct = (int)(13);
+                    equip.Effects.SplashPct = 13;
                     equip.GoldCost = 3250;
                     equip.MinHeroLevel = 6;
-                    equip.RequiredStats.Str = (int)(32);
-                    equip.Effects.DamageMin = (int)(19);
-                    equip.Effects.DamageMax = (int)(32);
-                    equip.Effects.DurabilityMax = (int)(42);
+                    equip.RequiredStats.Str = 32;
+                    equip.Effects.DamageMin = 19;
+                    equip.Effects.DamageMax = 32;
+                    equip.Effects.DurabilityMax = 42;
                     equip.MeleeStats.ExtraRange = 0.5f;
                     equip.PrefabName = "MaceTH04";
                     break;
@@ -756,13 +756,13 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Mace2H";
                     equip.IsTwoHanded = true;
                     equip.AnimationLength = 1.15f;
-                    equip.Effects.SplashPct = (int)(14);
+                    equip.Effects.SplashPct = 14;
                     equip.GoldCost = 5200;
                     equip.MinHeroLevel = 9;
-                    equip.RequiredStats.Str = (int)(40);
-                    equip.Effects.DamageMin = (int)(22);
-                    equip.Effects.DamageMax = (int)(37);
-                    equip.Effects.DurabilityMax = (int)(40);
+                    equip.RequiredStats.Str = 40;
+                    equip.Effects.DamageMin = 22;
+                    equip.Effects.DamageMax = 37;
+                    equip.Effects.DurabilityMax = 40;
                     equip.MeleeStats.ExtraRange = 0.5f;
                     equip.PrefabName = "MaceTH05";
                     break;
@@ -772,13 +772,13 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Mace2H";
                     equip.IsTwoHanded = true;
                     equip.AnimationLength = 1.15f;
-                    equip.Effects.SplashPct = (int)(15);
+                    equip.Effects.SplashPct = 15;
                     equip.GoldCost = 7800;
                     equip.MinHeroLevel = 11;
-                    equip.RequiredStats.Str = (int)(45);
-                    equip.Effects.DamageMin = (int)(27);
-                    equip.Effects.DamageMax = (int)(42);
-                    equip.Effects.DurabilityMax = (int)(44);
+                    equip.RequiredStats.Str = 45;
+                    equip.Effects.DamageMin = 27;
+                    equip.Effects.DamageMax = 42;
+                    equip.Effects.DurabilityMax = 44;
                     equip.MeleeStats.ExtraRange = 0.5f;
                     equip.PrefabName = "MaceTH06";
                     break;
@@ -788,13 +788,13 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Mace2H";
                     equip.IsTwoHanded = true;
                     equip.AnimationLength = 1.15f;
-                    equip.Effects.SplashPct = (int)(15);
+                    equip.Effects.SplashPct = 15;
                     equip.GoldCost = 11050;
                     equip.MinHeroLevel = 13;
-                    equip.RequiredStats.Str = (int)(50);
-                    equip.Effects.DamageMin = (int)(33);
-                    equip.Effects.DamageMax = (int)(47);
-                    equip.Effects.DurabilityMax = (int)(44);
+                    equip.RequiredStats.Str = 50;
+                    equip.Effects.DamageMin = 33;
+                    equip.Effects.DamageMax = 47;
+                    equip.Effects.DurabilityMax = 44;
                     equip.MeleeStats.ExtraRange = 0.5f;
                     equip.PrefabName = "MaceTH07";
                     break;
@@ -804,13 +804,13 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Mace2H";
                     equip.IsTwoHanded = true;
                     equip.AnimationLength = 1.15f;
-                    equip.Effects.SplashPct = (int)(16);
+                    equip.Effects.SplashPct = 16;
                     equip.GoldCost = 14950;
                     equip.MinHeroLevel = 15;
-                    equip.RequiredStats.Str = (int)(55);
-                    equip.Effects.DamageMin = (int)(37);
-                    equip.Effects.DamageMax = (int)(54);
-                    equip.Effects.DurabilityMax = (int)(44);
+                    equip.RequiredStats.Str = 55;
+                    equip.Effects.DamageMin = 37;
+                    equip.Effects.DamageMax = 54;
+                    equip.Effects.DurabilityMax = 44;
                     equip.MeleeStats.ExtraRange = 0.5f;
                     equip.PrefabName = "MaceTH08";
                     break;
@@ -820,13 +820,13 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Mace2H";
                     equip.IsTwoHanded = true;
                     equip.AnimationLength = 1.15f;
-                    equip.Effects.SplashPct = (int)(17);
+                    equip.Effects.SplashPct = 17;
                     equip.GoldCost = 19500;
                     equip.MinHeroLevel = 18;
-                    equip.RequiredStats.Str = (int)(62);
-                    equip.Effects.DamageMin = (int)(43);
-                    equip.Effects.DamageMax = (int)(61);
-                    equip.Effects.DurabilityMax = (int)(42);
+                    equip.RequiredStats.Str = 62;
+                    equip.Effects.DamageMin = 43;
+                    equip.Effects.DamageMax = 61;
+                    equip.Effects.DurabilityMax = 42;
                     equip.MeleeStats.ExtraRange = 0.5f;
                     equip.PrefabName = "MaceTH09";
                     break;
@@ -836,13 +836,13 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Mace2H";
                     equip.IsTwoHanded = true;
                     equip.AnimationLength = 1.15f;
-                    equip.Effects.SplashPct = (int)(18);
+                    equip.Effects.SplashPct = 18;
                     equip.GoldCost = 24700;
                     equip.MinHeroLevel = 20;
-                    equip.RequiredStats.Str = (int)(67);
-                    equip.Effects.DamageMin = (int)(48);
-                    equip.Effects.DamageMax = (int)(68);
-                    equip.Effects.DurabilityMax = (int)(46);
+                    equip.RequiredStats.Str = 67;
+                    equip.Effects.DamageMin = 48;
+                    equip.Effects.DamageMax = 68;
+                    equip.Effects.DurabilityMax = 46;
                     equip.MeleeStats.ExtraRange = 0.5f;
                     equip.PrefabName = "MaceTH10";
                     break;
@@ -852,13 +852,13 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Mace2H";
                     equip.IsTwoHanded = true;
                     equip.AnimationLength = 1.15f;
-                    equip.Effects.SplashPct = (int)(19);
+                    equip.Effects.SplashPct = 19;
                     equip.GoldCost = 30550;
                     equip.MinHeroLevel = 22;
-                    equip.RequiredStats.Str = (int)(72);
-                    equip.Effects.DamageMin = (int)(54);
-                    equip.Effects.DamageMax = (int)(74);
-                    equip.Effects.DurabilityMax = (int)(48);
+                    equip.RequiredStats.Str = 72;
+                    equip.Effects.DamageMin = 54;
+                    equip.Effects.DamageMax = 74;
+                    equip.Effects.DurabilityMax = 48;
                     equip.MeleeStats.ExtraRange = 0.5f;
                     equip.PrefabName = "MaceTH11";
                     break;
@@ -868,13 +868,13 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Mace2H";
                     equip.IsTwoHanded = true;
                     equip.AnimationLength = 1.15f;
-                    equip.Effects.SplashPct = (int)(20);
+                    equip.Effects.SplashPct = 20;
                     equip.GoldCost = 37050;
                     equip.MinHeroLevel = 25;
-                    equip.RequiredStats.Str = (int)(80);
-                    equip.Effects.DamageMin = (int)(60);
-                    equip.Effects.DamageMax = (int)(83);
-                    equip.Effects.DurabilityMax = (int)(48);
+                    equip.RequiredStats.Str = 80;
+                    equip.Effects.DamageMin = 60;
+                    equip.Effects.DamageMax = 83;
+                    equip.Effects.DurabilityMax = 48;
                     equip.MeleeStats.ExtraRange = 0.5f;
                     equip.PrefabName = "MaceTH12";
                     break;
@@ -884,13 +884,13 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Mace2H";
                     equip.IsTwoHanded = true;
                     equip.AnimationLength = 1.15f;
-                    equip.Effects.SplashPct = (int)(21);
+                    equip.Effects.SplashPct = 21;
                     equip.GoldCost = 44200;
                     equip.MinHeroLevel = 27;
-                    equip.RequiredStats.Str = (int)(85);
-                    equip.Effects.DamageMin = (int)(67);
-                    equip.Effects.DamageMax = (int)(93);
-                    equip.Effects.DurabilityMax = (int)(50);
+                    equip.RequiredStats.Str = 85;
+                    equip.Effects.DamageMin = 67;
+                    equip.Effects.DamageMax = 93;
+                    equip.Effects.DurabilityMax = 50;
                     equip.MeleeStats.ExtraRange = 0.5f;
                     equip.PrefabName = "MaceTH13";
                     break;
@@ -900,13 +900,13 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Mace2H";
                     equip.IsTwoHanded = true;
                     equip.AnimationLength = 1.15f;
-                    equip.Effects.SplashPct = (int)(22);
+                    equip.Effects.SplashPct = 22;
                     equip.GoldCost = 52000;
                     equip.MinHeroLevel = 29;
-                    equip.RequiredStats.Str = (int)(90);
-                    equip.Effects.DamageMin = (int)(75);
-                    equip.Effects.DamageMax = (int)(102);
-                    equip.Effects.DurabilityMax = (int)(54);
+                    equip.RequiredStats.Str = 90;
+                    equip.Effects.DamageMin = 75;
+                    equip.Effects.DamageMax = 102;
+                    equip.Effects.DurabilityMax = 54;
                     equip.MeleeStats.ExtraRange = 0.5f;
                     equip.PrefabName = "MaceTH14";
                     break;
@@ -916,13 +916,13 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Mace2H";
                     equip.IsTwoHanded = true;
                     equip.AnimationLength = 1.15f;
-                    equip.Effects.SplashPct = (int)(23);
+                    equip.Effects.SplashPct = 23;
                     equip.GoldCost = 58500;
                     equip.MinHeroLevel = 32;
-                    equip.RequiredStats.Str = (int)(97);
-                    equip.Effects.DamageMin = (int)(87);
-                    equip.Effects.DamageMax = (int)(112);
-                    equip.Effects.DurabilityMax = (int)(60);
+                    equip.RequiredStats.Str = 97;
+                    equip.Effects.DamageMin = 87;
+                    equip.Effects.DamageMax = 112;
+                    equip.Effects.DurabilityMax = 60;
                     equip.MeleeStats.ExtraRange = 0.5f;
                     equip.PrefabName = "MaceTH15";
                     break;
@@ -935,9 +935,9 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationLength = 0.805f;
                     equip.GoldCost = 500;
                     equip.MinHeroLevel = 1;
-                    equip.Effects.DamageMin = (int)(4);
-                    equip.Effects.DamageMax = (int)(12);
-                    equip.Effects.DurabilityMax = (int)(28);
+                    equip.Effects.DamageMin = 4;
+                    equip.Effects.DamageMax = 12;
+                    equip.Effects.DurabilityMax = 28;
                     equip.PrefabName = "Sword01";
                     break;
                 case XQConsts.EquipCardTypes.Sword02:
@@ -947,9 +947,9 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationLength = 0.805f;
                     equip.GoldCost = 800;
                     equip.MinHeroLevel = 2;
-                    equip.Effects.DamageMin = (int)(7);
-                    equip.Effects.DamageMax = (int)(15);
-                    equip.Effects.DurabilityMax = (int)(26);
+                    equip.Effects.DamageMin = 7;
+                    equip.Effects.DamageMax = 15;
+                    equip.Effects.DurabilityMax = 26;
                     equip.PrefabName = "Sword02";
                     break;
                 case XQConsts.EquipCardTypes.Sword03:
@@ -959,10 +959,10 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationLength = 0.805f;
                     equip.GoldCost = 1500;
                     equip.MinHeroLevel = 4;
-                    equip.RequiredStats.Str = (int)(27);
-                    equip.Effects.DamageMin = (int)(9);
-                    equip.Effects.DamageMax = (int)(17);
-                    equip.Effects.DurabilityMax = (int)(26);
+                    equip.RequiredStats.Str = 27;
+                    equip.Effects.DamageMin = 9;
+                    equip.Effects.DamageMax = 17;
+                    equip.Effects.DurabilityMax = 26;
                     equip.PrefabName = "Sword03";
                     break;
                 case XQConsts.EquipCardTypes.Sword04:
@@ -972,10 +972,10 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationLength = 0.805f;
                     equip.GoldCost = 2500;
                     equip.MinHeroLevel = 6;
-                    equip.RequiredStats.Str = (int)(32);
-                    equip.Effects.DamageMin = (int)(11);
-                    equip.Effects.DamageMax = (int)(20);
-                    equip.Effects.DurabilityMax = (int)(28);
+                    equip.RequiredStats.Str = 32;
+                    equip.Effects.DamageMin = 11;
+                    equip.Effects.DamageMax = 20;
+                    equip.Effects.DurabilityMax = 28;
                     equip.PrefabName = "Sword04";
                     break;
                 case XQConsts.EquipCardTypes.Sword05:
@@ -985,11 +985,11 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationLength = 0.805f;
                     equip.GoldCost = 4000;
                     equip.MinHeroLevel = 9;
-                    equip.RequiredStats.Str = (int)(40);
-                    equip.RequiredStats.Dex = (int)(25);
-                    equip.Effects.DamageMin = (int)(13);
-                    equip.Effects.DamageMax = (int)(24);
-                    equip.Effects.DurabilityMax = (int)(30);
+                    equip.RequiredStats.Str = 40;
+                    equip.RequiredStats.Dex = 25;
+                    equip.Effects.DamageMin = 13;
+                    equip.Effects.DamageMax = 24;
+                    equip.Effects.DurabilityMax = 30;
                     equip.PrefabName = "Sword05";
                     break;
                 case XQConsts.EquipCardTypes.Sword06:
@@ -999,11 +999,11 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationLength = 0.805f;
                     equip.GoldCost = 6000;
                     equip.MinHeroLevel = 11;
-                    equip.RequiredStats.Str = (int)(45);
-                    equip.RequiredStats.Dex = (int)(27);
-                    equip.Effects.DamageMin = (int)(16);
-                    equip.Effects.DamageMax = (int)(27);
-                    equip.Effects.DurabilityMax = (int)(28);
+                    equip.RequiredStats.Str = 45;
+                    equip.RequiredStats.Dex = 27;
+                    equip.Effects.DamageMin = 16;
+                    equip.Effects.DamageMax = 27;
+                    equip.Effects.DurabilityMax = 28;
                     equip.PrefabName = "Sword06";
                     break;
                 case XQConsts.EquipCardTypes.Sword07:
@@ -1013,10 +1013,10 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationLength = 0.805f;
                     equip.GoldCost = 8500;
                     equip.MinHeroLevel = 13;
-                    equip.RequiredStats.Str = (int)(50);
-                    equip.Effects.DamageMin = (int)(19);
-                    equip.Effects.DamageMax = (int)(30);
-                    equip.Effects.DurabilityMax = (int)(26);
+                    equip.RequiredStats.Str = 50;
+                    equip.Effects.DamageMin = 19;
+                    equip.Effects.DamageMax = 30;
+                    equip.Effects.DurabilityMax = 26;
                     equip.PrefabName = "Sword07";
                     break;
                 case XQConsts.EquipCardTypes.Sword08:
@@ -1026,10 +1026,10 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationLength = 0.805f;
                     equip.GoldCost = 11500;
                     equip.MinHeroLevel = 15;
-                    equip.RequiredStats.Str = (int)(55);
-                    equip.Effects.DamageMin = (int)(22);
-                    equip.Effects.DamageMax = (int)(35);
-                    equip.Effects.DurabilityMax = (int)(30);
+                    equip.RequiredStats.Str = 55;
+                    equip.Effects.DamageMin = 22;
+                    equip.Effects.DamageMax = 35;
+                    equip.Effects.DurabilityMax = 30;
                     equip.PrefabName = "Sword08";
                     break;
                 case XQConsts.EquipCardTypes.Sword09:
@@ -1039,11 +1039,11 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationLength = 0.805f;
                     equip.GoldCost = 15000;
                     equip.MinHeroLevel = 18;
-                    equip.RequiredStats.Str = (int)(62);
-                    equip.RequiredStats.Dex = (int)(34);
-                    equip.Effects.DamageMin = (int)(26);
-                    equip.Effects.DamageMax = (int)(39);
-                    equip.Effects.DurabilityMax = (int)(30);
+                    equip.RequiredStats.Str = 62;
+                    equip.RequiredStats.Dex = 34;
+                    equip.Effects.DamageMin = 26;
+                    equip.Effects.DamageMax = 39;
+                    equip.Effects.DurabilityMax = 30;
                     equip.PrefabName = "Sword09";
                     break;
                 case XQConsts.EquipCardTypes.Sword10:
@@ -1053,11 +1053,11 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationLength = 0.805f;
                     equip.GoldCost = 19000;
                     equip.MinHeroLevel = 20;
-                    equip.RequiredStats.Str = (int)(67);
-                    equip.RequiredStats.Dex = (int)(36);
-                    equip.Effects.DamageMin = (int)(28);
-                    equip.Effects.DamageMax = (int)(44);
-                    equip.Effects.DurabilityMax = (int)(32);
+                    equip.RequiredStats.Str = 67;
+                    equip.RequiredStats.Dex = 36;
+                    equip.Effects.DamageMin = 28;
+                    equip.Effects.DamageMax = 44;
+                    equip.Effects.DurabilityMax = 32;
                     equip.PrefabName = "Sword10";
                     break;
                 case XQConsts.EquipCardTypes.Sword11:
@@ -1067,10 +1067,10 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationLength = 0.805f;
                     equip.GoldCost = 23500;
                     equip.MinHeroLevel = 22;
-                    equip.RequiredStats.Str = (int)(72);
-                    equip.Effects.DamageMin = (int)(32);
-                    equip.Effects.DamageMax = (int)(48);
-                    equip.Effects.DurabilityMax = (int)(34);
+                    equip.RequiredStats.Str = 72;
+                    equip.Effects.DamageMin = 32;
+                    equip.Effects.DamageMax = 48;
+                    equip.Effects.DurabilityMax = 34;
                     equip.PrefabName = "Sword11";
                     break;
                 case XQConsts.EquipCardTypes.Sword12:
@@ -1080,10 +1080,10 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationLength = 0.805f;
                     equip.GoldCost = 28500;
                     equip.MinHeroLevel = 25;
-                    equip.RequiredStats.Str = (int)(80);
-                    equip.Effects.DamageMin = (int)(36);
-                    equip.Effects.DamageMax = (int)(53);
-                    equip.Effects.DurabilityMax = (int)(34);
+                    equip.RequiredStats.Str = 80;
+                    equip.Effects.DamageMin = 36;
+                    equip.Effects.DamageMax = 53;
+                    equip.Effects.DurabilityMax = 34;
                     equip.PrefabName = "Sword12";
                     break;
                 case XQConsts.EquipCardTypes.Sword13:
@@ -1093,11 +1093,11 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationLength = 0.805f;
                     equip.GoldCost = 34000;
                     equip.MinHeroLevel = 27;
-                    equip.RequiredStats.Str = (int)(85);
-                    equip.RequiredStats.Dex = (int)(43);
-                    equip.Effects.DamageMin = (int)(40);
-                    equip.Effects.DamageMax = (int)(60);
-                    equip.Effects.DurabilityMax = (int)(36);
+                    equip.RequiredStats.Str = 85;
+                    equip.RequiredStats.Dex = 43;
+                    equip.Effects.DamageMin = 40;
+                    equip.Effects.DamageMax = 60;
+                    equip.Effects.DurabilityMax = 36;
                     equip.PrefabName = "Sword13";
                     break;
                 case XQConsts.EquipCardTypes.Sword14:
@@ -1107,11 +1107,11 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationLength = 0.805f;
                     equip.GoldCost = 40000;
                     equip.MinHeroLevel = 29;
-                    equip.RequiredStats.Str = (int)(90);
-                    equip.RequiredStats.Dex = (int)(45);
-                    equip.Effects.DamageMin = (int)(45);
-                    equip.Effects.DamageMax = (int)(66);
-                    equip.Effects.DurabilityMax = (int)(36);
+                    equip.RequiredStats.Str = 90;
+                    equip.RequiredStats.Dex = 45;
+                    equip.Effects.DamageMin = 45;
+                    equip.Effects.DamageMax = 66;
+                    equip.Effects.DurabilityMax = 36;
                     equip.PrefabName = "Sword14";
                     break;
                 case XQConsts.EquipCardTypes.Sword15:
@@ -1121,11 +1121,11 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationLength = 0.805f;
                     equip.GoldCost = 45000;
                     equip.MinHeroLevel = 32;
-                    equip.RequiredStats.Str = (int)(97);
-                    equip.RequiredStats.Dex = (int)(48);
-                    equip.Effects.DamageMin = (int)(52);
-                    equip.Effects.DamageMax = (int)(72);
-                    equip.Effects.DurabilityMax = (int)(38);
+                    equip.RequiredStats.Str = 97;
+                    equip.RequiredStats.Dex = 48;
+                    equip.Effects.DamageMin = 52;
+                    equip.Effects.DamageMax = 72;
+                    equip.Effects.DurabilityMax = 38;
                     equip.PrefabName = "Sword15";
                     break;
                 // Two-handed swords cost 1.4 times the one-handed price, from 500 to 700 up to
@@ -1137,13 +1137,13 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Sword2H";
                     equip.IsTwoHanded = true;
                     equip.AnimationLength = 1.035f;
-                    equip.Effects.SplashPct = (int)(10);
+                    equip.Effects.SplashPct = 10;
                     equip.GoldCost = 700;
                     equip.MinHeroLevel = 1;
-                    equip.RequiredStats.Str = (int)(20);
-                    equip.Effects.DamageMin = (int)(7);
-                    equip.Effects.DamageMax = (int)(17);
-                    equip.Effects.DurabilityMax = (int)(34);
+                    equip.RequiredStats.Str = 20;
+                    equip.Effects.DamageMin = 7;
+                    equip.Effects.DamageMax = 17;
+                    equip.Effects.DurabilityMax = 34;
                     equip.MeleeStats.ExtraRange = 0.5f;
                     equip.PrefabName = "SwordTH01";
                     break;
@@ -1153,13 +1153,13 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Sword2H";
                     equip.IsTwoHanded = true;
                     equip.AnimationLength = 1.035f;
-                    equip.Effects.SplashPct = (int)(11);
+                    equip.Effects.SplashPct = 11;
                     equip.GoldCost = 1120;
                     equip.MinHeroLevel = 2;
-                    equip.RequiredStats.Str = (int)(22);
-                    equip.Effects.DamageMin = (int)(12);
-                    equip.Effects.DamageMax = (int)(22);
-                    equip.Effects.DurabilityMax = (int)(38);
+                    equip.RequiredStats.Str = 22;
+                    equip.Effects.DamageMin = 12;
+                    equip.Effects.DamageMax = 22;
+                    equip.Effects.DurabilityMax = 38;
                     equip.MeleeStats.ExtraRange = 0.5f;
                     equip.PrefabName = "SwordTH02";
                     break;
@@ -1169,13 +1169,13 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Sword2H";
                     equip.IsTwoHanded = true;
                     equip.AnimationLength = 1.035f;
-                    equip.Effects.SplashPct = (int)(11);
+                    equip.Effects.SplashPct = 11;
                     equip.GoldCost = 2100;
                     equip.MinHeroLevel = 4;
-                    equip.RequiredStats.Str = (int)(27);
-                    equip.Effects.DamageMin = (int)(15);
-                    equip.Effects.DamageMax = (int)(25);
-                    equip.Effects.DurabilityMax = (int)(36);
+                    equip.RequiredStats.Str = 27;
+                    equip.Effects.DamageMin = 15;
+                    equip.Effects.DamageMax = 25;
+                    equip.Effects.DurabilityMax = 36;
                     equip.MeleeStats.ExtraRange = 0.5f;
                     equip.PrefabName = "SwordTH03";
                     break;
@@ -1185,13 +1185,13 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Sword2H";
                     equip.IsTwoHanded = true;
                     equip.AnimationLength = 1.035f;
-                    equip.Effects.SplashPct = (int)(12);
+                    equip.Effects.SplashPct = 12;
                     equip.GoldCost = 3500;
                     equip.MinHeroLevel = 6;
-                    equip.RequiredStats.Str = (int)(32);
-                    equip.Effects.DamageMin = (int)(19);
-                    equip.Effects.DamageMax = (int)(30);
-                    equip.Effects.DurabilityMax = (int)(42);
+                    equip.RequiredStats.Str = 32;
+                    equip.Effects.DamageMin = 19;
+                    equip.Effects.DamageMax = 30;
+                    equip.Effects.DurabilityMax = 42;
                     equip.MeleeStats.ExtraRange = 0.5f;
                     equip.PrefabName = "SwordTH04";
                     break;
@@ -1201,13 +1201,13 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Sword2H";
                     equip.IsTwoHanded = true;
                     equip.AnimationLength = 1.035f;
-                    equip.Effects.SplashPct = (int)(13);
+                    equip.Effects.SplashPct = 13;
                     equip.GoldCost = 5600;
                     equip.MinHeroLevel = 9;
-                    equip.RequiredStats.Str = (int)(40);
-                    equip.Effects.DamageMin = (int)(22);
-                    equip.Effects.DamageMax = (int)(35);
-                    equip.Effects.DurabilityMax = (int)(40);
+                    equip.RequiredStats.Str = 40;
+                    equip.Effects.DamageMin = 22;
+                    equip.Effects.DamageMax = 35;
+                    equip.Effects.DurabilityMax = 40;
                     equip.MeleeStats.ExtraRange = 0.5f;
                     equip.PrefabName = "SwordTH05";
                     break;
@@ -1217,16 +1217,16 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Sword2H";
                     equip.IsTwoHanded = true;
                     equip.AnimationLength = 1.035f;
-                    equip.Effects.SplashPct = (int)(13);
+                    equip.Effects.SplashPct = 13;
                     equip.GoldCost = 8400;
                     equip.MinHeroLevel = 11;
-                    equip.RequiredStats.Str = (int)(45);
+                    equip.RequiredStats.Str = 45;
                     // The two-handed sword tiers 06, 08, 09, 10, 13, 14 and 15 add Dex at the
                     // one-handed sword values for the same tier.
-                    equip.RequiredStats.Dex = (int)(27);
-                    equip.Effects.DamageMin = (int)(27);
-                    equip.Effects.DamageMax = (int)(40);
-                    equip.Effects.DurabilityMax = (int)(44);
+                    equip.RequiredStats.Dex = 27;
+                    equip.Effects.DamageMin = 27;
+                    equip.Effects.DamageMax = 40;
+                    equip.Effects.DurabilityMax = 44;
                     equip.MeleeStats.ExtraRange = 0.5f;
                     equip.PrefabName = "SwordTH06";
                     break;
@@ -1236,13 +1236,13 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Sword2H";
                     equip.IsTwoHanded = true;
                     equip.AnimationLength = 1.035f;
-                    equip.Effects.SplashPct = (int)(14);
+                    equip.Effects.SplashPct = 14;
                     equip.GoldCost = 11900;
                     equip.MinHeroLevel = 13;
-                    equip.RequiredStats.Str = (int)(50);
-                    equip.Effects.DamageMin = (int)(33);
-                    equip.Effects.DamageMax = (int)(44);
-                    equip.Effects.DurabilityMax = (int)(44);
+                    equip.RequiredStats.Str = 50;
+                    equip.Effects.DamageMin = 33;
+                    equip.Effects.DamageMax = 44;
+                    equip.Effects.DurabilityMax = 44;
                     equip.MeleeStats.ExtraRange = 0.5f;
                     equip.PrefabName = "SwordTH07";
                     break;
@@ -1252,14 +1252,14 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Sword2H";
                     equip.IsTwoHanded = true;
                     equip.AnimationLength = 1.035f;
-                    equip.Effects.SplashPct = (int)(15);
+                    equip.Effects.SplashPct = 15;
                     equip.GoldCost = 16100;
                     equip.MinHeroLevel = 15;
-                    equip.RequiredStats.Str = (int)(55);
-                    equip.RequiredStats.Dex = (int)(31);
-                    equip.Effects.DamageMin = (int)(37);
-                    equip.Effects.DamageMax = (int)(51);
-                    equip.Effects.DurabilityMax = (int)(44);
+                    equip.RequiredStats.Str = 55;
+                    equip.RequiredStats.Dex = 31;
+                    equip.Effects.DamageMin = 37;
+                    equip.Effects.DamageMax = 51;
+                    equip.Effects.DurabilityMax = 44;
                     equip.MeleeStats.ExtraRange = 0.5f;
                     equip.PrefabName = "SwordTH08";
                     break;
@@ -1269,14 +1269,14 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Sword2H";
                     equip.IsTwoHanded = true;
                     equip.AnimationLength = 1.035f;
-                    equip.Effects.SplashPct = (int)(16);
+                    equip.Effects.SplashPct = 16;
                     equip.GoldCost = 21000;
                     equip.MinHeroLevel = 18;
-                    equip.RequiredStats.Str = (int)(62);
-                    equip.RequiredStats.Dex = (int)(34);
-                    equip.Effects.DamageMin = (int)(43);
-                    equip.Effects.DamageMax = (int)(57);
-                    equip.Effects.DurabilityMax = (int)(42);
+                    equip.RequiredStats.Str = 62;
+                    equip.RequiredStats.Dex = 34;
+                    equip.Effects.DamageMin = 43;
+                    equip.Effects.DamageMax = 57;
+                    equip.Effects.DurabilityMax = 42;
                     equip.MeleeStats.ExtraRange = 0.5f;
                     equip.PrefabName = "SwordTH09";
                     break;
@@ -1286,14 +1286,14 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Sword2H";
                     equip.IsTwoHanded = true;
                     equip.AnimationLength = 1.035f;
-                    equip.Effects.SplashPct = (int)(16);
+                    equip.Effects.SplashPct = 16;
                     equip.GoldCost = 26600;
                     equip.MinHeroLevel = 20;
-                    equip.RequiredStats.Str = (int)(67);
-                    equip.RequiredStats.Dex = (int)(36);
-                    equip.Effects.DamageMin = (int)(48);
-                    equip.Effects.DamageMax = (int)(64);
-                    equip.Effects.DurabilityMax = (int)(46);
+                    equip.RequiredStats.Str = 67;
+                    equip.RequiredStats.Dex = 36;
+                    equip.Effects.DamageMin = 48;
+                    equip.Effects.DamageMax = 64;
+                    equip.Effects.DurabilityMax = 46;
                     equip.MeleeStats.ExtraRange = 0.5f;
                     equip.PrefabName = "SwordTH10";
                     break;
@@ -1303,13 +1303,13 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Sword2H";
                     equip.IsTwoHanded = true;
                     equip.AnimationLength = 1.035f;
-                    equip.Effects.SplashPct = (int)(17);
+                    equip.Effects.SplashPct = 17;
                     equip.GoldCost = 32900;
                     equip.MinHeroLevel = 22;
-                    equip.RequiredStats.Str = (int)(72);
-                    equip.Effects.DamageMin = (int)(54);
-                    equip.Effects.DamageMax = (int)(70);
-                    equip.Effects.DurabilityMax = (int)(48);
+                    equip.RequiredStats.Str = 72;
+                    equip.Effects.DamageMin = 54;
+                    equip.Effects.DamageMax = 70;
+                    equip.Effects.DurabilityMax = 48;
                     equip.MeleeStats.ExtraRange = 0.5f;
                     equip.PrefabName = "SwordTH11";
                     break;
@@ -1319,13 +1319,13 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Sword2H";
                     equip.IsTwoHanded = true;
                     equip.AnimationLength = 1.035f;
-                    equip.Effects.SplashPct = (int)(18);
+                    equip.Effects.SplashPct = 18;
                     equip.GoldCost = 39900;
                     equip.MinHeroLevel = 25;
-                    equip.RequiredStats.Str = (int)(80);
-                    equip.Effects.DamageMin = (int)(60);
-                    equip.Effects.DamageMax = (int)(78);
-                    equip.Effects.DurabilityMax = (int)(48);
+                    equip.RequiredStats.Str = 80;
+                    equip.Effects.DamageMin = 60;
+                    equip.Effects.DamageMax = 78;
+                    equip.Effects.DurabilityMax = 48;
                     equip.MeleeStats.ExtraRange = 0.5f;
                     equip.PrefabName = "SwordTH12";
                     break;
@@ -1335,14 +1335,14 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Sword2H";
                     equip.IsTwoHanded = true;
                     equip.AnimationLength = 1.035f;
-                    equip.Effects.SplashPct = (int)(18);
+                    equip.Effects.SplashPct = 18;
                     equip.GoldCost = 47600;
                     equip.MinHeroLevel = 27;
-                    equip.RequiredStats.Str = (int)(85);
-                    equip.RequiredStats.Dex = (int)(43);
-                    equip.Effects.DamageMin = (int)(67);
-                    equip.Effects.DamageMax = (int)(88);
-                    equip.Effects.DurabilityMax = (int)(50);
+                    equip.RequiredStats.Str = 85;
+                    equip.RequiredStats.Dex = 43;
+                    equip.Effects.DamageMin = 67;
+                    equip.Effects.DamageMax = 88;
+                    equip.Effects.DurabilityMax = 50;
                     equip.MeleeStats.ExtraRange = 0.5f;
                     equip.PrefabName = "SwordTH13";
                     break;
@@ -1352,14 +1352,14 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Sword2H";
                     equip.IsTwoHanded = true;
                     equip.AnimationLength = 1.035f;
-                    equip.Effects.SplashPct = (int)(19);
+                    equip.Effects.SplashPct = 19;
                     equip.GoldCost = 56000;
                     equip.MinHeroLevel = 29;
-                    equip.RequiredStats.Str = (int)(90);
-                    equip.RequiredStats.Dex = (int)(45);
-                    equip.Effects.DamageMin = (int)(75);
-                    equip.Effects.DamageMax = (int)(96);
-                    equip.Effects.DurabilityMax = (int)(54);
+                    equip.RequiredStats.Str = 90;
+                    equip.RequiredStats.Dex = 45;
+                    equip.Effects.DamageMin = 75;
+                    equip.Effects.DamageMax = 96;
+                    equip.Effects.DurabilityMax = 54;
                     equip.MeleeStats.ExtraRange = 0.5f;
                     equip.PrefabName = "SwordTH14";
                     break;
@@ -1369,14 +1369,14 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Sword2H";
                     equip.IsTwoHanded = true;
                     equip.AnimationLength = 1.035f;
-                    equip.Effects.SplashPct = (int)(20);
+                    equip.Effects.SplashPct = 20;
                     equip.GoldCost = 63000;
                     equip.MinHeroLevel = 32;
-                    equip.RequiredStats.Str = (int)(97);
-                    equip.RequiredStats.Dex = (int)(48);
-                    equip.Effects.DamageMin = (int)(87);
-                    equip.Effects.DamageMax = (int)(105);
-                    equip.Effects.DurabilityMax = (int)(60);
+                    equip.RequiredStats.Str = 97;
+                    equip.RequiredStats.Dex = 48;
+                    equip.Effects.DamageMin = 87;
+                    equip.Effects.DamageMax = 105;
+                    equip.Effects.DurabilityMax = 60;
                     equip.MeleeStats.ExtraRange = 0.5f;
                     equip.PrefabName = "SwordTH15";
                     break;
@@ -1400,9 +1400,9 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.RangedStats.ProjectileStats.ProjectileSpawnOffset = new UnityEngine.Vector3(0.7f, 0.5f, 0.3f);
                     equip.GoldCost = 700;
                     equip.MinHeroLevel = 1;
-                    equip.Effects.DamageMin = (int)(4);
-                    equip.Effects.DamageMax = (int)(16);
-                    equip.Effects.DurabilityMax = (int)(28);
+                    equip.Effects.DamageMin = 4;
+                    equip.Effects.DamageMax = 16;
+                    equip.Effects.DurabilityMax = 28;
                     equip.PrefabName = "Staff01";
                     break;
                 case XQConsts.EquipCardTypes.Staff02:
@@ -1420,10 +1420,10 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.MinHeroLevel = 2;
                     // Staff01 has no Int requirement. From tier 02 Int runs 22, 34, 42, 54, 68,
                     // 85, 102, 116, 131.
-                    equip.RequiredStats.Int = (int)(22);
-                    equip.Effects.DamageMin = (int)(6);
-                    equip.Effects.DamageMax = (int)(21);
-                    equip.Effects.DurabilityMax = (int)(26);
+                    equip.RequiredStats.Int = 22;
+                    equip.Effects.DamageMin = 6;
+                    equip.Effects.DamageMax = 21;
+                    equip.Effects.DurabilityMax = 26;
                     equip.PrefabName = "Staff02";
                     break;
                 case XQConsts.EquipCardTypes.Staff03:
@@ -1439,10 +1439,10 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.RangedStats.ProjectileStats.ProjectileSpawnOffset = new UnityEngine.Vector3(0.7f, 0.5f, 0.3f);
                     equip.GoldCost = 2100;
                     equip.MinHeroLevel = 6;
-                    equip.RequiredStats.Int = (int)(34);
-                    equip.Effects.DamageMin = (int)(8);
-                    equip.Effects.DamageMax = (int)(24);
-                    equip.Effects.DurabilityMax = (int)(26);
+                    equip.RequiredStats.Int = 34;
+                    equip.Effects.DamageMin = 8;
+                    equip.Effects.DamageMax = 24;
+                    equip.Effects.DurabilityMax = 26;
                     equip.PrefabName = "Staff03";
                     break;
                 case XQConsts.EquipCardTypes.Staff04:
@@ -1458,10 +1458,10 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.RangedStats.ProjectileStats.ProjectileSpawnOffset = new UnityEngine.Vector3(0.7f, 0.5f, 0.3f);
                     equip.GoldCost = 3500;
                     equip.MinHeroLevel = 9;
-                    equip.RequiredStats.Int = (int)(42);
-                    equip.Effects.DamageMin = (int)(10);
-                    equip.Effects.DamageMax = (int)(28);
-                    equip.Effects.DurabilityMax = (int)(28);
+                    equip.RequiredStats.Int = 42;
+                    equip.Effects.DamageMin = 10;
+                    equip.Effects.DamageMax = 28;
+                    equip.Effects.DurabilityMax = 28;
                     equip.PrefabName = "Staff04";
                     break;
                 case XQConsts.EquipCardTypes.Staff05:
@@ -1477,10 +1477,10 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.RangedStats.ProjectileStats.ProjectileSpawnOffset = new UnityEngine.Vector3(0.7f, 0.5f, 0.3f);
                     equip.GoldCost = 5600;
                     equip.MinHeroLevel = 13;
-                    equip.RequiredStats.Int = (int)(54);
-                    equip.Effects.DamageMin = (int)(12);
-                    equip.Effects.DamageMax = (int)(33);
-                    equip.Effects.DurabilityMax = (int)(30);
+                    equip.RequiredStats.Int = 54;
+                    equip.Effects.DamageMin = 12;
+                    equip.Effects.DamageMax = 33;
+                    equip.Effects.DurabilityMax = 30;
                     equip.PrefabName = "Staff05";
                     break;
                 case XQConsts.EquipCardTypes.Staff06:
@@ -1496,10 +1496,10 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.RangedStats.ProjectileStats.ProjectileSpawnOffset = new UnityEngine.Vector3(0.7f, 0.5f, 0.3f);
                     equip.GoldCost = 8400;
                     equip.MinHeroLevel = 18;
-                    equip.RequiredStats.Int = (int)(68);
-                    equip.Effects.DamageMin = (int)(14);
-                    equip.Effects.DamageMax = (int)(37);
-                    equip.Effects.DurabilityMax = (int)(28);
+                    equip.RequiredStats.Int = 68;
+                    equip.Effects.DamageMin = 14;
+                    equip.Effects.DamageMax = 37;
+                    equip.Effects.DurabilityMax = 28;
                     equip.PrefabName = "Staff06";
                     break;
                 case XQConsts.EquipCardTypes.Staff07:
@@ -1515,10 +1515,10 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.RangedStats.ProjectileStats.ProjectileSpawnOffset = new UnityEngine.Vector3(0.7f, 0.5f, 0.3f);
                     equip.GoldCost = 11900;
                     equip.MinHeroLevel = 24;
-                    equip.RequiredStats.Int = (int)(85);
-                    equip.Effects.DamageMin = (int)(17);
-                    equip.Effects.DamageMax = (int)(42);
-                    equip.Effects.DurabilityMax = (int)(26);
+                    equip.RequiredStats.Int = 85;
+                    equip.Effects.DamageMin = 17;
+                    equip.Effects.DamageMax = 42;
+                    equip.Effects.DurabilityMax = 26;
                     equip.PrefabName = "Staff07";
                     break;
                 case XQConsts.EquipCardTypes.Staff08:
@@ -1534,10 +1534,10 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.RangedStats.ProjectileStats.ProjectileSpawnOffset = new UnityEngine.Vector3(0.7f, 0.5f, 0.3f);
                     equip.GoldCost = 16100;
                     equip.MinHeroLevel = 30;
-                    equip.RequiredStats.Int = (int)(102);
-                    equip.Effects.DamageMin = (int)(20);
-                    equip.Effects.DamageMax = (int)(48);
-                    equip.Effects.DurabilityMax = (int)(30);
+                    equip.RequiredStats.Int = 102;
+                    equip.Effects.DamageMin = 20;
+                    equip.Effects.DamageMax = 48;
+                    equip.Effects.DurabilityMax = 30;
                     equip.PrefabName = "Staff08";
                     break;
                 case XQConsts.EquipCardTypes.Staff09:
@@ -1553,10 +1553,10 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.RangedStats.ProjectileStats.ProjectileSpawnOffset = new UnityEngine.Vector3(0.7f, 0.5f, 0.3f);
                     equip.GoldCost = 21000;
                     equip.MinHeroLevel = 35;
-                    equip.RequiredStats.Int = (int)(116);
-                    equip.Effects.DamageMin = (int)(23);
-                    equip.Effects.DamageMax = (int)(54);
-                    equip.Effects.DurabilityMax = (int)(30);
+                    equip.RequiredStats.Int = 116;
+                    equip.Effects.DamageMin = 23;
+                    equip.Effects.DamageMax = 54;
+                    equip.Effects.DurabilityMax = 30;
                     equip.PrefabName = "Staff09";
                     break;
                 case XQConsts.EquipCardTypes.Staff10:
@@ -1572,10 +1572,10 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.RangedStats.ProjectileStats.ProjectileSpawnOffset = new UnityEngine.Vector3(0.7f, 0.5f, 0.3f);
                     equip.GoldCost = 26600;
                     equip.MinHeroLevel = 40;
-                    equip.RequiredStats.Int = (int)(131);
-                    equip.Effects.DamageMin = (int)(25);
-                    equip.Effects.DamageMax = (int)(60);
-                    equip.Effects.DurabilityMax = (int)(32);
+                    equip.RequiredStats.Int = 131;
+                    equip.Effects.DamageMin = 25;
+                    equip.Effects.DamageMax = 60;
+                    equip.Effects.DurabilityMax = 32;
                     equip.PrefabName = "Staff10";
                     break;
                 // Two-handed staffs are melee, not ranged. They carry splash from 8 to 15 and the
@@ -1588,12 +1588,12 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Staff2H";
                     equip.IsTwoHanded = true;
                     equip.AnimationLength = 1.035f;
-                    equip.Effects.SplashPct = (int)(8);
+                    equip.Effects.SplashPct = 8;
                     equip.GoldCost = 750;
                     equip.MinHeroLevel = 1;
-                    equip.Effects.DamageMin = (int)(4);
-                    equip.Effects.DamageMax = (int)(13);
-                    equip.Effects.DurabilityMax = (int)(34);
+                    equip.Effects.DamageMin = 4;
+                    equip.Effects.DamageMax = 13;
+                    equip.Effects.DurabilityMax = 34;
                     equip.MeleeStats.ExtraRange = 0.5f;
                     equip.PrefabName = "StaffTH01";
                     break;
@@ -1603,13 +1603,13 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Staff2H";
                     equip.IsTwoHanded = true;
                     equip.AnimationLength = 1.035f;
-                    equip.Effects.SplashPct = (int)(8);
+                    equip.Effects.SplashPct = 8;
                     equip.GoldCost = 1200;
                     equip.MinHeroLevel = 2;
-                    equip.RequiredStats.Int = (int)(21);
-                    equip.Effects.DamageMin = (int)(7);
-                    equip.Effects.DamageMax = (int)(16);
-                    equip.Effects.DurabilityMax = (int)(38);
+                    equip.RequiredStats.Int = 21;
+                    equip.Effects.DamageMin = 7;
+                    equip.Effects.DamageMax = 16;
+                    equip.Effects.DurabilityMax = 38;
                     equip.MeleeStats.ExtraRange = 0.5f;
                     equip.PrefabName = "StaffTH02";
                     break;
@@ -1619,13 +1619,13 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Staff2H";
                     equip.IsTwoHanded = true;
                     equip.AnimationLength = 1.035f;
-                    equip.Effects.SplashPct = (int)(9);
+                    equip.Effects.SplashPct = 9;
                     equip.GoldCost = 2250;
                     equip.MinHeroLevel = 4;
-                    equip.RequiredStats.Int = (int)(27);
-                    equip.Effects.DamageMin = (int)(9);
-                    equip.Effects.DamageMax = (int)(19);
-                    equip.Effects.DurabilityMax = (int)(36);
+                    equip.RequiredStats.Int = 27;
+                    equip.Effects.DamageMin = 9;
+                    equip.Effects.DamageMax = 19;
+                    equip.Effects.DurabilityMax = 36;
                     equip.MeleeStats.ExtraRange = 0.5f;
                     equip.PrefabName = "StaffTH03";
                     break;
@@ -1635,13 +1635,13 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Staff2H";
                     equip.IsTwoHanded = true;
                     equip.AnimationLength = 1.035f;
-                    equip.Effects.SplashPct = (int)(10);
+                    equip.Effects.SplashPct = 10;
                     equip.GoldCost = 3750;
                     equip.MinHeroLevel = 6;
-                    equip.RequiredStats.Int = (int)(32);
-                    equip.Effects.DamageMin = (int)(11);
-                    equip.Effects.DamageMax = (int)(22);
-                    equip.Effects.DurabilityMax = (int)(42);
+                    equip.RequiredStats.Int = 32;
+                    equip.Effects.DamageMin = 11;
+                    equip.Effects.DamageMax = 22;
+                    equip.Effects.DurabilityMax = 42;
                     equip.MeleeStats.ExtraRange = 0.5f;
                     equip.PrefabName = "StaffTH04";
                     break;
@@ -1651,13 +1651,13 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Staff2H";
                     equip.IsTwoHanded = true;
                     equip.AnimationLength = 1.035f;
-                    equip.Effects.SplashPct = (int)(10);
+                    equip.Effects.SplashPct = 10;
                     equip.GoldCost = 6000;
                     equip.MinHeroLevel = 9;
-                    equip.RequiredStats.Int = (int)(40);
-                    equip.Effects.DamageMin = (int)(13);
-                    equip.Effects.DamageMax = (int)(26);
-                    equip.Effects.DurabilityMax = (int)(40);
+                    equip.RequiredStats.Int = 40;
+                    equip.Effects.DamageMin = 13;
+                    equip.Effects.DamageMax = 26;
+                    equip.Effects.DurabilityMax = 40;
                     equip.MeleeStats.ExtraRange = 0.5f;
                     equip.PrefabName = "StaffTH05";
                     break;
@@ -1667,13 +1667,13 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Staff2H";
                     equip.IsTwoHanded = true;
                     equip.AnimationLength = 1.035f;
-                    equip.Effects.SplashPct = (int)(10);
+                    equip.Effects.SplashPct = 10;
                     equip.GoldCost = 9000;
                     equip.MinHeroLevel = 11;
-                    equip.RequiredStats.Int = (int)(45);
-                    equip.Effects.DamageMin = (int)(16);
-                    equip.Effects.DamageMax = (int)(30);
-                    equip.Effects.DurabilityMax = (int)(44);
+                    equip.RequiredStats.Int = 45;
+                    equip.Effects.DamageMin = 16;
+                    equip.Effects.DamageMax = 30;
+                    equip.Effects.DurabilityMax = 44;
                     equip.MeleeStats.ExtraRange = 0.5f;
                     equip.PrefabName = "StaffTH06";
                     break;
@@ -1683,13 +1683,13 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Staff2H";
                     equip.IsTwoHanded = true;
                     equip.AnimationLength = 1.035f;
-                    equip.Effects.SplashPct = (int)(11);
+                    equip.Effects.SplashPct = 11;
                     equip.GoldCost = 12750;
                     equip.MinHeroLevel = 13;
-                    equip.RequiredStats.Int = (int)(51);
-                    equip.Effects.DamageMin = (int)(19);
-                    equip.Effects.DamageMax = (int)(33);
-                    equip.Effects.DurabilityMax = (int)(44);
+                    equip.RequiredStats.Int = 51;
+                    equip.Effects.DamageMin = 19;
+                    equip.Effects.DamageMax = 33;
+                    equip.Effects.DurabilityMax = 44;
                     equip.MeleeStats.ExtraRange = 0.5f;
                     equip.PrefabName = "StaffTH07";
                     break;
@@ -1699,13 +1699,13 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Staff2H";
                     equip.IsTwoHanded = true;
                     equip.AnimationLength = 1.035f;
-                    equip.Effects.SplashPct = (int)(12);
+                    equip.Effects.SplashPct = 12;
                     equip.GoldCost = 17250;
                     equip.MinHeroLevel = 15;
-                    equip.RequiredStats.Int = (int)(56);
-                    equip.Effects.DamageMin = (int)(22);
-                    equip.Effects.DamageMax = (int)(38);
-                    equip.Effects.DurabilityMax = (int)(44);
+                    equip.RequiredStats.Int = 56;
+                    equip.Effects.DamageMin = 22;
+                    equip.Effects.DamageMax = 38;
+                    equip.Effects.DurabilityMax = 44;
                     equip.MeleeStats.ExtraRange = 0.5f;
                     equip.PrefabName = "StaffTH08";
                     break;
@@ -1715,13 +1715,13 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Staff2H";
                     equip.IsTwoHanded = true;
                     equip.AnimationLength = 1.035f;
-                    equip.Effects.SplashPct = (int)(12);
+                    equip.Effects.SplashPct = 12;
                     equip.GoldCost = 22500;
                     equip.MinHeroLevel = 18;
-                    equip.RequiredStats.Int = (int)(64);
-                    equip.Effects.DamageMin = (int)(26);
-                    equip.Effects.DamageMax = (int)(43);
-                    equip.Effects.DurabilityMax = (int)(42);
+                    equip.RequiredStats.Int = 64;
+                    equip.Effects.DamageMin = 26;
+                    equip.Effects.DamageMax = 43;
+                    equip.Effects.DurabilityMax = 42;
                     equip.MeleeStats.ExtraRange = 0.5f;
                     equip.PrefabName = "StaffTH09";
                     break;
@@ -1731,13 +1731,13 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Staff2H";
                     equip.IsTwoHanded = true;
                     equip.AnimationLength = 1.035f;
-                    equip.Effects.SplashPct = (int)(12);
+                    equip.Effects.SplashPct = 12;
                     equip.GoldCost = 28500;
                     equip.MinHeroLevel = 20;
-                    equip.RequiredStats.Int = (int)(70);
-                    equip.Effects.DamageMin = (int)(28);
-                    equip.Effects.DamageMax = (int)(48);
-                    equip.Effects.DurabilityMax = (int)(46);
+                    equip.RequiredStats.Int = 70;
+                    equip.Effects.DamageMin = 28;
+                    equip.Effects.DamageMax = 48;
+                    equip.Effects.DurabilityMax = 46;
                     equip.MeleeStats.ExtraRange = 0.5f;
                     equip.PrefabName = "StaffTH10";
                     break;
@@ -1747,13 +1747,13 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Staff2H";
                     equip.IsTwoHanded = true;
                     equip.AnimationLength = 1.035f;
-                    equip.Effects.SplashPct = (int)(13);
+                    equip.Effects.SplashPct = 13;
                     equip.GoldCost = 35250;
                     equip.MinHeroLevel = 22;
-                    equip.RequiredStats.Int = (int)(75);
-                    equip.Effects.DamageMin = (int)(32);
-                    equip.Effects.DamageMax = (int)(52);
-                    equip.Effects.DurabilityMax = (int)(48);
+                    equip.RequiredStats.Int = 75;
+                    equip.Effects.DamageMin = 32;
+                    equip.Effects.DamageMax = 52;
+                    equip.Effects.DurabilityMax = 48;
                     equip.MeleeStats.ExtraRange = 0.5f;
                     equip.PrefabName = "StaffTH11";
                     break;
@@ -1763,13 +1763,13 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Staff2H";
                     equip.IsTwoHanded = true;
                     equip.AnimationLength = 1.035f;
-                    equip.Effects.SplashPct = (int)(14);
+                    equip.Effects.SplashPct = 14;
                     equip.GoldCost = 42750;
                     equip.MinHeroLevel = 25;
-                    equip.RequiredStats.Int = (int)(83);
-                    equip.Effects.DamageMin = (int)(36);
-                    equip.Effects.DamageMax = (int)(58);
-                    equip.Effects.DurabilityMax = (int)(48);
+                    equip.RequiredStats.Int = 83;
+                    equip.Effects.DamageMin = 36;
+                    equip.Effects.DamageMax = 58;
+                    equip.Effects.DurabilityMax = 48;
                     equip.MeleeStats.ExtraRange = 0.5f;
                     equip.PrefabName = "StaffTH12";
                     break;
@@ -1779,13 +1779,13 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Staff2H";
                     equip.IsTwoHanded = true;
                     equip.AnimationLength = 1.035f;
-                    equip.Effects.SplashPct = (int)(14);
+                    equip.Effects.SplashPct = 14;
                     equip.GoldCost = 51000;
                     equip.MinHeroLevel = 27;
-                    equip.RequiredStats.Int = (int)(89);
-                    equip.Effects.DamageMin = (int)(40);
-                    equip.Effects.DamageMax = (int)(66);
-                    equip.Effects.DurabilityMax = (int)(50);
+                    equip.RequiredStats.Int = 89;
+                    equip.Effects.DamageMin = 40;
+                    equip.Effects.DamageMax = 66;
+                    equip.Effects.DurabilityMax = 50;
                     equip.MeleeStats.ExtraRange = 0.5f;
                     equip.PrefabName = "StaffTH13";
                     break;
@@ -1795,13 +1795,13 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Staff2H";
                     equip.IsTwoHanded = true;
                     equip.AnimationLength = 1.035f;
-                    equip.Effects.SplashPct = (int)(14);
+                    equip.Effects.SplashPct = 14;
                     equip.GoldCost = 60000;
                     equip.MinHeroLevel = 29;
-                    equip.RequiredStats.Int = (int)(94);
-                    equip.Effects.DamageMin = (int)(45);
-                    equip.Effects.DamageMax = (int)(72);
-                    equip.Effects.DurabilityMax = (int)(54);
+                    equip.RequiredStats.Int = 94;
+                    equip.Effects.DamageMin = 45;
+                    equip.Effects.DamageMax = 72;
+                    equip.Effects.DurabilityMax = 54;
                     equip.MeleeStats.ExtraRange = 0.5f;
                     equip.PrefabName = "StaffTH14";
                     break;
@@ -1811,13 +1811,13 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Staff2H";
                     equip.IsTwoHanded = true;
                     equip.AnimationLength = 1.035f;
-                    equip.Effects.SplashPct = (int)(15);
+                    equip.Effects.SplashPct = 15;
                     equip.GoldCost = 67500;
                     equip.MinHeroLevel = 32;
-                    equip.RequiredStats.Int = (int)(102);
-                    equip.Effects.DamageMin = (int)(52);
-                    equip.Effects.DamageMax = (int)(79);
-                    equip.Effects.DurabilityMax = (int)(60);
+                    equip.RequiredStats.Int = 102;
+                    equip.Effects.DamageMin = 52;
+                    equip.Effects.DamageMax = 79;
+                    equip.Effects.DurabilityMax = 60;
                     equip.MeleeStats.ExtraRange = 0.5f;
                     equip.PrefabName = "StaffTH15";
                     break;
@@ -1838,9 +1838,9 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.RangedStats.ProjectileStats.ProjectileLifetime = 2.5f;
                     equip.GoldCost = 750;
                     equip.MinHeroLevel = 1;
-                    equip.Effects.DamageMin = (int)(4);
-                    equip.Effects.DamageMax = (int)(12);
-                    equip.Effects.DurabilityMax = (int)(34);
+                    equip.Effects.DamageMin = 4;
+                    equip.Effects.DamageMax = 12;
+                    equip.Effects.DurabilityMax = 34;
                     equip.PrefabName = "Bow01";
                     break;
                 case XQConsts.EquipCardTypes.Bow02:
@@ -1855,9 +1855,9 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.RangedStats.ProjectileStats.ProjectileLifetime = 2.5f;
                     equip.GoldCost = 1200;
                     equip.MinHeroLevel = 2;
-                    equip.Effects.DamageMin = (int)(6);
-                    equip.Effects.DamageMax = (int)(15);
-                    equip.Effects.DurabilityMax = (int)(38);
+                    equip.Effects.DamageMin = 6;
+                    equip.Effects.DamageMax = 15;
+                    equip.Effects.DurabilityMax = 38;
                     equip.PrefabName = "Bow02";
                     break;
                 case XQConsts.EquipCardTypes.Bow03:
@@ -1872,10 +1872,10 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.RangedStats.ProjectileStats.ProjectileLifetime = 2.5f;
                     equip.GoldCost = 2250;
                     equip.MinHeroLevel = 4;
-                    equip.RequiredStats.Dex = (int)(25);
-                    equip.Effects.DamageMin = (int)(8);
-                    equip.Effects.DamageMax = (int)(17);
-                    equip.Effects.DurabilityMax = (int)(36);
+                    equip.RequiredStats.Dex = 25;
+                    equip.Effects.DamageMin = 8;
+                    equip.Effects.DamageMax = 17;
+                    equip.Effects.DurabilityMax = 36;
                     equip.PrefabName = "Bow03";
                     break;
                 case XQConsts.EquipCardTypes.Bow04:
@@ -1890,10 +1890,10 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.RangedStats.ProjectileStats.ProjectileLifetime = 2.5f;
                     equip.GoldCost = 3750;
                     equip.MinHeroLevel = 6;
-                    equip.RequiredStats.Dex = (int)(29);
-                    equip.Effects.DamageMin = (int)(10);
-                    equip.Effects.DamageMax = (int)(20);
-                    equip.Effects.DurabilityMax = (int)(42);
+                    equip.RequiredStats.Dex = 29;
+                    equip.Effects.DamageMin = 10;
+                    equip.Effects.DamageMax = 20;
+                    equip.Effects.DurabilityMax = 42;
                     equip.PrefabName = "Bow04";
                     break;
                 case XQConsts.EquipCardTypes.Bow05:
@@ -1908,10 +1908,10 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.RangedStats.ProjectileStats.ProjectileLifetime = 2.5f;
                     equip.GoldCost = 6000;
                     equip.MinHeroLevel = 9;
-                    equip.RequiredStats.Dex = (int)(35);
-                    equip.Effects.DamageMin = (int)(12);
-                    equip.Effects.DamageMax = (int)(24);
-                    equip.Effects.DurabilityMax = (int)(40);
+                    equip.RequiredStats.Dex = 35;
+                    equip.Effects.DamageMin = 12;
+                    equip.Effects.DamageMax = 24;
+                    equip.Effects.DurabilityMax = 40;
                     equip.PrefabName = "Bow05";
                     break;
                 case XQConsts.EquipCardTypes.Bow06:
@@ -1926,10 +1926,10 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.RangedStats.ProjectileStats.ProjectileLifetime = 2.5f;
                     equip.GoldCost = 9000;
                     equip.MinHeroLevel = 11;
-                    equip.RequiredStats.Dex = (int)(38);
-                    equip.Effects.DamageMin = (int)(14);
-                    equip.Effects.DamageMax = (int)(27);
-                    equip.Effects.DurabilityMax = (int)(44);
+                    equip.RequiredStats.Dex = 38;
+                    equip.Effects.DamageMin = 14;
+                    equip.Effects.DamageMax = 27;
+                    equip.Effects.DurabilityMax = 44;
                     equip.PrefabName = "Bow06";
                     break;
                 case XQConsts.EquipCardTypes.Bow07:
@@ -1944,10 +1944,10 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.RangedStats.ProjectileStats.ProjectileLifetime = 2.5f;
                     equip.GoldCost = 12750;
                     equip.MinHeroLevel = 13;
-                    equip.RequiredStats.Dex = (int)(42);
-                    equip.Effects.DamageMin = (int)(17);
-                    equip.Effects.DamageMax = (int)(30);
-                    equip.Effects.DurabilityMax = (int)(44);
+                    equip.RequiredStats.Dex = 42;
+                    equip.Effects.DamageMin = 17;
+                    equip.Effects.DamageMax = 30;
+                    equip.Effects.DurabilityMax = 44;
                     equip.PrefabName = "Bow07";
                     break;
                 case XQConsts.EquipCardTypes.Bow08:
@@ -1962,10 +1962,10 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.RangedStats.ProjectileStats.ProjectileLifetime = 2.5f;
                     equip.GoldCost = 17250;
                     equip.MinHeroLevel = 15;
-                    equip.RequiredStats.Dex = (int)(46);
-                    equip.Effects.DamageMin = (int)(20);
-                    equip.Effects.DamageMax = (int)(35);
-                    equip.Effects.DurabilityMax = (int)(44);
+                    equip.RequiredStats.Dex = 46;
+                    equip.Effects.DamageMin = 20;
+                    equip.Effects.DamageMax = 35;
+                    equip.Effects.DurabilityMax = 44;
                     equip.PrefabName = "Bow08";
                     break;
                 case XQConsts.EquipCardTypes.Bow09:
@@ -1980,10 +1980,10 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.RangedStats.ProjectileStats.ProjectileLifetime = 2.5f;
                     equip.GoldCost = 22500;
                     equip.MinHeroLevel = 18;
-                    equip.RequiredStats.Dex = (int)(52);
-                    equip.Effects.DamageMin = (int)(23);
-                    equip.Effects.DamageMax = (int)(39);
-                    equip.Effects.DurabilityMax = (int)(42);
+                    equip.RequiredStats.Dex = 52;
+                    equip.Effects.DamageMin = 23;
+                    equip.Effects.DamageMax = 39;
+                    equip.Effects.DurabilityMax = 42;
                     equip.PrefabName = "Bow09";
                     break;
                 case XQConsts.EquipCardTypes.Bow10:
@@ -1998,10 +1998,10 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.RangedStats.ProjectileStats.ProjectileLifetime = 2.5f;
                     equip.GoldCost = 28500;
                     equip.MinHeroLevel = 20;
-                    equip.RequiredStats.Dex = (int)(56);
-                    equip.Effects.DamageMin = (int)(25);
-                    equip.Effects.DamageMax = (int)(44);
-                    equip.Effects.DurabilityMax = (int)(46);
+                    equip.RequiredStats.Dex = 56;
+                    equip.Effects.DamageMin = 25;
+                    equip.Effects.DamageMax = 44;
+                    equip.Effects.DurabilityMax = 46;
                     equip.PrefabName = "Bow10";
                     break;
                 case XQConsts.EquipCardTypes.Bow11:
@@ -2016,10 +2016,10 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.RangedStats.ProjectileStats.ProjectileLifetime = 2.5f;
                     equip.GoldCost = 35250;
                     equip.MinHeroLevel = 22;
-                    equip.RequiredStats.Dex = (int)(59);
-                    equip.Effects.DamageMin = (int)(28);
-                    equip.Effects.DamageMax = (int)(48);
-                    equip.Effects.DurabilityMax = (int)(48);
+                    equip.RequiredStats.Dex = 59;
+                    equip.Effects.DamageMin = 28;
+                    equip.Effects.DamageMax = 48;
+                    equip.Effects.DurabilityMax = 48;
                     equip.PrefabName = "Bow11";
                     break;
                 case XQConsts.EquipCardTypes.Bow12:
@@ -2034,10 +2034,10 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.RangedStats.ProjectileStats.ProjectileLifetime = 2.5f;
                     equip.GoldCost = 42750;
                     equip.MinHeroLevel = 25;
-                    equip.RequiredStats.Dex = (int)(65);
-                    equip.Effects.DamageMin = (int)(32);
-                    equip.Effects.DamageMax = (int)(53);
-                    equip.Effects.DurabilityMax = (int)(48);
+                    equip.RequiredStats.Dex = 65;
+                    equip.Effects.DamageMin = 32;
+                    equip.Effects.DamageMax = 53;
+                    equip.Effects.DurabilityMax = 48;
                     equip.PrefabName = "Bow12";
                     break;
                 case XQConsts.EquipCardTypes.Bow13:
@@ -2052,10 +2052,10 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.RangedStats.ProjectileStats.ProjectileLifetime = 2.5f;
                     equip.GoldCost = 51000;
                     equip.MinHeroLevel = 27;
-                    equip.RequiredStats.Dex = (int)(69);
-                    equip.Effects.DamageMin = (int)(36);
-                    equip.Effects.DamageMax = (int)(60);
-                    equip.Effects.DurabilityMax = (int)(50);
+                    equip.RequiredStats.Dex = 69;
+                    equip.Effects.DamageMin = 36;
+                    equip.Effects.DamageMax = 60;
+                    equip.Effects.DurabilityMax = 50;
                     equip.PrefabName = "Bow13";
                     break;
                 case XQConsts.EquipCardTypes.Bow14:
@@ -2070,10 +2070,10 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.RangedStats.ProjectileStats.ProjectileLifetime = 2.5f;
                     equip.GoldCost = 60000;
                     equip.MinHeroLevel = 29;
-                    equip.RequiredStats.Dex = (int)(73);
-                    equip.Effects.DamageMin = (int)(40);
-                    equip.Effects.DamageMax = (int)(66);
-                    equip.Effects.DurabilityMax = (int)(54);
+                    equip.RequiredStats.Dex = 73;
+                    equip.Effects.DamageMin = 40;
+                    equip.Effects.DamageMax = 66;
+                    equip.Effects.DurabilityMax = 54;
                     equip.PrefabName = "Bow14";
                     break;
                 case XQConsts.EquipCardTypes.Bow15:
@@ -2088,10 +2088,10 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.RangedStats.ProjectileStats.ProjectileLifetime = 2.5f;
                     equip.GoldCost = 67500;
                     equip.MinHeroLevel = 32;
-                    equip.RequiredStats.Dex = (int)(78);
-                    equip.Effects.DamageMin = (int)(46);
-                    equip.Effects.DamageMax = (int)(72);
-                    equip.Effects.DurabilityMax = (int)(60);
+                    equip.RequiredStats.Dex = 78;
+                    equip.Effects.DamageMin = 46;
+                    equip.Effects.DamageMax = 72;
+                    equip.Effects.DurabilityMax = 60;
                     equip.PrefabName = "Bow15";
                     break;
                 // Shields set no AnimationLength, MinHeroLevelPerSet or AvailableSetsCount. Armour
@@ -2103,9 +2103,9 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Shield";
                     equip.GoldCost = 100;
                     equip.MinHeroLevel = 1;
-                    equip.RequiredStats.Str = (int)(20);
-                    equip.Effects.ArmorClass = (int)(5);
-                    equip.Effects.BlockPct = (int)(6);
+                    equip.RequiredStats.Str = 20;
+                    equip.Effects.ArmorClass = 5;
+                    equip.Effects.BlockPct = 6;
                     equip.PrefabName = "Shield01";
                     break;
                 case XQConsts.EquipCardTypes.Shield02:
@@ -2114,9 +2114,9 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Shield";
                     equip.GoldCost = 350;
                     equip.MinHeroLevel = 2;
-                    equip.RequiredStats.Str = (int)(22);
-                    equip.Effects.ArmorClass = (int)(7);
-                    equip.Effects.BlockPct = (int)(8);
+                    equip.RequiredStats.Str = 22;
+                    equip.Effects.ArmorClass = 7;
+                    equip.Effects.BlockPct = 8;
                     equip.PrefabName = "Shield02";
                     break;
                 case XQConsts.EquipCardTypes.Shield03:
@@ -2125,9 +2125,9 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Shield";
                     equip.GoldCost = 750;
                     equip.MinHeroLevel = 4;
-                    equip.RequiredStats.Str = (int)(27);
-                    equip.Effects.ArmorClass = (int)(9);
-                    equip.Effects.BlockPct = (int)(10);
+                    equip.RequiredStats.Str = 27;
+                    equip.Effects.ArmorClass = 9;
+                    equip.Effects.BlockPct = 10;
                     equip.PrefabName = "Shield03";
                     break;
                 case XQConsts.EquipCardTypes.Shield04:
@@ -2136,9 +2136,9 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Shield";
                     equip.GoldCost = 1800;
                     equip.MinHeroLevel = 7;
-                    equip.RequiredStats.Str = (int)(35);
-                    equip.Effects.ArmorClass = (int)(11);
-                    equip.Effects.BlockPct = (int)(12);
+                    equip.RequiredStats.Str = 35;
+                    equip.Effects.ArmorClass = 11;
+                    equip.Effects.BlockPct = 12;
                     equip.PrefabName = "Shield04";
                     break;
                 case XQConsts.EquipCardTypes.Shield05:
@@ -2147,9 +2147,9 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Shield";
                     equip.GoldCost = 5500;
                     equip.MinHeroLevel = 10;
-                    equip.RequiredStats.Str = (int)(42);
-                    equip.Effects.ArmorClass = (int)(13);
-                    equip.Effects.BlockPct = (int)(14);
+                    equip.RequiredStats.Str = 42;
+                    equip.Effects.ArmorClass = 13;
+                    equip.Effects.BlockPct = 14;
                     equip.PrefabName = "Shield05";
                     break;
                 case XQConsts.EquipCardTypes.Shield06:
@@ -2158,9 +2158,9 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Shield";
                     equip.GoldCost = 10500;
                     equip.MinHeroLevel = 13;
-                    equip.RequiredStats.Str = (int)(50);
-                    equip.Effects.ArmorClass = (int)(15);
-                    equip.Effects.BlockPct = (int)(16);
+                    equip.RequiredStats.Str = 50;
+                    equip.Effects.ArmorClass = 15;
+                    equip.Effects.BlockPct = 16;
                     equip.PrefabName = "Shield06";
                     break;
                 case XQConsts.EquipCardTypes.Shield07:
@@ -2169,9 +2169,9 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Shield";
                     equip.GoldCost = 14000;
                     equip.MinHeroLevel = 16;
-                    equip.RequiredStats.Str = (int)(57);
-                    equip.Effects.ArmorClass = (int)(17);
-                    equip.Effects.BlockPct = (int)(18);
+                    equip.RequiredStats.Str = 57;
+                    equip.Effects.ArmorClass = 17;
+                    equip.Effects.BlockPct = 18;
                     equip.PrefabName = "Shield07";
                     break;
                 case XQConsts.EquipCardTypes.Shield08:
@@ -2180,9 +2180,9 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Shield";
                     equip.GoldCost = 17500;
                     equip.MinHeroLevel = 17;
-                    equip.RequiredStats.Str = (int)(60);
-                    equip.Effects.ArmorClass = (int)(19);
-                    equip.Effects.BlockPct = (int)(20);
+                    equip.RequiredStats.Str = 60;
+                    equip.Effects.ArmorClass = 19;
+                    equip.Effects.BlockPct = 20;
                     equip.PrefabName = "Shield08";
                     break;
                 case XQConsts.EquipCardTypes.Shield09:
@@ -2191,9 +2191,9 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Shield";
                     equip.GoldCost = 21000;
                     equip.MinHeroLevel = 22;
-                    equip.RequiredStats.Str = (int)(72);
-                    equip.Effects.ArmorClass = (int)(22);
-                    equip.Effects.BlockPct = (int)(22);
+                    equip.RequiredStats.Str = 72;
+                    equip.Effects.ArmorClass = 22;
+                    equip.Effects.BlockPct = 22;
                     equip.PrefabName = "Shield09";
                     break;
                 case XQConsts.EquipCardTypes.Shield10:
@@ -2202,9 +2202,9 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.AnimationCategory = "Shield";
                     equip.GoldCost = 26000;
                     equip.MinHeroLevel = 28;
-                    equip.RequiredStats.Str = (int)(87);
-                    equip.Effects.ArmorClass = (int)(25);
-                    equip.Effects.BlockPct = (int)(24);
+                    equip.RequiredStats.Str = 87;
+                    equip.Effects.ArmorClass = 25;
+                    equip.Effects.BlockPct = 24;
                     equip.PrefabName = "Shield10";
                     break;
                 // Armour pieces carry an IconName. Pieces of one line share it across slots, for
@@ -2222,7 +2222,7 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.CommonPartsF = "Neck";
                     equip.GoldCost = 450;
                     equip.MinHeroLevel = 1;
-                    equip.Effects.ArmorClass = (int)(20);
+                    equip.Effects.ArmorClass = 20;
                     equip.PrefabName = "BodyPoor1";
                     equip.IconName = "poor1";
                     break;
@@ -2242,8 +2242,8 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     // after the switch. For example, BodyFighter at set 3 needs level 1 + 3 * 3 =
                     // 10.
                     equip.MinHeroLevelPerSet = 3;
-                    equip.RequiredStats.Str = (int)(16);
-                    equip.Effects.ArmorClass = (int)(35);
+                    equip.RequiredStats.Str = 16;
+                    equip.Effects.ArmorClass = 35;
                     equip.PrefabName = "BodyFighter";
                     equip.IconName = "heavy1";
                     // Heavy and light lines offer three sets, and the magic lines offer four.
@@ -2261,8 +2261,8 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.GoldCost = 2750;
                     equip.MinHeroLevel = 8;
                     equip.MinHeroLevelPerSet = 3;
-                    equip.RequiredStats.Str = (int)(33);
-                    equip.Effects.ArmorClass = (int)(50);
+                    equip.RequiredStats.Str = 33;
+                    equip.Effects.ArmorClass = 50;
                     equip.PrefabName = "BodyChainmail";
                     equip.IconName = "heavy2";
                     equip.AvailableSetsCount = 3;
@@ -2279,8 +2279,8 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.GoldCost = 8600;
                     equip.MinHeroLevel = 15;
                     equip.MinHeroLevelPerSet = 3;
-                    equip.RequiredStats.Str = (int)(49);
-                    equip.Effects.ArmorClass = (int)(75);
+                    equip.RequiredStats.Str = 49;
+                    equip.Effects.ArmorClass = 75;
                     equip.PrefabName = "BodyWolfArmor";
                     equip.IconName = "heavy3";
                     equip.AvailableSetsCount = 3;
@@ -2297,8 +2297,8 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.GoldCost = 15805;
                     equip.MinHeroLevel = 23;
                     equip.MinHeroLevelPerSet = 3;
-                    equip.RequiredStats.Str = (int)(67);
-                    equip.Effects.ArmorClass = (int)(100);
+                    equip.RequiredStats.Str = 67;
+                    equip.Effects.ArmorClass = 100;
                     equip.PrefabName = "BodyHighElf";
                     equip.IconName = "heavy4";
                     equip.AvailableSetsCount = 3;
@@ -2315,8 +2315,8 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.GoldCost = 32500;
                     equip.MinHeroLevel = 30;
                     equip.MinHeroLevelPerSet = 3;
-                    equip.RequiredStats.Str = (int)(82);
-                    equip.Effects.ArmorClass = (int)(120);
+                    equip.RequiredStats.Str = 82;
+                    equip.Effects.ArmorClass = 120;
                     equip.PrefabName = "BodyDarkElf";
                     equip.IconName = "heavy5";
                     equip.AvailableSetsCount = 3;
@@ -2335,8 +2335,8 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.GoldCost = 850;
                     equip.MinHeroLevel = 1;
                     equip.MinHeroLevelPerSet = 3;
-                    equip.RequiredStats.Dex = (int)(16);
-                    equip.Effects.ArmorClass = (int)(30);
+                    equip.RequiredStats.Dex = 16;
+                    equip.Effects.ArmorClass = 30;
                     equip.PrefabName = "BodyWanderer";
                     equip.IconName = "light1";
                     equip.AvailableSetsCount = 3;
@@ -2352,9 +2352,9 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.GoldCost = 3500;
                     equip.MinHeroLevel = 8;
                     equip.MinHeroLevelPerSet = 4;
-                    equip.RequiredStats.Str = (int)(26);
-                    equip.RequiredStats.Dex = (int)(29);
-                    equip.Effects.ArmorClass = (int)(45);
+                    equip.RequiredStats.Str = 26;
+                    equip.RequiredStats.Dex = 29;
+                    equip.Effects.ArmorClass = 45;
                     equip.PrefabName = "BodyRogue";
                     equip.IconName = "light2";
                     equip.AvailableSetsCount = 3;
@@ -2371,9 +2371,9 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.GoldCost = 11200;
                     equip.MinHeroLevel = 17;
                     equip.MinHeroLevelPerSet = 4;
-                    equip.RequiredStats.Str = (int)(41);
-                    equip.RequiredStats.Dex = (int)(45);
-                    equip.Effects.ArmorClass = (int)(65);
+                    equip.RequiredStats.Str = 41;
+                    equip.RequiredStats.Dex = 45;
+                    equip.Effects.ArmorClass = 65;
                     equip.PrefabName = "BodyRanger";
                     equip.IconName = "light3";
                     equip.AvailableSetsCount = 3;
@@ -2391,9 +2391,9 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.GoldCost = 29500;
                     equip.MinHeroLevel = 27;
                     equip.MinHeroLevelPerSet = 5;
-                    equip.RequiredStats.Str = (int)(58);
-                    equip.RequiredStats.Dex = (int)(62);
-                    equip.Effects.ArmorClass = (int)(85);
+                    equip.RequiredStats.Str = 58;
+                    equip.RequiredStats.Dex = 62;
+                    equip.Effects.ArmorClass = 85;
                     equip.PrefabName = "BodyLeather";
                     equip.IconName = "light4";
                     equip.AvailableSetsCount = 3;
@@ -2411,8 +2411,8 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.GoldCost = 1450;
                     equip.MinHeroLevel = 1;
                     equip.MinHeroLevelPerSet = 3;
-                    equip.RequiredStats.Int = (int)(18);
-                    equip.Effects.ArmorClass = (int)(25);
+                    equip.RequiredStats.Int = 18;
+                    equip.Effects.ArmorClass = 25;
                     equip.PrefabName = "BodyPeasant";
                     equip.IconName = "magic1";
                     equip.AvailableSetsCount = 4;
@@ -2434,8 +2434,8 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.GoldCost = 6500;
                     equip.MinHeroLevel = 10;
                     equip.MinHeroLevelPerSet = 4;
-                    equip.RequiredStats.Int = (int)(43);
-                    equip.Effects.ArmorClass = (int)(45);
+                    equip.RequiredStats.Int = 43;
+                    equip.Effects.ArmorClass = 45;
                     equip.PrefabName = "BodyCleric";
                     equip.IconName = "magic2";
                     equip.IsIncludingLower = true;
@@ -2456,8 +2456,8 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.GoldCost = 24000;
                     equip.MinHeroLevel = 23;
                     equip.MinHeroLevelPerSet = 5;
-                    equip.RequiredStats.Int = (int)(78);
-                    equip.Effects.ArmorClass = (int)(55);
+                    equip.RequiredStats.Int = 78;
+                    equip.Effects.ArmorClass = 55;
                     equip.PrefabName = "BodyMage";
                     equip.IconName = "magic3";
                     equip.IsIncludingLower = true;
@@ -2472,7 +2472,7 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.IsReplacingPartF = true;
                     equip.GoldCost = 360;
                     equip.MinHeroLevel = 1;
-                    equip.Effects.ArmorClass = (int)(5);
+                    equip.Effects.ArmorClass = 5;
                     equip.PrefabName = "LowerPoor1";
                     equip.IconName = "poor1";
                     break;
@@ -2484,8 +2484,8 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.GoldCost = 600;
                     equip.MinHeroLevel = 1;
                     equip.MinHeroLevelPerSet = 3;
-                    equip.RequiredStats.Str = (int)(15);
-                    equip.Effects.ArmorClass = (int)(10);
+                    equip.RequiredStats.Str = 15;
+                    equip.Effects.ArmorClass = 10;
                     equip.PrefabName = "LowerFighter";
                     equip.IconName = "heavy1";
                     equip.AvailableSetsCount = 3;
@@ -2499,8 +2499,8 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.GoldCost = 2200;
                     equip.MinHeroLevel = 6;
                     equip.MinHeroLevelPerSet = 3;
-                    equip.RequiredStats.Str = (int)(27);
-                    equip.Effects.ArmorClass = (int)(15);
+                    equip.RequiredStats.Str = 27;
+                    equip.Effects.ArmorClass = 15;
                     equip.PrefabName = "LowerChainmail";
                     equip.IconName = "heavy2";
                     equip.AvailableSetsCount = 3;
@@ -2514,8 +2514,8 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.GoldCost = 6880;
                     equip.MinHeroLevel = 13;
                     equip.MinHeroLevelPerSet = 3;
-                    equip.RequiredStats.Str = (int)(42);
-                    equip.Effects.ArmorClass = (int)(20);
+                    equip.RequiredStats.Str = 42;
+                    equip.Effects.ArmorClass = 20;
                     equip.PrefabName = "LowerWolfArmor";
                     equip.IconName = "heavy3";
                     equip.AvailableSetsCount = 3;
@@ -2529,8 +2529,8 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.GoldCost = 12645;
                     equip.MinHeroLevel = 23;
                     equip.MinHeroLevelPerSet = 5;
-                    equip.RequiredStats.Str = (int)(63);
-                    equip.Effects.ArmorClass = (int)(25);
+                    equip.RequiredStats.Str = 63;
+                    equip.Effects.ArmorClass = 25;
                     equip.PrefabName = "LowerHighElf";
                     equip.IconName = "heavy4";
                     equip.AvailableSetsCount = 3;
@@ -2543,8 +2543,8 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.GoldCost = 26000;
                     equip.MinHeroLevel = 34;
                     equip.MinHeroLevelPerSet = 6;
-                    equip.RequiredStats.Str = (int)(86);
-                    equip.Effects.ArmorClass = (int)(30);
+                    equip.RequiredStats.Str = 86;
+                    equip.Effects.ArmorClass = 30;
                     equip.PrefabName = "LowerDarkElf";
                     equip.IconName = "heavy5";
                     equip.AvailableSetsCount = 3;
@@ -2557,8 +2557,8 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.GoldCost = 680;
                     equip.MinHeroLevel = 1;
                     equip.MinHeroLevelPerSet = 3;
-                    equip.RequiredStats.Dex = (int)(14);
-                    equip.Effects.ArmorClass = (int)(7);
+                    equip.RequiredStats.Dex = 14;
+                    equip.Effects.ArmorClass = 7;
                     equip.PrefabName = "LowerWanderer";
                     equip.IconName = "light1";
                     equip.AvailableSetsCount = 3;
@@ -2571,9 +2571,9 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.GoldCost = 2800;
                     equip.MinHeroLevel = 6;
                     equip.MinHeroLevelPerSet = 4;
-                    equip.RequiredStats.Str = (int)(18);
-                    equip.RequiredStats.Dex = (int)(23);
-                    equip.Effects.ArmorClass = (int)(10);
+                    equip.RequiredStats.Str = 18;
+                    equip.RequiredStats.Dex = 23;
+                    equip.Effects.ArmorClass = 10;
                     equip.PrefabName = "LowerRogue";
                     equip.IconName = "light2";
                     equip.AvailableSetsCount = 3;
@@ -2586,9 +2586,9 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.GoldCost = 8960;
                     equip.MinHeroLevel = 14;
                     equip.MinHeroLevelPerSet = 5;
-                    equip.RequiredStats.Str = (int)(30);
-                    equip.RequiredStats.Dex = (int)(35);
-                    equip.Effects.ArmorClass = (int)(15);
+                    equip.RequiredStats.Str = 30;
+                    equip.RequiredStats.Dex = 35;
+                    equip.Effects.ArmorClass = 15;
                     equip.PrefabName = "LowerRanger";
                     equip.IconName = "light3";
                     equip.AvailableSetsCount = 3;
@@ -2601,9 +2601,9 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.GoldCost = 23600;
                     equip.MinHeroLevel = 28;
                     equip.MinHeroLevelPerSet = 5;
-                    equip.RequiredStats.Str = (int)(49);
-                    equip.RequiredStats.Dex = (int)(56);
-                    equip.Effects.ArmorClass = (int)(20);
+                    equip.RequiredStats.Str = 49;
+                    equip.RequiredStats.Dex = 56;
+                    equip.Effects.ArmorClass = 20;
                     equip.PrefabName = "LowerLeather";
                     equip.IconName = "light4";
                     equip.AvailableSetsCount = 3;
@@ -2618,8 +2618,8 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     // Peasant legs add six levels per set while the Peasant head, gloves and boots
                     // add three.
                     equip.MinHeroLevelPerSet = 6;
-                    equip.RequiredStats.Int = (int)(27);
-                    equip.Effects.ArmorClass = (int)(8);
+                    equip.RequiredStats.Int = 27;
+                    equip.Effects.ArmorClass = 8;
                     equip.PrefabName = "LowerPeasant";
                     equip.IconName = "magic1";
                     equip.AvailableSetsCount = 4;
@@ -2634,8 +2634,8 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.GoldCost = 635;
                     equip.MinHeroLevel = 1;
                     equip.MinHeroLevelPerSet = 3;
-                    equip.RequiredStats.Str = (int)(16);
-                    equip.Effects.ArmorClass = (int)(10);
+                    equip.RequiredStats.Str = 16;
+                    equip.Effects.ArmorClass = 10;
                     equip.PrefabName = "HeadFighter";
                     equip.IconName = "heavy1";
                     equip.AvailableSetsCount = 3;
@@ -2652,8 +2652,8 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.GoldCost = 2335;
                     equip.MinHeroLevel = 5;
                     equip.MinHeroLevelPerSet = 3;
-                    equip.RequiredStats.Str = (int)(26);
-                    equip.Effects.ArmorClass = (int)(15);
+                    equip.RequiredStats.Str = 26;
+                    equip.Effects.ArmorClass = 15;
                     equip.PrefabName = "HeadChainmail";
                     equip.IconName = "heavy2";
                     equip.AvailableSetsCount = 3;
@@ -2667,8 +2667,8 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.GoldCost = 7310;
                     equip.MinHeroLevel = 10;
                     equip.MinHeroLevelPerSet = 4;
-                    equip.RequiredStats.Str = (int)(36);
-                    equip.Effects.ArmorClass = (int)(20);
+                    equip.RequiredStats.Str = 36;
+                    equip.Effects.ArmorClass = 20;
                     equip.PrefabName = "HeadWolfArmor";
                     equip.IconName = "heavy3";
                     equip.AvailableSetsCount = 3;
@@ -2684,8 +2684,8 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.GoldCost = 13435;
                     equip.MinHeroLevel = 20;
                     equip.MinHeroLevelPerSet = 4;
-                    equip.RequiredStats.Str = (int)(58);
-                    equip.Effects.ArmorClass = (int)(25);
+                    equip.RequiredStats.Str = 58;
+                    equip.Effects.ArmorClass = 25;
                     equip.PrefabName = "HeadHighElf";
                     equip.IconName = "heavy4";
                     equip.AvailableSetsCount = 3;
@@ -2697,8 +2697,8 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.GoldCost = 27625;
                     equip.MinHeroLevel = 30;
                     equip.MinHeroLevelPerSet = 5;
-                    equip.RequiredStats.Str = (int)(80);
-                    equip.Effects.ArmorClass = (int)(30);
+                    equip.RequiredStats.Str = 80;
+                    equip.Effects.ArmorClass = 30;
                     equip.PrefabName = "HeadDarkElf";
                     equip.IconName = "heavy5";
                     equip.AvailableSetsCount = 3;
@@ -2710,8 +2710,8 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.GoldCost = 720;
                     equip.MinHeroLevel = 1;
                     equip.MinHeroLevelPerSet = 3;
-                    equip.RequiredStats.Dex = (int)(16);
-                    equip.Effects.ArmorClass = (int)(10);
+                    equip.RequiredStats.Dex = 16;
+                    equip.Effects.ArmorClass = 10;
                     equip.PrefabName = "HeadWanderer";
                     equip.IconName = "light1";
                     equip.AvailableSetsCount = 3;
@@ -2723,8 +2723,8 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.GoldCost = 2975;
                     equip.MinHeroLevel = 6;
                     equip.MinHeroLevelPerSet = 4;
-                    equip.RequiredStats.Dex = (int)(24);
-                    equip.Effects.ArmorClass = (int)(14);
+                    equip.RequiredStats.Dex = 24;
+                    equip.Effects.ArmorClass = 14;
                     equip.PrefabName = "HeadRogue";
                     equip.IconName = "light2";
                     equip.AvailableSetsCount = 3;
@@ -2736,8 +2736,8 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.GoldCost = 9520;
                     equip.MinHeroLevel = 14;
                     equip.MinHeroLevelPerSet = 4;
-                    equip.RequiredStats.Dex = (int)(37);
-                    equip.Effects.ArmorClass = (int)(18);
+                    equip.RequiredStats.Dex = 37;
+                    equip.Effects.ArmorClass = 18;
                     equip.PrefabName = "HeadRanger";
                     equip.IconName = "light3";
                     equip.AvailableSetsCount = 3;
@@ -2749,8 +2749,8 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.GoldCost = 25075;
                     equip.MinHeroLevel = 24;
                     equip.MinHeroLevelPerSet = 5;
-                    equip.RequiredStats.Dex = (int)(53);
-                    equip.Effects.ArmorClass = (int)(22);
+                    equip.RequiredStats.Dex = 53;
+                    equip.Effects.ArmorClass = 22;
                     equip.PrefabName = "HeadLeather";
                     equip.IconName = "light4";
                     equip.AvailableSetsCount = 3;
@@ -2762,10 +2762,10 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.GoldCost = 1230;
                     equip.MinHeroLevel = 1;
                     equip.MinHeroLevelPerSet = 3;
-                    equip.RequiredStats.Int = (int)(18);
+                    equip.RequiredStats.Int = 18;
                     // Magic helmets give armour 1 or 2. With the truncating set step, 1 stays 1
                     // for any multiplier below 2.
-                    equip.Effects.ArmorClass = (int)(1);
+                    equip.Effects.ArmorClass = 1;
                     equip.PrefabName = "HeadPeasant";
                     equip.IconName = "magic1";
                     equip.AvailableSetsCount = 4;
@@ -2777,8 +2777,8 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.GoldCost = 5525;
                     equip.MinHeroLevel = 7;
                     equip.MinHeroLevelPerSet = 4;
-                    equip.RequiredStats.Int = (int)(33);
-                    equip.Effects.ArmorClass = (int)(2);
+                    equip.RequiredStats.Int = 33;
+                    equip.Effects.ArmorClass = 2;
                     equip.PrefabName = "HeadCleric";
                     equip.IconName = "magic2";
                     equip.AvailableSetsCount = 4;
@@ -2790,8 +2790,8 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.GoldCost = 20400;
                     equip.MinHeroLevel = 18;
                     equip.MinHeroLevelPerSet = 6;
-                    equip.RequiredStats.Int = (int)(61);
-                    equip.Effects.ArmorClass = (int)(2);
+                    equip.RequiredStats.Int = 61;
+                    equip.Effects.ArmorClass = 2;
                     equip.PrefabName = "HeadMage";
                     equip.IconName = "magic3";
                     equip.AvailableSetsCount = 4;
@@ -2807,8 +2807,8 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.GoldCost = 485;
                     equip.MinHeroLevel = 1;
                     equip.MinHeroLevelPerSet = 3;
-                    equip.RequiredStats.Str = (int)(15);
-                    equip.Effects.ArmorClass = (int)(8);
+                    equip.RequiredStats.Str = 15;
+                    equip.Effects.ArmorClass = 8;
                     equip.PrefabName = "GlovesFighter";
                     equip.IconName = "heavy1";
                     equip.AvailableSetsCount = 3;
@@ -2821,8 +2821,8 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.GoldCost = 1785;
                     equip.MinHeroLevel = 6;
                     equip.MinHeroLevelPerSet = 3;
-                    equip.RequiredStats.Str = (int)(26);
-                    equip.Effects.ArmorClass = (int)(10);
+                    equip.RequiredStats.Str = 26;
+                    equip.Effects.ArmorClass = 10;
                     equip.PrefabName = "GlovesChainmail";
                     equip.IconName = "heavy2";
                     equip.AvailableSetsCount = 3;
@@ -2835,8 +2835,8 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.GoldCost = 5590;
                     equip.MinHeroLevel = 12;
                     equip.MinHeroLevelPerSet = 3;
-                    equip.RequiredStats.Str = (int)(39);
-                    equip.Effects.ArmorClass = (int)(12);
+                    equip.RequiredStats.Str = 39;
+                    equip.Effects.ArmorClass = 12;
                     equip.PrefabName = "GlovesWolfArmor";
                     equip.IconName = "heavy3";
                     equip.AvailableSetsCount = 3;
@@ -2849,8 +2849,8 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.GoldCost = 10275;
                     equip.MinHeroLevel = 20;
                     equip.MinHeroLevelPerSet = 4;
-                    equip.RequiredStats.Str = (int)(55);
-                    equip.Effects.ArmorClass = (int)(15);
+                    equip.RequiredStats.Str = 55;
+                    equip.Effects.ArmorClass = 15;
                     equip.PrefabName = "GlovesHighElf";
                     equip.IconName = "heavy4";
                     equip.AvailableSetsCount = 3;
@@ -2863,8 +2863,8 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.GoldCost = 21125;
                     equip.MinHeroLevel = 30;
                     equip.MinHeroLevelPerSet = 5;
-                    equip.RequiredStats.Str = (int)(76);
-                    equip.Effects.ArmorClass = (int)(20);
+                    equip.RequiredStats.Str = 76;
+                    equip.Effects.ArmorClass = 20;
                     equip.PrefabName = "GlovesDarkElf";
                     equip.IconName = "heavy5";
                     equip.AvailableSetsCount = 3;
@@ -2877,8 +2877,8 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.GoldCost = 550;
                     equip.MinHeroLevel = 1;
                     equip.MinHeroLevelPerSet = 3;
-                    equip.RequiredStats.Dex = (int)(15);
-                    equip.Effects.ArmorClass = (int)(8);
+                    equip.RequiredStats.Dex = 15;
+                    equip.Effects.ArmorClass = 8;
                     equip.PrefabName = "GlovesWanderer";
                     equip.IconName = "light1";
                     equip.AvailableSetsCount = 3;
@@ -2891,8 +2891,8 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.GoldCost = 2275;
                     equip.MinHeroLevel = 6;
                     equip.MinHeroLevelPerSet = 4;
-                    equip.RequiredStats.Dex = (int)(23);
-                    equip.Effects.ArmorClass = (int)(8);
+                    equip.RequiredStats.Dex = 23;
+                    equip.Effects.ArmorClass = 8;
                     equip.PrefabName = "GlovesRogue";
                     equip.IconName = "light2";
                     equip.AvailableSetsCount = 3;
@@ -2905,8 +2905,8 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.GoldCost = 7280;
                     equip.MinHeroLevel = 13;
                     equip.MinHeroLevelPerSet = 4;
-                    equip.RequiredStats.Dex = (int)(34);
-                    equip.Effects.ArmorClass = (int)(10);
+                    equip.RequiredStats.Dex = 34;
+                    equip.Effects.ArmorClass = 10;
                     equip.PrefabName = "GlovesRanger";
                     equip.IconName = "light3";
                     equip.AvailableSetsCount = 3;
@@ -2919,8 +2919,8 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.GoldCost = 19175;
                     equip.MinHeroLevel = 24;
                     equip.MinHeroLevelPerSet = 6;
-                    equip.RequiredStats.Dex = (int)(51);
-                    equip.Effects.ArmorClass = (int)(14);
+                    equip.RequiredStats.Dex = 51;
+                    equip.Effects.ArmorClass = 14;
                     equip.PrefabName = "GlovesLeather";
                     equip.IconName = "light4";
                     equip.AvailableSetsCount = 3;
@@ -2935,8 +2935,8 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.GoldCost = 940;
                     equip.MinHeroLevel = 1;
                     equip.MinHeroLevelPerSet = 3;
-                    equip.RequiredStats.Int = (int)(18);
-                    equip.Effects.ArmorClass = (int)(14);
+                    equip.RequiredStats.Int = 18;
+                    equip.Effects.ArmorClass = 14;
                     equip.PrefabName = "GlovesPeasant";
                     equip.IconName = "magic1";
                     equip.AvailableSetsCount = 4;
@@ -2949,8 +2949,8 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.GoldCost = 4225;
                     equip.MinHeroLevel = 7;
                     equip.MinHeroLevelPerSet = 4;
-                    equip.RequiredStats.Int = (int)(33);
-                    equip.Effects.ArmorClass = (int)(14);
+                    equip.RequiredStats.Int = 33;
+                    equip.Effects.ArmorClass = 14;
                     equip.PrefabName = "GlovesCleric";
                     equip.IconName = "magic2";
                     equip.AvailableSetsCount = 4;
@@ -2963,8 +2963,8 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.GoldCost = 15600;
                     equip.MinHeroLevel = 18;
                     equip.MinHeroLevelPerSet = 6;
-                    equip.RequiredStats.Int = (int)(62);
-                    equip.Effects.ArmorClass = (int)(14);
+                    equip.RequiredStats.Int = 62;
+                    equip.Effects.ArmorClass = 14;
                     equip.PrefabName = "GlovesMage";
                     equip.IconName = "magic3";
                     equip.AvailableSetsCount = 4;
@@ -2979,8 +2979,8 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.IsReplacingPartF = true;
                     equip.GoldCost = 250;
                     equip.MinHeroLevel = 1;
-                    equip.Effects.ArmorClass = (int)(2);
-                    equip.Effects.MoveSpeedPct = (int)(10);
+                    equip.Effects.ArmorClass = 2;
+                    equip.Effects.MoveSpeedPct = 10;
                     equip.PrefabName = "BootsPoor1";
                     equip.IconName = "poor1";
                     break;
@@ -2992,9 +2992,9 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.GoldCost = 300;
                     equip.MinHeroLevel = 1;
                     equip.MinHeroLevelPerSet = 3;
-                    equip.RequiredStats.Str = (int)(15);
-                    equip.Effects.ArmorClass = (int)(4);
-                    equip.Effects.MoveSpeedPct = (int)(10);
+                    equip.RequiredStats.Str = 15;
+                    equip.Effects.ArmorClass = 4;
+                    equip.Effects.MoveSpeedPct = 10;
                     equip.PrefabName = "BootsFighter";
                     equip.IconName = "heavy1";
                     equip.AvailableSetsCount = 3;
@@ -3007,9 +3007,9 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.GoldCost = 1100;
                     equip.MinHeroLevel = 5;
                     equip.MinHeroLevelPerSet = 3;
-                    equip.RequiredStats.Str = (int)(25);
-                    equip.Effects.ArmorClass = (int)(6);
-                    equip.Effects.MoveSpeedPct = (int)(5);
+                    equip.RequiredStats.Str = 25;
+                    equip.Effects.ArmorClass = 6;
+                    equip.Effects.MoveSpeedPct = 5;
                     equip.PrefabName = "BootsChainmail";
                     equip.IconName = "heavy2";
                     equip.AvailableSetsCount = 3;
@@ -3023,9 +3023,9 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.GoldCost = 3440;
                     equip.MinHeroLevel = 13;
                     equip.MinHeroLevelPerSet = 4;
-                    equip.RequiredStats.Str = (int)(43);
-                    equip.Effects.ArmorClass = (int)(8);
-                    equip.Effects.MoveSpeedPct = (int)(5);
+                    equip.RequiredStats.Str = 43;
+                    equip.Effects.ArmorClass = 8;
+                    equip.Effects.MoveSpeedPct = 5;
                     equip.PrefabName = "BootsWolfArmor";
                     equip.IconName = "heavy3";
                     equip.AvailableSetsCount = 3;
@@ -3038,9 +3038,9 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.GoldCost = 6320;
                     equip.MinHeroLevel = 23;
                     equip.MinHeroLevelPerSet = 4;
-                    equip.RequiredStats.Str = (int)(64);
-                    equip.Effects.ArmorClass = (int)(10);
-                    equip.Effects.MoveSpeedPct = (int)(10);
+                    equip.RequiredStats.Str = 64;
+                    equip.Effects.ArmorClass = 10;
+                    equip.Effects.MoveSpeedPct = 10;
                     equip.PrefabName = "BootsHighElf";
                     equip.IconName = "heavy4";
                     equip.AvailableSetsCount = 3;
@@ -3054,9 +3054,9 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.GoldCost = 13000;
                     equip.MinHeroLevel = 32;
                     equip.MinHeroLevelPerSet = 5;
-                    equip.RequiredStats.Str = (int)(83);
-                    equip.Effects.ArmorClass = (int)(12);
-                    equip.Effects.MoveSpeedPct = (int)(15);
+                    equip.RequiredStats.Str = 83;
+                    equip.Effects.ArmorClass = 12;
+                    equip.Effects.MoveSpeedPct = 15;
                     equip.PrefabName = "BootsDarkElf";
                     equip.IconName = "heavy5";
                     equip.AvailableSetsCount = 3;
@@ -3069,9 +3069,9 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.GoldCost = 340;
                     equip.MinHeroLevel = 1;
                     equip.MinHeroLevelPerSet = 3;
-                    equip.RequiredStats.Dex = (int)(17);
-                    equip.Effects.ArmorClass = (int)(2);
-                    equip.Effects.MoveSpeedPct = (int)(10);
+                    equip.RequiredStats.Dex = 17;
+                    equip.Effects.ArmorClass = 2;
+                    equip.Effects.MoveSpeedPct = 10;
                     equip.PrefabName = "BootsWanderer";
                     equip.IconName = "light1";
                     equip.AvailableSetsCount = 3;
@@ -3084,9 +3084,9 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.GoldCost = 1400;
                     equip.MinHeroLevel = 5;
                     equip.MinHeroLevelPerSet = 4;
-                    equip.RequiredStats.Dex = (int)(25);
-                    equip.Effects.ArmorClass = (int)(4);
-                    equip.Effects.MoveSpeedPct = (int)(15);
+                    equip.RequiredStats.Dex = 25;
+                    equip.Effects.ArmorClass = 4;
+                    equip.Effects.MoveSpeedPct = 15;
                     equip.PrefabName = "BootsRogue";
                     equip.IconName = "light2";
                     equip.AvailableSetsCount = 3;
@@ -3099,9 +3099,9 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.GoldCost = 4480;
                     equip.MinHeroLevel = 13;
                     equip.MinHeroLevelPerSet = 5;
-                    equip.RequiredStats.Dex = (int)(40);
-                    equip.Effects.ArmorClass = (int)(6);
-                    equip.Effects.MoveSpeedPct = (int)(20);
+                    equip.RequiredStats.Dex = 40;
+                    equip.Effects.ArmorClass = 6;
+                    equip.Effects.MoveSpeedPct = 20;
                     equip.PrefabName = "BootsRanger";
                     equip.IconName = "light3";
                     equip.AvailableSetsCount = 3;
@@ -3114,9 +3114,9 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.GoldCost = 11800;
                     equip.MinHeroLevel = 28;
                     equip.MinHeroLevelPerSet = 5;
-                    equip.RequiredStats.Dex = (int)(66);
-                    equip.Effects.ArmorClass = (int)(8);
-                    equip.Effects.MoveSpeedPct = (int)(25);
+                    equip.RequiredStats.Dex = 66;
+                    equip.Effects.ArmorClass = 8;
+                    equip.Effects.MoveSpeedPct = 25;
                     equip.PrefabName = "BootsLeather";
                     equip.IconName = "light4";
                     equip.AvailableSetsCount = 3;
@@ -3129,9 +3129,9 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.GoldCost = 580;
                     equip.MinHeroLevel = 1;
                     equip.MinHeroLevelPerSet = 3;
-                    equip.RequiredStats.Int = (int)(16);
-                    equip.Effects.ArmorClass = (int)(2);
-                    equip.Effects.MoveSpeedPct = (int)(5);
+                    equip.RequiredStats.Int = 16;
+                    equip.Effects.ArmorClass = 2;
+                    equip.Effects.MoveSpeedPct = 5;
                     equip.PrefabName = "BootsPeasant";
                     equip.IconName = "magic1";
                     equip.AvailableSetsCount = 4;
@@ -3144,9 +3144,9 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.GoldCost = 2600;
                     equip.MinHeroLevel = 8;
                     equip.MinHeroLevelPerSet = 4;
-                    equip.RequiredStats.Int = (int)(32);
-                    equip.Effects.ArmorClass = (int)(4);
-                    equip.Effects.MoveSpeedPct = (int)(10);
+                    equip.RequiredStats.Int = 32;
+                    equip.Effects.ArmorClass = 4;
+                    equip.Effects.MoveSpeedPct = 10;
                     equip.PrefabName = "BootsCleric";
                     equip.IconName = "magic2";
                     equip.AvailableSetsCount = 4;
@@ -3159,9 +3159,9 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.GoldCost = 9600;
                     equip.MinHeroLevel = 20;
                     equip.MinHeroLevelPerSet = 5;
-                    equip.RequiredStats.Int = (int)(60);
-                    equip.Effects.ArmorClass = (int)(6);
-                    equip.Effects.MoveSpeedPct = (int)(10);
+                    equip.RequiredStats.Int = 60;
+                    equip.Effects.ArmorClass = 6;
+                    equip.Effects.MoveSpeedPct = 10;
                     equip.PrefabName = "BootsMage";
                     equip.IconName = "magic3";
                     equip.AvailableSetsCount = 4;
@@ -3173,7 +3173,7 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.EquipmentSubCategory = XQConsts.EquipSubCategories.None;
                     equip.GoldCost = 250;
                     equip.MinHeroLevel = 1;
-                    equip.Effects.IncreaseInventorySize = (int)(2);
+                    equip.Effects.IncreaseInventorySize = 2;
                     equip.PrefabName = "Belt1";
                     break;
                 case XQConsts.EquipCardTypes.Belt2:
@@ -3181,7 +3181,7 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.EquipmentSubCategory = XQConsts.EquipSubCategories.None;
                     equip.GoldCost = 600;
                     equip.MinHeroLevel = 3;
-                    equip.Effects.IncreaseInventorySize = (int)(4);
+                    equip.Effects.IncreaseInventorySize = 4;
                     equip.PrefabName = "Belt2";
                     break;
                 case XQConsts.EquipCardTypes.Belt3:
@@ -3189,7 +3189,7 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.EquipmentSubCategory = XQConsts.EquipSubCategories.None;
                     equip.GoldCost = 2600;
                     equip.MinHeroLevel = 6;
-                    equip.Effects.IncreaseInventorySize = (int)(7);
+                    equip.Effects.IncreaseInventorySize = 7;
                     equip.PrefabName = "Belt3";
                     break;
                 case XQConsts.EquipCardTypes.Belt4:
@@ -3197,7 +3197,7 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.EquipmentSubCategory = XQConsts.EquipSubCategories.None;
                     equip.GoldCost = 7500;
                     equip.MinHeroLevel = 10;
-                    equip.Effects.IncreaseInventorySize = (int)(10);
+                    equip.Effects.IncreaseInventorySize = 10;
                     equip.PrefabName = "Belt4";
                     break;
                 case XQConsts.EquipCardTypes.Belt5:
@@ -3205,7 +3205,7 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.EquipmentSubCategory = XQConsts.EquipSubCategories.None;
                     equip.GoldCost = 14500;
                     equip.MinHeroLevel = 16;
-                    equip.Effects.IncreaseInventorySize = (int)(14);
+                    equip.Effects.IncreaseInventorySize = 14;
                     equip.PrefabName = "Belt5";
                     break;
                 case XQConsts.EquipCardTypes.Belt6:
@@ -3213,7 +3213,7 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.EquipmentSubCategory = XQConsts.EquipSubCategories.None;
                     equip.GoldCost = 26000;
                     equip.MinHeroLevel = 25;
-                    equip.Effects.IncreaseInventorySize = (int)(18);
+                    equip.Effects.IncreaseInventorySize = 18;
                     equip.PrefabName = "Belt6";
                     break;
                 // Accessories give only an affix cap. Gold steps with the cap: 1 costs 500, 2
@@ -3224,7 +3224,7 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.EquipmentSubCategory = XQConsts.EquipSubCategories.None;
                     equip.GoldCost = 500;
                     equip.MinHeroLevel = 1;
-                    equip.Effects.MaxAffixes = (int)(1);
+                    equip.Effects.MaxAffixes = 1;
                     equip.PrefabName = "Accessory1";
                     break;
                 case XQConsts.EquipCardTypes.Accessory2:
@@ -3232,7 +3232,7 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.EquipmentSubCategory = XQConsts.EquipSubCategories.None;
                     equip.GoldCost = 500;
                     equip.MinHeroLevel = 1;
-                    equip.Effects.MaxAffixes = (int)(1);
+                    equip.Effects.MaxAffixes = 1;
                     equip.PrefabName = "Accessory2";
                     break;
                 case XQConsts.EquipCardTypes.Accessory3:
@@ -3240,7 +3240,7 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.EquipmentSubCategory = XQConsts.EquipSubCategories.None;
                     equip.GoldCost = 500;
                     equip.MinHeroLevel = 1;
-                    equip.Effects.MaxAffixes = (int)(1);
+                    equip.Effects.MaxAffixes = 1;
                     equip.PrefabName = "Accessory3";
                     break;
                 case XQConsts.EquipCardTypes.Accessory4:
@@ -3248,7 +3248,7 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.EquipmentSubCategory = XQConsts.EquipSubCategories.None;
                     equip.GoldCost = 5000;
                     equip.MinHeroLevel = 2;
-                    equip.Effects.MaxAffixes = (int)(2);
+                    equip.Effects.MaxAffixes = 2;
                     equip.PrefabName = "Accessory4";
                     break;
                 case XQConsts.EquipCardTypes.Accessory5:
@@ -3256,7 +3256,7 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.EquipmentSubCategory = XQConsts.EquipSubCategories.None;
                     equip.GoldCost = 5000;
                     equip.MinHeroLevel = 2;
-                    equip.Effects.MaxAffixes = (int)(2);
+                    equip.Effects.MaxAffixes = 2;
                     equip.PrefabName = "Accessory5";
                     break;
                 case XQConsts.EquipCardTypes.Accessory6:
@@ -3264,7 +3264,7 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.EquipmentSubCategory = XQConsts.EquipSubCategories.None;
                     equip.GoldCost = 5000;
                     equip.MinHeroLevel = 2;
-                    equip.Effects.MaxAffixes = (int)(2);
+                    equip.Effects.MaxAffixes = 2;
                     equip.PrefabName = "Accessory6";
                     break;
                 case XQConsts.EquipCardTypes.Accessory7:
@@ -3272,7 +3272,7 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.EquipmentSubCategory = XQConsts.EquipSubCategories.None;
                     equip.GoldCost = 5000;
                     equip.MinHeroLevel = 3;
-                    equip.Effects.MaxAffixes = (int)(2);
+                    equip.Effects.MaxAffixes = 2;
                     equip.PrefabName = "Accessory7";
                     break;
                 case XQConsts.EquipCardTypes.Accessory8:
@@ -3280,7 +3280,7 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.EquipmentSubCategory = XQConsts.EquipSubCategories.None;
                     equip.GoldCost = 15000;
                     equip.MinHeroLevel = 4;
-                    equip.Effects.MaxAffixes = (int)(3);
+                    equip.Effects.MaxAffixes = 3;
                     equip.PrefabName = "Accessory8";
                     break;
                 case XQConsts.EquipCardTypes.Accessory9:
@@ -3288,7 +3288,7 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.EquipmentSubCategory = XQConsts.EquipSubCategories.None;
                     equip.GoldCost = 15000;
                     equip.MinHeroLevel = 5;
-                    equip.Effects.MaxAffixes = (int)(3);
+                    equip.Effects.MaxAffixes = 3;
                     equip.PrefabName = "Accessory9";
                     break;
                 case XQConsts.EquipCardTypes.Accessory10:
@@ -3296,7 +3296,7 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.EquipmentSubCategory = XQConsts.EquipSubCategories.None;
                     equip.GoldCost = 15000;
                     equip.MinHeroLevel = 6;
-                    equip.Effects.MaxAffixes = (int)(3);
+                    equip.Effects.MaxAffixes = 3;
                     equip.PrefabName = "Accessory10";
                     break;
                 case XQConsts.EquipCardTypes.Accessory11:
@@ -3304,7 +3304,7 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.EquipmentSubCategory = XQConsts.EquipSubCategories.None;
                     equip.GoldCost = 15000;
                     equip.MinHeroLevel = 8;
-                    equip.Effects.MaxAffixes = (int)(3);
+                    equip.Effects.MaxAffixes = 3;
                     equip.PrefabName = "Accessory11";
                     break;
                 case XQConsts.EquipCardTypes.Accessory12:
@@ -3312,7 +3312,7 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.EquipmentSubCategory = XQConsts.EquipSubCategories.None;
                     equip.GoldCost = 21500;
                     equip.MinHeroLevel = 10;
-                    equip.Effects.MaxAffixes = (int)(4);
+                    equip.Effects.MaxAffixes = 4;
                     equip.PrefabName = "Accessory12";
                     break;
                 case XQConsts.EquipCardTypes.Accessory13:
@@ -3320,7 +3320,7 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.EquipmentSubCategory = XQConsts.EquipSubCategories.None;
                     equip.GoldCost = 21500;
                     equip.MinHeroLevel = 13;
-                    equip.Effects.MaxAffixes = (int)(4);
+                    equip.Effects.MaxAffixes = 4;
                     equip.PrefabName = "Accessory13";
                     break;
                 case XQConsts.EquipCardTypes.Accessory14:
@@ -3328,7 +3328,7 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.EquipmentSubCategory = XQConsts.EquipSubCategories.None;
                     equip.GoldCost = 21500;
                     equip.MinHeroLevel = 16;
-                    equip.Effects.MaxAffixes = (int)(4);
+                    equip.Effects.MaxAffixes = 4;
                     equip.PrefabName = "Accessory14";
                     break;
                 case XQConsts.EquipCardTypes.Accessory15:
@@ -3336,7 +3336,7 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.EquipmentSubCategory = XQConsts.EquipSubCategories.None;
                     equip.GoldCost = 21500;
                     equip.MinHeroLevel = 22;
-                    equip.Effects.MaxAffixes = (int)(4);
+                    equip.Effects.MaxAffixes = 4;
                     equip.PrefabName = "Accessory15";
                     break;
                 case XQConsts.EquipCardTypes.Accessory16:
@@ -3344,7 +3344,7 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.EquipmentSubCategory = XQConsts.EquipSubCategories.None;
                     equip.GoldCost = 27500;
                     equip.MinHeroLevel = 23;
-                    equip.Effects.MaxAffixes = (int)(5);
+                    equip.Effects.MaxAffixes = 5;
                     equip.PrefabName = "Accessory16";
                     break;
                 case XQConsts.EquipCardTypes.Accessory17:
@@ -3352,7 +3352,7 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.EquipmentSubCategory = XQConsts.EquipSubCategories.None;
                     equip.GoldCost = 27500;
                     equip.MinHeroLevel = 24;
-                    equip.Effects.MaxAffixes = (int)(5);
+                    equip.Effects.MaxAffixes = 5;
                     equip.PrefabName = "Accessory17";
                     break;
                 case XQConsts.EquipCardTypes.Accessory18:
@@ -3360,7 +3360,7 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards
                     equip.EquipmentSubCategory = XQConsts.EquipSubCategories.None;
                     equip.GoldCost = 27500;
                     equip.MinHeroLevel = 25;
-                    equip.Effects.MaxAffixes = (int)(5);
+                    equip.Effects.MaxAffixes = 5;
                     equip.PrefabName = "Accessory18";
                     break;
             }
