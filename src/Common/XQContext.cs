@@ -832,9 +832,7 @@ namespace Zenvodor.XQuestARPG1.Common
             Slot.ActiveAct = new ActStatus() { ActNumber = act.Number };
 
             // Get first PRIMARY quest from the NEW act		
-            string newQuestId = act.PrimaryQuestIds[0];
-
-            BeginPrimaryQuest(newQuestId);
+            BeginPrimaryQuest(act.PrimaryQuestIds[0]);
         }
 
         public static void BeginPrimaryQuest(string questId)
@@ -1145,9 +1143,7 @@ namespace Zenvodor.XQuestARPG1.Common
                         else if (!String.IsNullOrEmpty(Slot.ActiveQuest.Info.NextQuestId))
                         {
                             // Get next PRIMARY quest		
-                            string nextQuestId = Slot.ActiveQuest.Info.NextQuestId;
-
-                            BeginPrimaryQuest(nextQuestId);
+                            BeginPrimaryQuest(Slot.ActiveQuest.Info.NextQuestId);
                         }
                         else
                         {
@@ -1449,8 +1445,7 @@ namespace Zenvodor.XQuestARPG1.Common
             }
             else
             {
-                long xp = enemy.XPPerKill;
-                return Hero.IncreaseCurrentXP(xp);
+                return Hero.IncreaseCurrentXP(enemy.XPPerKill);
             }
         }
 
@@ -1940,8 +1935,7 @@ namespace Zenvodor.XQuestARPG1.Common
                 {
                     // Each spell level refunds one point. For example, spells at levels 3 and 2
                     // return 5, and then all spells are removed.
-                    int numSpellPoints  = Hero.Spells.Sum(x => x.SpellLevel);
-                    Hero.AvailableSpellPoints += numSpellPoints;
+                    Hero.AvailableSpellPoints += Hero.Spells.Sum(x => x.SpellLevel);
                     Hero.Spells.Clear();
                 }
             }
@@ -2127,9 +2121,7 @@ namespace Zenvodor.XQuestARPG1.Common
             // Merchant stock is drawn for the hero's level, and bows are never bought.
             List<GameCardEquipment> merchantEquipments = CardsHelper.GetMerchantEquipments(Hero.CharLevel);
 
-            XQConsts.EquipSubCategories[] excludeSubCategories = null;
-
-            excludeSubCategories = new XQConsts.EquipSubCategories[] { XQConsts.EquipSubCategories.Bow };
+            XQConsts.EquipSubCategories[] excludeSubCategories = new XQConsts.EquipSubCategories[] { XQConsts.EquipSubCategories.Bow };
 
             // Items are sorted by category and then cost, and the loop runs backwards, so the
             // priciest item of the last category is tried first.
@@ -2418,9 +2410,7 @@ namespace Zenvodor.XQuestARPG1.Common
 
         public static List<AutoModeHeroSpell> AutoGetHeroPreferredSpells()
         {
-            List<AutoModeHeroSpell> result = new List<AutoModeHeroSpell>();
-
-            result = new AutoModeHeroSpell[]
+            return new AutoModeHeroSpell[]
             {
                 new AutoModeHeroSpell() { SpellType = XQConsts.SpellCardTypes.Berserker, PctToCast = 60 },
                 new AutoModeHeroSpell() { SpellType = XQConsts.SpellCardTypes.ChargedHit, PctToCast = 70 },
@@ -2428,9 +2418,6 @@ namespace Zenvodor.XQuestARPG1.Common
                 new AutoModeHeroSpell() { SpellType = XQConsts.SpellCardTypes.Stomp, PctToCast = 45 },
                 new AutoModeHeroSpell() { SpellType = XQConsts.SpellCardTypes.SwordMaster, PctToCast = 0 }
             }.ToList();
-
-
-            return result;
         }
 
         public static int GetAutoSpellPct(XQConsts.SpellCardTypes spellType)

@@ -441,9 +441,7 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards {
 
         public float GetRangedAttackDistance() {
             // A range of 0 or less means none was configured, and it falls back to 8 units.
-            float range = (this.RangedStats.RangeSize > 0f) ? this.RangedStats.RangeSize : 8f;
-
-            return range;
+            return (this.RangedStats.RangeSize > 0f) ? this.RangedStats.RangeSize : 8f;
         }
 
         public float GetMeleeAttackDistance() {
@@ -553,8 +551,7 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards {
         }
 
         public int GetBlockPct() {
-            int blockPct = Effects.BlockPct;
-            return blockPct;
+            return Effects.BlockPct;
         }
 
         public int GetMoveSpeedPct() {
@@ -589,15 +586,11 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards {
         }
 
         public int GetDamageMin() {
-            int value = Effects.DamageMin;
-            value = this.GetDamage(value);
-            return value;
+            return this.GetDamage(Effects.DamageMin);
         }
 
         public int GetDamageMax() {
-            int value = Effects.DamageMax;
-            value = this.GetDamage(value);
-            return value;
+            return this.GetDamage(Effects.DamageMax);
         }
 
         /// <summary>
@@ -610,8 +603,7 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards {
             float dmgMaxIncPct = this.GetIncreaseDmgPct() / 100f;
             value += Convert.ToInt32(value * dmgMaxIncPct);
 
-            int val = this.GetIncreaseDmgValue();
-            value += val;
+            value += this.GetIncreaseDmgValue();
 
             return value;
         }
@@ -739,8 +731,7 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards {
             // A zero or negative animation time would divide by zero or give a negative result, so
             // raw damage is returned instead. Attack speed of 100% or more leads here too.
             if (animTime > 0f) {
-                float dps = dmg / animTime;
-                return dps;
+                return dmg / animTime;
             }
 
             return dmg;

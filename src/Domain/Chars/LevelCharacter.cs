@@ -229,8 +229,7 @@ namespace Zenvodor.XQuestARPG1.Domain.Chars
 
         public bool HasSpellEffectByType(GameCardSpell.EffectTypes effectType)
         {
-            bool result = (SpellEffects.Where(x => x.EffectType == effectType).FirstOrDefault() != null);
-            return result;
+            return (SpellEffects.Where(x => x.EffectType == effectType).FirstOrDefault() != null);
         }
 
         public void RemoveSpellEffect(GameCardSpellEffect effect)
@@ -374,8 +373,7 @@ namespace Zenvodor.XQuestARPG1.Domain.Chars
             List<GameCardEquipment> equipments = GetEquipments();
             if (equipments != null)
             {
-                GameCardEquipment result = equipments.Where(x => x.EquipmentCategory == category).FirstOrDefault();
-                return result;
+                return equipments.Where(x => x.EquipmentCategory == category).FirstOrDefault();
             }
             return null;
         }
@@ -638,8 +636,7 @@ namespace Zenvodor.XQuestARPG1.Domain.Chars
             // approaches 1 but never reaches it. With 250 armour that is 1 / 2 = 50%, and with 500
             // armour it is 2 / 3 ≈ 66.7%. Negative armour cannot reach this point, because
             // GetCurrentArmor clamps it at 0.
-            float dmgReductionPct = (currentArmor * 0.004f) / (1 + (0.004f * currentArmor));
-            return dmgReductionPct;
+            return (currentArmor * 0.004f) / (1 + (0.004f * currentArmor));
         }
 
         public int GetCurrentArmor()
@@ -1108,8 +1105,7 @@ namespace Zenvodor.XQuestARPG1.Domain.Chars
 
         public int GetMissPct()
         {
-            int pct = 0;
-            return pct;
+            return 0;
         }
 
         public float GetMoveSpeedFactor()
@@ -1208,8 +1204,7 @@ namespace Zenvodor.XQuestARPG1.Domain.Chars
 
         public GameCardEquipment GetCurrentEquipment(XQConsts.EquipSlots slot)
         {
-            GameCardEquipment equipment = this.EquipmentSlots.Get(slot);
-            return equipment;           
+            return this.EquipmentSlots.Get(slot);
         }
 
         /// <summary>

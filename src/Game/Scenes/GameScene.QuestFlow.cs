@@ -346,8 +346,7 @@ namespace Zenvodor.XQuestARPG1.Game.Scenes
                 }
                 else if (activeTaskController.CompleteOnAreaClear)
                 {
-                    var aliveEnemies = HasEnemiesAlive();
-                    if (!aliveEnemies)
+                    if (!HasEnemiesAlive())
                     {
                         QuestTask_TaskCompleted(activeTaskController, XQConsts.QuestTaskCompletionTypes.AreaCleared, false);
                     }
@@ -358,8 +357,7 @@ namespace Zenvodor.XQuestARPG1.Game.Scenes
             // task is, and marks the location completed once none remain.
             if (IsNonRepeatableLocation)
             {
-                var aliveEnemies = HasEnemiesAlive();
-                if (!aliveEnemies)
+                if (!HasEnemiesAlive())
                 {
                     XQContext.SetLocationCompleted(SceneLocationId);
                 }
