@@ -528,7 +528,7 @@ namespace Zenvodor.XQuestARPG1.Common
             Slot.Hero.AvailableStatsPoints = 3;
             Slot.Hero.CharLevel = 100;
             // The XP threshold is set to int.MaxValue so this test hero cannot level up.
-            Slot.Hero.NextLevelRequiredXP = 2147483647;
+            Slot.Hero.NextLevelRequiredXP = int.MaxValue;
 
             Slot.Hero.Stats.UserStr = 500;
             Slot.Hero.Stats.UserInt = 600;

@@ -1,3 +1,4 @@
+using Assets.Scripts.Engine.Input;
 using Newtonsoft.Json;
 using Zenvodor.XQuestARPG1.Common;
 using Zenvodor.XQuestARPG1.Domain.Cards;
@@ -1228,7 +1229,7 @@ namespace Zenvodor.XQuestARPG1.Domain.Chars
             if (!spell.IsPassive)
             {
                 List<int> bindings = this.Spells.Select(x => x.ButtonBinding).ToList();
-                for (int btnIdx = 1; btnIdx <= 8; btnIdx++)
+                for (int btnIdx = 1; btnIdx <= InputEngine.SPELL_BUTTONS; btnIdx++)
                 {
                     if (!bindings.Contains(btnIdx))
                     {

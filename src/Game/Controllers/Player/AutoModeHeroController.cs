@@ -263,11 +263,10 @@ namespace Zenvodor.XQuestARPG1.Game.Controllers.Player
             if (Hero.Weapon != null)
             {
                 var radius = 18f;
-                var centerPoint = new Vector3(0, 1, 0);
 
                 // Searches all around within 18 units; currentTarget is passed in so the current
                 // foe can be weighed.
-                var newGO = AIUtils.GetClosestAttackTarget(this.transform, centerPoint, 360, radius, XQContext.Layers.HeroAttackTargetMask, centerPoint, XQContext.Layers.HeroAttackIgnoreMask, true, currentTarget, Hero.Weapon.IsRanged);
+                var newGO = AIUtils.GetClosestAttackTarget(this.transform, XQConsts.CharParams.SightOffset, 360, radius, XQContext.Layers.HeroAttackTargetMask, XQConsts.CharParams.TargetOffset, XQContext.Layers.HeroAttackIgnoreMask, true, currentTarget, Hero.Weapon.IsRanged);
                 if (newGO != null)
                 {
                     currentTarget = newGO;
