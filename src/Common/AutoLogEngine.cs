@@ -6,7 +6,7 @@ using Zenvodor.XQuestARPG1.Domain.Chars;
 namespace Zenvodor.XQuestARPG1.Common
 {
     /// <summary>
-    /// Log of the auto-play bot (XQContext.X): one line per action, written to the console and
+    /// Log of the auto-play bot (XQContext.AutoLog): one line per action, written to the console and
     /// appended to automode.log in the data folder.
     /// </summary>
     public class AutoLogEngine

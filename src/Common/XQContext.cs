@@ -198,7 +198,7 @@ namespace Zenvodor.XQuestARPG1.Common
         public static XQConsts.GameRespecResults HeroManagementRespec;
         public static XQConsts.TaskCompletedResult ActCompletedResult;
 
-        public static AutoLogEngine X = new AutoLogEngine();
+        public static AutoLogEngine AutoLog = new AutoLogEngine();
 
         public static int TestEnvCurrentSceneIdx;
         public static int RecordQuestIdx;
@@ -223,13 +223,13 @@ namespace Zenvodor.XQuestARPG1.Common
         {
             get
             {
-                // This needs an ally that exists and also reports IsPlaying. IsAllyPlaying below
+                // This needs an ally that exists and also reports IsPlaying. HasAlly below
                 // only checks that an ally exists.
                 return (Slot != null && Slot.Ally != null && Slot.Ally.IsPlaying);
             }
         }
 
-        public static bool IsAllyPlaying
+        public static bool HasAlly
         {
             get
             {
@@ -664,12 +664,12 @@ namespace Zenvodor.XQuestARPG1.Common
 
             status.Info = QuestsHelper.GetQuestInfo(status.QuestId);
 
-            CompletedQuestStatus status2 = new CompletedQuestStatus(status)
+            CompletedQuestStatus completedStatus = new CompletedQuestStatus(status)
             {
                 CompletedTime = DateTime.Now.AddDays(-1)
             };
 
-            Slot.CompletedQuests.Add(status2);
+            Slot.CompletedQuests.Add(completedStatus);
         }
 
         public static void InitAds()
@@ -1086,13 +1086,13 @@ namespace Zenvodor.XQuestARPG1.Common
                     completedResult.IsPrimaryQuestCompleted = true;
 
                     bool isGameCompleted = false;
-                    int colActNumber = Slot.ActiveQuest.Info.ActNumber;
+                    int actNumber = Slot.ActiveQuest.Info.ActNumber;
 
                     if (String.IsNullOrEmpty(Slot.ActiveQuest.Info.NextQuestId))
                     {
-                        completedResult.CompletedActNumber = colActNumber;
+                        completedResult.CompletedActNumber = actNumber;
                         completedResult.IsActCompleted = true;
-                        colActNumber++;
+                        actNumber++;
 
                         long[] reward = QuestsHelper.GetActReward(Slot.Hero, Slot.ActiveQuest.Info);
                         completedResult.ActRewardXP = reward[0];
@@ -1106,7 +1106,7 @@ namespace Zenvodor.XQuestARPG1.Common
                         // Finishing the last quest of act 6 gives act number 7, which ends the
                         // game. In that case the act status, the quest and the location are left
                         // unchanged.
-                        if (colActNumber > 6)
+                        if (actNumber > 6)
                         {
                             isGameCompleted = true;
                             completedResult.IsGameCompleted = true;
@@ -1131,7 +1131,7 @@ namespace Zenvodor.XQuestARPG1.Common
                             slotSaveType = XQConsts.SlotSaveTypes.ActCompleted;
 
                             // Get new Act
-                            Slot.ActiveAct = new ActStatus() { ActNumber = colActNumber };
+                            Slot.ActiveAct = new ActStatus() { ActNumber = actNumber };
 
                             // After an act ends, no quest or location is active. The caller must
                             // start the new act, for example with BeginNewAct, before play goes
@@ -1150,7 +1150,7 @@ namespace Zenvodor.XQuestARPG1.Common
                             // This is reached only when the quest has no NextQuestId and the act
                             // was not completed. The branch above covers every case with an empty
                             // NextQuestId, so the exception marks data that does not match.
-                            throw new Exception("Could not find first quest for act number: " + colActNumber);
+                            throw new Exception("Could not find first quest for act number: " + actNumber);
                         }
                     }
                 }
@@ -1311,14 +1311,14 @@ namespace Zenvodor.XQuestARPG1.Common
                 slotInfo.SaveType = saveType;
 
                 // Update total play time
-                TimeSpan colPlayTime = DateTime.Now.Subtract(Slot.LoadTime);
+                TimeSpan playTime = DateTime.Now.Subtract(Slot.LoadTime);
 
                 // A gap of 10 days or more since LoadTime adds nothing to the total play time, so
                 // one odd clock reading cannot inflate the saved total. Shorter gaps are added in
                 // full.
-                if (colPlayTime.TotalDays < 10)
+                if (playTime.TotalDays < 10)
                 {
-                    slotInfo.TotalPlayTimeTicks += colPlayTime.Ticks;
+                    slotInfo.TotalPlayTimeTicks += playTime.Ticks;
                 }
 
                 // This must run before LoadTime is reset below, because it measures the same
@@ -1349,11 +1349,11 @@ namespace Zenvodor.XQuestARPG1.Common
             if (Slot.ActiveAct != null)
             {
                 // Update total play time
-                TimeSpan colPlayTime = DateTime.Now.Subtract(Slot.LoadTime);
+                TimeSpan playTime = DateTime.Now.Subtract(Slot.LoadTime);
 
-                if (colPlayTime.TotalDays < 10)
+                if (playTime.TotalDays < 10)
                 {
-                    Slot.ActiveAct.TotalPlayTimeTicks += colPlayTime.Ticks;
+                    Slot.ActiveAct.TotalPlayTimeTicks += playTime.Ticks;
                 }
             }
         }
@@ -1766,19 +1766,19 @@ namespace Zenvodor.XQuestARPG1.Common
         {
             try
             {
-                QuestStatus colQuestStatus = ActiveQuest;
+                QuestStatus questStatus = ActiveQuest;
 
-                if (colQuestStatus == null)
+                if (questStatus == null)
                     return;
 
-                if (colQuestStatus.ObjectsOpened == null)
-                    colQuestStatus.ObjectsOpened = new List<QuestOpenable>();
+                if (questStatus.ObjectsOpened == null)
+                    questStatus.ObjectsOpened = new List<QuestOpenable>();
 
                 var openable = new QuestOpenable(locationId, objectId, isOpenable);
 
                 // Duplicate detection relies on QuestOpenable's equality.
-                if (!colQuestStatus.ObjectsOpened.Contains(openable))
-                    colQuestStatus.ObjectsOpened.Add(openable);
+                if (!questStatus.ObjectsOpened.Contains(openable))
+                    questStatus.ObjectsOpened.Add(openable);
             }
             catch (Exception ex)
             {
@@ -1889,20 +1889,20 @@ namespace Zenvodor.XQuestARPG1.Common
             // enough arcanes.
             if (result != XQConsts.GameRespecResults.None)
             {
-                int respectStatsCost, respectSkillsCost, respectStatsAndSkillsCost;
-                LevelHelper.GetRespectCosts(out respectStatsCost, out respectSkillsCost, out respectStatsAndSkillsCost);
+                int respecStatsCost, respecSkillsCost, respecStatsAndSkillsCost;
+                LevelHelper.GetRespecCosts(out respecStatsCost, out respecSkillsCost, out respecStatsAndSkillsCost);
 
                 if (result == XQConsts.GameRespecResults.Stats)
                 {
-                    Slot.PlayerArcanes -= respectStatsCost;
+                    Slot.PlayerArcanes -= respecStatsCost;
                 }
                 else if (result == XQConsts.GameRespecResults.Skills)
                 {
-                    Slot.PlayerArcanes -= respectSkillsCost;
+                    Slot.PlayerArcanes -= respecSkillsCost;
                 }
                 else if (result == XQConsts.GameRespecResults.StatsAndSkills)
                 {
-                    Slot.PlayerArcanes -= respectStatsAndSkillsCost;
+                    Slot.PlayerArcanes -= respecStatsAndSkillsCost;
                 }
 
                 if (Slot.PlayerArcanes < 0)
@@ -2011,37 +2011,37 @@ namespace Zenvodor.XQuestARPG1.Common
 
         public static void AutoIncreaseHeroesStats(bool log)
         {
-            Hero colHero = Hero;
+            Hero hero = Hero;
 
-            if (colHero.AvailableStatsPoints > 0)
+            if (hero.AvailableStatsPoints > 0)
             {
-                while (colHero.AvailableStatsPoints > 0)
+                while (hero.AvailableStatsPoints > 0)
                 {
                     // Each round spends 5 points: 1+1+1+2 at even levels and 2+2+1 at odd levels.
                     // Only even levels add intelligence.
-                    if (colHero.CharLevel % 2 == 0)
+                    if (hero.CharLevel % 2 == 0)
                     {
-                        colHero.Stats.UserInt += 1;
-                        colHero.Stats.UserDex += 1;
-                        colHero.Stats.UserCon += 1;
-                        colHero.Stats.UserStr += 2;
+                        hero.Stats.UserInt += 1;
+                        hero.Stats.UserDex += 1;
+                        hero.Stats.UserCon += 1;
+                        hero.Stats.UserStr += 2;
                     }
                     else
                     {
-                        colHero.Stats.UserCon += 2;
-                        colHero.Stats.UserStr += 2;
-                        colHero.Stats.UserDex += 1;
+                        hero.Stats.UserCon += 2;
+                        hero.Stats.UserStr += 2;
+                        hero.Stats.UserDex += 1;
                     }
 
-                    colHero.AvailableStatsPoints -= 5;
+                    hero.AvailableStatsPoints -= 5;
                     // HP and MP are refilled after each round so they follow the new maximums.
-                    colHero.HPCurrent = colHero.GetMaxHealthPoints();
-                    colHero.MPCurrent = colHero.GetMaxMagicPoints();
+                    hero.HPCurrent = hero.GetMaxHealthPoints();
+                    hero.MPCurrent = hero.GetMaxMagicPoints();
                 }
 
                 if (log)
                 {
-                    X.LogHeroStats(colHero);
+                    AutoLog.LogHeroStats(hero);
                 }
             }
         }
@@ -2067,23 +2067,23 @@ namespace Zenvodor.XQuestARPG1.Common
             {
                 for (int i = 0; i < numSpace; i++)
                 {
-                    int potionHpPct = 30;
+                    int potionMpPct = 30;
                     // A true flag selects the MP list below. It starts true 30% of the time, is
                     // forced true when only MP is short, and forced false when only HP is short.
-                    bool buyHpPotion = Zenvodor.XQuestARPG1.Common.XQGameContext.RndPct(potionHpPct);
+                    bool buyMpPotion = Zenvodor.XQuestARPG1.Common.XQGameContext.RndPct(potionMpPct);
 
                     if (countHP >= minPotions && countMP < minPotions)
                     {
-                        buyHpPotion = true;
+                        buyMpPotion = true;
                     }
                     else if (countHP < minPotions && countMP >= minPotions)
                     {
-                        buyHpPotion = false;
+                        buyMpPotion = false;
                     }
 
                     List<XQConsts.ItemCardTypes> itemTypes = new List<XQConsts.ItemCardTypes>();
 
-                    if (!buyHpPotion)
+                    if (!buyMpPotion)
                     {
                         itemTypes.AddRange(new XQConsts.ItemCardTypes[] {
                             XQConsts.ItemCardTypes.PotionHP01, XQConsts.ItemCardTypes.PotionHP02,
@@ -2156,8 +2156,8 @@ namespace Zenvodor.XQuestARPG1.Common
                             // backward loop keeps earlier indexes valid.
                             merchantEquipments.Remove(newEquip);
 
-                            X.Log("SELL", currEquip.EquipmentType.ToString(), new object[] { currEquip.SellCost.ToString("#,##0"), "SET " + currEquip.SetNumber, currEquip.Rarity.ToString(), "AFFIX: " + currEquip.Suffixes.Count });
-                            X.Log("PURCHASE", newEquip.EquipmentType.ToString(), new object[] { newEquip.GoldCost.ToString("#,##0"), "SET " + newEquip.SetNumber, newEquip.Rarity.ToString(), "AFFIX: " + newEquip.Suffixes.Count });
+                            AutoLog.Log("SELL", currEquip.EquipmentType.ToString(), new object[] { currEquip.SellCost.ToString("#,##0"), "SET " + currEquip.SetNumber, currEquip.Rarity.ToString(), "AFFIX: " + currEquip.Suffixes.Count });
+                            AutoLog.Log("PURCHASE", newEquip.EquipmentType.ToString(), new object[] { newEquip.GoldCost.ToString("#,##0"), "SET " + newEquip.SetNumber, newEquip.Rarity.ToString(), "AFFIX: " + newEquip.Suffixes.Count });
                             buyEquipped = true;
                         }
                     }
@@ -2170,7 +2170,7 @@ namespace Zenvodor.XQuestARPG1.Common
                         Hero.EquipItem(newEquip, true);
                         merchantEquipments.Remove(newEquip);
 
-                        X.Log("PURCHASE", newEquip.EquipmentType.ToString(), new object[] { newEquip.GoldCost.ToString("#,##0"), "SET " + newEquip.SetNumber, newEquip.Rarity.ToString(), "AFFIX: " + newEquip.Suffixes.Count });
+                        AutoLog.Log("PURCHASE", newEquip.EquipmentType.ToString(), new object[] { newEquip.GoldCost.ToString("#,##0"), "SET " + newEquip.SetNumber, newEquip.Rarity.ToString(), "AFFIX: " + newEquip.Suffixes.Count });
                         buyEquipped = true;
                     }
                 }
@@ -2199,7 +2199,7 @@ namespace Zenvodor.XQuestARPG1.Common
                     {
                         Hero.EquipItem(newEquip, true);
 
-                        X.Log("EQUIP", newEquip.EquipmentType.ToString(), new object[] { newEquip.GoldCost.ToString("#,##0"), "SET " + newEquip.SetNumber, newEquip.Rarity.ToString(), "AFFIX: " + newEquip.Suffixes.Count });
+                        AutoLog.Log("EQUIP", newEquip.EquipmentType.ToString(), new object[] { newEquip.GoldCost.ToString("#,##0"), "SET " + newEquip.SetNumber, newEquip.Rarity.ToString(), "AFFIX: " + newEquip.Suffixes.Count });
                         equipped = true;
                     }
                 }
@@ -2216,7 +2216,7 @@ namespace Zenvodor.XQuestARPG1.Common
                     Slot.Equipments.Remove(equip);
                     Slot.PlayerGold += equip.SellCost;
 
-                    X.Log("SELL", equip.EquipmentType.ToString(), new object[] { equip.SellCost.ToString("#,##0"), "SET " + equip.SetNumber, equip.Rarity.ToString(), "AFFIX: " + equip.Suffixes.Count });
+                    AutoLog.Log("SELL", equip.EquipmentType.ToString(), new object[] { equip.SellCost.ToString("#,##0"), "SET " + equip.SetNumber, equip.Rarity.ToString(), "AFFIX: " + equip.Suffixes.Count });
                 }
             }
 

@@ -440,7 +440,7 @@ namespace Zenvodor.XQuestARPG1.Engine
 
 		#region Gold & Arcanes dynamics
 
-		public static void GetRespectCosts(out int statsCost, out int skillsCost, out int statsAndSkillsCost)
+		public static void GetRespecCosts(out int statsCost, out int skillsCost, out int statsAndSkillsCost)
 		{
 			statsCost = 0;
 			skillsCost = 0;

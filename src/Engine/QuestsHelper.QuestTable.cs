@@ -2015,11 +2015,11 @@ namespace Zenvodor.XQuestARPG1.Engine
                     {
                         // Falls back to the literal "HERO" when there is no hero or its Name is
                         // null, so no "CHS0" token is left in LineText on those paths.
-                        string HERO = (XQContext.Hero != null && XQContext.Hero.Name != null ? XQContext.Hero.Name : "HERO");
+                        string heroName = (XQContext.Hero != null && XQContext.Hero.Name != null ? XQContext.Hero.Name : "HERO");
                         // string.Replace is ordinal and case-sensitive and replaces every
                         // occurrence, including one inside a longer word. A lower-case "chs0" is
                         // left as it is.
-                        qdl.LineText = qdl.LineText.Replace("CHS0", HERO);
+                        qdl.LineText = qdl.LineText.Replace("CHS0", heroName);
                     }
                 }
             }

@@ -90,7 +90,7 @@ namespace Zenvodor.XQuestARPG1.Panels
 			int skillsCost = 0;
 			int bothCost = 0;
 
-			LevelHelper.GetRespectCosts(out statsCost, out skillsCost, out bothCost);
+			LevelHelper.GetRespecCosts(out statsCost, out skillsCost, out bothCost);
 
 			string strFree = XRes.GetString("gameFree");
             // A cost of zero or less shows the localized "free" text instead of a number.
@@ -160,7 +160,7 @@ namespace Zenvodor.XQuestARPG1.Panels
 
 				// Costs are fetched again here instead of reusing the displayed ones, so the check
 				// uses current values.
-				LevelHelper.GetRespectCosts(out statsCost, out skillsCost, out bothCost);
+				LevelHelper.GetRespecCosts(out statsCost, out skillsCost, out bothCost);
 
 				if ((result == XQConsts.GameRespecResults.Stats && XQContext.Slot.PlayerArcanes < statsCost) ||
 					 (result == XQConsts.GameRespecResults.Skills && XQContext.Slot.PlayerArcanes < skillsCost) ||

@@ -215,7 +215,7 @@ namespace Zenvodor.XQuestARPG1.Panels {
     public void ButtonRespecSkillsClicked() {
       try {
        int statsCost, skillsCost, bothCost;
-       LevelHelper.GetRespectCosts(out statsCost, out skillsCost, out bothCost);
+       LevelHelper.GetRespecCosts(out statsCost, out skillsCost, out bothCost);
        if (parentScene.CheckPurse(0, skillsCost)) {
         this.confirmDlg = parentScene.CreateConfirmDialog(XRes.GetString("stdDialogTitle"), XRes.GetString("heroesConfirmRespecSkills"), BaseUIScene.ConfirmDialogSizes.Medium);
         this.confirmDlg.ConfirmDialogClosed += DlgRespec_ConfirmDialogClosed;

@@ -94,9 +94,9 @@ namespace Zenvodor.XQuestARPG1.Utilities
         /// closest character, else the closest object (a breakable). Ranged attacks need a free
         /// line of fire. Sets LastDistance.
         /// </summary>
-        public static GameObject GetClosestAttackTarget(Transform origin, Vector3 center, float angle, float radius, LayerMask targetMask, Vector3 targetOffset, LayerMask ignoreMask, bool useTargetRadius, GameObject currentTarget, bool isRanged)
+        public static GameObject GetClosestAttackTarget(Transform origin, Vector3 sightOffset, float angle, float radius, LayerMask targetMask, Vector3 targetOffset, LayerMask ignoreMask, bool useTargetRadius, GameObject currentTarget, bool isRanged)
         {
-            List<GameObject> inSight = GetObjectsInSight(origin, center, angle, radius, targetMask, targetOffset, ignoreMask, useTargetRadius, isRanged);
+            List<GameObject> inSight = GetObjectsInSight(origin, sightOffset, angle, radius, targetMask, targetOffset, ignoreMask, useTargetRadius, isRanged);
             GameObject target = null;
             if (currentTarget != null && inSight.Contains(currentTarget))
             {

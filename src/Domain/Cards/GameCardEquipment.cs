@@ -235,7 +235,7 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards {
                 }
 
                 // When a type comes in several sets, the zero-based SetNumber is shown as
-                // one-based: set 0 is shown as "2"? No: set 0 is shown as " 1", set 1 as " 2".
+                // one-based: set 0 is shown as " 1", set 1 as " 2".
                 if (this.AvailableSetsCount > 1) {
                     resName += " " + (this.SetNumber + 1);
                 }
@@ -302,10 +302,10 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards {
                     durability = 0;
                 }
                 else {
-                    float durationIncPct = GetIncreaseDurabilityPct();
+                    float durabilityIncPct = GetIncreaseDurabilityPct();
                     // Durability affixes add a percentage of the base, rounded to nearest: a base
                     // of 50 with +25% gives 50 + 13 = 63.
-                    durability += Convert.ToInt32(durability * durationIncPct / 100f);
+                    durability += Convert.ToInt32(durability * durabilityIncPct / 100f);
                 }
             }
 
@@ -600,8 +600,8 @@ namespace Zenvodor.XQuestARPG1.Domain.Cards {
         private int GetDamage(int baseDmg) {
             int value = baseDmg;
 
-            float dmgMaxIncPct = this.GetIncreaseDmgPct() / 100f;
-            value += Convert.ToInt32(value * dmgMaxIncPct);
+            float dmgIncFactor = this.GetIncreaseDmgPct() / 100f;
+            value += Convert.ToInt32(value * dmgIncFactor);
 
             value += this.GetIncreaseDmgValue();
 

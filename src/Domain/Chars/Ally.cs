@@ -60,7 +60,7 @@ namespace Zenvodor.XQuestARPG1.Domain.Chars
         protected override string GetCharacterName()
         {
             // Slot 1 holds the Italian form of the names that have one.
-            return EnemyStatsHelper.GetAllyDescs(AllyType)[XQHelper.GetCurrentLanguage() == "it" ? 1 : 0];
+            return EnemyStatsHelper.GetAllyNames(AllyType)[XQHelper.GetCurrentLanguage() == "it" ? 1 : 0];
         }
 
         protected override void InitStats()

@@ -1150,10 +1150,10 @@ namespace Zenvodor.XQuestARPG1.Domain.Chars
             {
                 // Attack speed reads the same SpeedFactor effect as move speed. Only the first
                 // matching effect is applied, so stacked SpeedFactor effects do not add up here.
-                GameCardSpellEffect movementEffect = SpellEffects.Where(x => x.EffectType == GameCardSpell.EffectTypes.SpeedFactor).FirstOrDefault();
-                if (movementEffect != null)
+                GameCardSpellEffect speedEffect = SpellEffects.Where(x => x.EffectType == GameCardSpell.EffectTypes.SpeedFactor).FirstOrDefault();
+                if (speedEffect != null)
                 {
-                    speedPoints = speedPoints + movementEffect.Value;
+                    speedPoints = speedPoints + speedEffect.Value;
                 }
             }
 

@@ -261,7 +261,7 @@ namespace Zenvodor.XQuestARPG1.Engine.Stats
 		/// type. Named heroes use the same text in both slots. Soldier and templar differ between
 		/// the slots, with an English form in 0 and an Italian form in 1.
 		/// </summary>
-		public static string[] GetAllyDescs (Common.XQConsts.AllyTypes allyType) {
+		public static string[] GetAllyNames (Common.XQConsts.AllyTypes allyType) {
 			// Both slots start empty, so an unlisted ally still returns a non-null two-element
 			// array.
 			string[] result = new string[2];

@@ -149,7 +149,7 @@ namespace Zenvodor.XQuestARPG1.Game.Scenes
             }
             // Any panel that was found or created is shown only when an ally is playing;
             // RemoveAllyPlaceholder hides it again.
-            allyInfoPanel.gameObject.SetActive(XQContext.IsAllyPlaying);
+            allyInfoPanel.gameObject.SetActive(XQContext.HasAlly);
 
             // create ally controller
             CharPlaceholder phAlly = gameObject.FindByName<CharPlaceholder>("Ally");
@@ -157,7 +157,7 @@ namespace Zenvodor.XQuestARPG1.Game.Scenes
             {
                 // In the tutorial the ally placeholder is always removed, even if an ally is
                 // playing.
-                if (XQContext.IsAllyPlaying && !XQContext.IsTutorial)
+                if (XQContext.HasAlly && !XQContext.IsTutorial)
                 {
                     // Resets an ally that died earlier so it can be spawned again.
                     XQContext.ResetAllyIfDead();

@@ -18,11 +18,11 @@ namespace Zenvodor.XQuestARPG1.Items.Game
         private void Awake ()
         {
             try {
-                Collider CircuitCollider = GetComponentInChildren<Collider>();
-                if (CircuitCollider != null) {
+                Collider triggerCollider = GetComponentInChildren<Collider>();
+                if (triggerCollider != null) {
                     // The trigger goes on the collider's own object, which may be a child, and
                     // reacts to the hero layer only.
-                    CircuitCollider.gameObject.AddComponent<RegionTriggerController>().SetMask(XQContext.Layers.HeroMask).TriggerEnterered += TriggerRegion_TriggerEnterered;
+                    triggerCollider.gameObject.AddComponent<RegionTriggerController>().SetMask(XQContext.Layers.HeroMask).TriggerEnterered += TriggerRegion_TriggerEnterered;
                 } else {
                     LogHelper.LogDebug("ATTENTION! GameFocusOnObject without collider!");
                 }
