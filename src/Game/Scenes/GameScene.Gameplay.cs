@@ -849,27 +849,27 @@ namespace Zenvodor.XQuestARPG1.Game.Scenes
                 {
                     return result;
                 }
-                LevelCharacter a = attacker.Char;
-                LevelCharacter t = target.Char;
+                LevelCharacter attackerChar = attacker.Char;
+                LevelCharacter targetChar = target.Char;
                 bool isCritical = false;
                 int damage = fixedDamage;
                 if (damage <= 0)
                 {
-                    if (spell == null && (XQGameContext.RndPct(t.GetDodgePct()) || XQGameContext.RndPct(a.GetMissPct())))
+                    if (spell == null && (XQGameContext.RndPct(targetChar.GetDodgePct()) || XQGameContext.RndPct(attackerChar.GetMissPct())))
                     {
                         PushCombatText(target, XRes.GetString("gameDodge"), Color.white);
                         return result;
                     }
-                    if (spell == null && XQGameContext.RndPct(t.GetBlockPct()))
+                    if (spell == null && XQGameContext.RndPct(targetChar.GetBlockPct()))
                     {
                         PushCombatText(target, XRes.GetString("gameBlock"), Color.white);
                         return result;
                     }
 
-                    int[] range = a.GetCurrentDamage();
+                    int[] range = attackerChar.GetCurrentDamage();
                     bool isFire, isIce, isLightning, isPoison;
                     float dmg = XQGameContext.Rnd.Next(range[0], range[1] + 1);
-                    float elemental = a.GetElementalDamage(out isFire, out isIce, out isLightning, out isPoison);
+                    float elemental = attackerChar.GetElementalDamage(out isFire, out isIce, out isLightning, out isPoison);
                     if (spell != null)
                     {
                         var hitEffects = spell.Effects.Where(x => x.Target == XQConsts.SpellCardTarget.Enemy && x.Length == GameCardSpell.SpellLengths.Instant).ToList();
@@ -882,40 +882,40 @@ namespace Zenvodor.XQuestARPG1.Game.Scenes
                         elemental += hitSpell.Effects.Where(x => x.Length == GameCardSpell.SpellLengths.Instant && IsElementalEffect(x.EffectType)).Sum(x => x.Value);
                     }
                     dmg = (dmg + elemental) * damageFactor;
-                    if (XQGameContext.RndPct(a.GetCriticalPct()))
+                    if (XQGameContext.RndPct(attackerChar.GetCriticalPct()))
                     {
                         dmg *= 2f;
                         isCritical = true;
                     }
-                    damage = (spell != null && dmg <= 0f) ? 0 : Math.Max(1, (int)(dmg * (1f - t.GetCurrentDamageReduction())));
+                    damage = (spell != null && dmg <= 0f) ? 0 : Math.Max(1, (int)(dmg * (1f - targetChar.GetCurrentDamageReduction())));
                     result.DamageForSplash = damage;
 
                     if (spell == null)
                     {
                         float stunLength;
-                        if (XQGameContext.RndPct(a.GetAttackStunPct(out stunLength)) && stunLength > 0f)
+                        if (XQGameContext.RndPct(attackerChar.GetAttackStunPct(out stunLength)) && stunLength > 0f)
                         {
                             AddSpellEffect(target, new GameCardSpellEffect(GameCardSpell.EffectTypes.Stun, 0f, stunLength));
                         }
                     }
                 }
 
-                t.AbsorbeDamage(ref damage);
+                targetChar.AbsorbeDamage(ref damage);
                 ApplyHitEffects(target, spell);
                 ApplyHitEffects(target, hitSpell);
 
                 if (damage > 0)
                 {
                     result.IsDamaged = true;
-                    int lifeLeech = (int)(damage * a.GetLifeLeechFactor());
-                    int manaLeech = (int)(damage * a.GetManaLeechFactor());
+                    int lifeLeech = (int)(damage * attackerChar.GetLifeLeechFactor());
+                    int manaLeech = (int)(damage * attackerChar.GetManaLeechFactor());
                     if (lifeLeech > 0)
                     {
-                        a.IncreaseCurrentHealthPoints(lifeLeech);
+                        attackerChar.IncreaseCurrentHealthPoints(lifeLeech);
                     }
                     if (manaLeech > 0)
                     {
-                        a.IncreaseCurrentMagicPoints(manaLeech);
+                        attackerChar.IncreaseCurrentMagicPoints(manaLeech);
                     }
                     PushCombatText(target, (isCritical ? "!" : "") + damage, target.IsCharEnemy ? (isCritical ? Color.yellow : Color.white) : Color.red);
                     ShowBlood(attacker, target);

@@ -44,10 +44,10 @@ namespace Zenvodor.XQuestARPG1.Game.Scenes
             foreach (var allyQuestCharacter in allyQuestCharacters)
             {
                 Ally ally = new Ally(allyQuestCharacter.AllyType, allyLevel);
-                Type questCharController = EnemyStatsHelper.GetAllyController(allyQuestCharacter.AllyType);
+                Type allyControllerType = EnemyStatsHelper.GetAllyController(allyQuestCharacter.AllyType);
                 // Generate receives the controller type from EnemyStatsHelper, so each ally type
                 // decides its own behaviour.
-                var controller = AllyController.Generate(allyQuestCharacter.gameObject, ally, questCharController);
+                var controller = AllyController.Generate(allyQuestCharacter.gameObject, ally, allyControllerType);
                 controller.Activate(heroController);
                 // After the controller exists, the placeholder object and then the
                 // AllyQuestCharacter component are destroyed. Clearing Placeholder right away
@@ -521,10 +521,10 @@ namespace Zenvodor.XQuestARPG1.Game.Scenes
                     (activeTaskController.CompleteOnPickablePicked != null))
             {
                 activeTaskController.CompleteOnPickablePicked.transform.parent = gameObject.transform;
-                var activeChild = activeTaskController.CompleteOnPickablePicked.GetComponent<PickableObject>();
-                if ((activeChild != null) && activeChild.IsManuallyControlled)
+                var rootPickable = activeTaskController.CompleteOnPickablePicked.GetComponent<PickableObject>();
+                if ((rootPickable != null) && rootPickable.IsManuallyControlled)
                 {
-                    activeChild.RemoveFromGame(true);
+                    rootPickable.RemoveFromGame(true);
                 }
 
                 var pickables = activeTaskController.CompleteOnPickablePicked.GetComponentsInChildren<PickableObject>();
@@ -817,10 +817,10 @@ namespace Zenvodor.XQuestARPG1.Game.Scenes
                 // The minimap layer is removed from every camera under the scene, including
                 // inactive ones. The minimap camera is turned on only after this, so it keeps that
                 // layer.
-                var itemCameras = gameObject.GetComponentsInChildren<Camera>(true);
-                foreach (var item in itemCameras)
+                var cameras = gameObject.GetComponentsInChildren<Camera>(true);
+                foreach (var cam in cameras)
                 {
-                    item.cullingMask &= ~(1 << XQContext.Layers.DMMap);     // Hide minimap layer 
+                    cam.cullingMask &= ~(1 << XQContext.Layers.DMMap);     // Hide minimap layer 
                 }
 
                 minimap = gameObject.GetComponentInChildren<DMMap>();
@@ -866,27 +866,27 @@ namespace Zenvodor.XQuestARPG1.Game.Scenes
                     var merchants = gameObject.GetComponentsInChildren<NpcMerchantController>(false);
                     if (merchants != null && merchants.Length > 0)
                     {
-                        foreach (var stone in merchants)
+                        foreach (var merchant in merchants)
                         {
-                            LevelHelper.CreateMinimapIcon(stone.gameObject, "merchant", false, false, null, null, null);
+                            LevelHelper.CreateMinimapIcon(merchant.gameObject, "merchant", false, false, null, null, null);
                         }
                     }
 
                     var respecs = gameObject.GetComponentsInChildren<NpcRespecController>(false);
                     if (respecs != null && respecs.Length > 0)
                     {
-                        foreach (var stone in respecs)
+                        foreach (var respecNpc in respecs)
                         {
-                            LevelHelper.CreateMinimapIcon(stone.gameObject, "respec", false, false, null, null, null);
+                            LevelHelper.CreateMinimapIcon(respecNpc.gameObject, "respec", false, false, null, null, null);
                         }
                     }
                     
-                    var mercenaryBoards = gameObject.GetComponentsInChildren<NpcAlliesController>(false);
-                    if (mercenaryBoards != null && mercenaryBoards.Length > 0)
+                    var allyNpcs = gameObject.GetComponentsInChildren<NpcAlliesController>(false);
+                    if (allyNpcs != null && allyNpcs.Length > 0)
                     {
-                        foreach (var mercenaryBoard in mercenaryBoards)
+                        foreach (var allyNpc in allyNpcs)
                         {
-                            LevelHelper.CreateMinimapIcon(mercenaryBoard.gameObject, "hire_allies", false, false, null, null, null);
+                            LevelHelper.CreateMinimapIcon(allyNpc.gameObject, "hire_allies", false, false, null, null, null);
                         }
                     }
 

@@ -489,10 +489,10 @@ namespace Zenvodor.XQuestARPG1.Game.Scenes
                 XQContext.Ally.SetAllyLevel(allyLevel);
             }
 
-            Type allyC = EnemyStatsHelper.GetAllyController(XQContext.Ally.AllyType);
+            Type allyControllerType = EnemyStatsHelper.GetAllyController(XQContext.Ally.AllyType);
             // The ally is built on the placeholder object itself, and only its Placeholder child
             // is destroyed afterwards.
-            allyController = AllyController.Generate(phAlly.gameObject, XQContext.Ally, allyC);
+            allyController = AllyController.Generate(phAlly.gameObject, XQContext.Ally, allyControllerType);
             allyController.Activate(heroController);
             allyInfoPanel.InitializeAlly(XQContext.Ally);
             Destroy(phAlly.Placeholder.gameObject);

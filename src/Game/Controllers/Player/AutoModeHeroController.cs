@@ -59,11 +59,11 @@ namespace Zenvodor.XQuestARPG1.Game.Controllers.Player
                 Visual = gameObject.FindByName("Model");
                 // A NavMeshObstacle on the same object as an agent would block the hero's own
                 // path, so it is disabled and removed first.
-                var oldCo = gameObject.GetComponent<NavMeshObstacle>();
-                if (oldCo != null)
+                var obstacle = gameObject.GetComponent<NavMeshObstacle>();
+                if (obstacle != null)
                 {
-                    oldCo.enabled = false;
-                    UnityEngine.Object.Destroy(oldCo);
+                    obstacle.enabled = false;
+                    UnityEngine.Object.Destroy(obstacle);
                 }
                 agent = gameObject.AddComponent<NavMeshAgent>();
                 // Agent size is taken from the CharacterController so paths fit the same body as
