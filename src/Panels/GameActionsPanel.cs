@@ -280,7 +280,7 @@ namespace Zenvodor.XQuestARPG1.Panels
 
         // Angles advance only over visible buttons, in slot order, so gaps in bindings do not
         // leave gaps in the arc.
-        float posIndex = initAngle;
+        float currentAngle = initAngle;
         Vector3 center = btnAttack.transform.position;
         for (var i = 0; i < SpellButtons.Count; i++)
         {
@@ -291,10 +291,10 @@ namespace Zenvodor.XQuestARPG1.Panels
           rec.sizeDelta = new Vector2(btnSize, btnSize);
 
 
-          var newPos = CalculateSpellButtonPosition(center, distFromCenter, posIndex);
+          var newPos = CalculateSpellButtonPosition(center, distFromCenter, currentAngle);
           button.transform.position = newPos;
           button.InvalidateHierarchy();
-          posIndex += angleIncrement;
+          currentAngle += angleIncrement;
 
         }
         }

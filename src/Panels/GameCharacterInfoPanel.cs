@@ -42,28 +42,28 @@ namespace Zenvodor.XQuestARPG1.Panels
     {
       try
       {
-        LevelCharacter hero = XQContext.Hero;
-        if (IsAlly) hero = XQContext.Ally;
-        if (hero != null)
+        LevelCharacter character = XQContext.Hero;
+        if (IsAlly) character = XQContext.Ally;
+        if (character != null)
         {
-          if (hero.HPCurrent != currHp || !firstUpdateCompleted)
+          if (character.HPCurrent != currHp || !firstUpdateCompleted)
           {
-            hpBar.SetValue(hero.HPCurrent, hero.GetMaxHealthPoints());
-            currHp = hero.HPCurrent;
+            hpBar.SetValue(character.HPCurrent, character.GetMaxHealthPoints());
+            currHp = character.HPCurrent;
           }
 
-          if (hero.MPCurrent != currMp || !firstUpdateCompleted)
+          if (character.MPCurrent != currMp || !firstUpdateCompleted)
           {
-            mpBar.SetValue(hero.MPCurrent, hero.GetMaxMagicPoints());
-            currMp = hero.MPCurrent;
+            mpBar.SetValue(character.MPCurrent, character.GetMaxMagicPoints());
+            currMp = character.MPCurrent;
           }
 
           if (!IsAlly)
           {
-            if (hero.CharLevel != currLevel || !firstUpdateCompleted)
+            if (character.CharLevel != currLevel || !firstUpdateCompleted)
             {
-              txtLevel.text = hero.CharLevel.ToString();
-              currLevel = hero.CharLevel;
+              txtLevel.text = character.CharLevel.ToString();
+              currLevel = character.CharLevel;
             }
 
             var heroChar = XQContext.Hero;
@@ -80,18 +80,18 @@ namespace Zenvodor.XQuestARPG1.Panels
           {
             // When the ally's status changes, the label is cleared and recolored so it can hold
             // the death countdown.
-            if (hero.Status != currStatus || !firstUpdateCompleted)
+            if (character.Status != currStatus || !firstUpdateCompleted)
             {
-              xpBar.SetAlternateBg(hero.Status == XQConsts.CharStatuses.Dead);
-              currStatus = hero.Status;
+              xpBar.SetAlternateBg(character.Status == XQConsts.CharStatuses.Dead);
+              currStatus = character.Status;
               txtLevel.text =string.Empty;
               txtLevel.color = new Color32(60, 20, 20, 255);
             }
 
-            if (hero.Status == XQConsts.CharStatuses.Dead)
+            if (character.Status == XQConsts.CharStatuses.Dead)
             {
               // Rounds to whole seconds the same way as the task timer: 2.6 gives 3.
-              var newTime = Convert.ToInt32(hero.DeathTimer + 0.49f);
+              var newTime = Convert.ToInt32(character.DeathTimer + 0.49f);
               if (newTime != currDeathTime || !firstUpdateCompleted)
               {
                 txtLevel.text = newTime.ToString();

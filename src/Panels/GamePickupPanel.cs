@@ -78,10 +78,10 @@ namespace Zenvodor.XQuestARPG1.Panels
                     }
 
                     // creo la nuova istanza
-                    var prefabNotification = LevelPrefabs.CreateInstance<GamePickupPanel>("GameScene/UI", container.transform);
+                    var notification = LevelPrefabs.CreateInstance<GamePickupPanel>("GameScene/UI", container.transform);
                     // SetItem must run before Start on the next frame, because InitItem reads
                     // Equip and Item there.
-                    prefabNotification.SetItem(equip, item);
+                    notification.SetItem(equip, item);
                 }
             }
             catch (Exception ex)
@@ -125,11 +125,11 @@ namespace Zenvodor.XQuestARPG1.Panels
             // layout; otherwise it falls back to the single-line name.
             if (Equip != null)
             {
-                var pnotif_item = CardsHelper.GetEquipPrimaryAttributeDesc(Equip);
-                if (!string.IsNullOrEmpty(pnotif_item))
+                var primaryAttrDesc = CardsHelper.GetEquipPrimaryAttributeDesc(Equip);
+                if (!string.IsNullOrEmpty(primaryAttrDesc))
                 {
                     SetTextAndActive(txtEquipName, Equip.Name);
-                    SetTextAndActive(txtEquipDesc, pnotif_item);
+                    SetTextAndActive(txtEquipDesc, primaryAttrDesc);
                 }
                 else
                 {
@@ -273,8 +273,8 @@ namespace Zenvodor.XQuestARPG1.Panels
 
                 // The distance is its own height plus the margin, which takes it fully past the
                 // top edge.
-                var alt = rect.sizeDelta.y + (10 * ScreenScale.y);
-                LeanTween.moveY(rect, rect.position.y + alt, 0.3f);
+                var slideDistance = rect.sizeDelta.y + (10 * ScreenScale.y);
+                LeanTween.moveY(rect, rect.position.y + slideDistance, 0.3f);
             }
             catch (Exception ex)
             {

@@ -169,14 +169,14 @@ namespace Zenvodor.XQuestARPG1.Panels
 					// no arcanes available, ask for IAP
 					var strMsg = XRes.GetString("gamenoarcanes");
 
-					var iptDlg =
+					var confirmIapDlg =
 						GameScene.Instance.CreateConfirmDialog(
 						XRes.GetString("stdDialogTitle"),
 						strMsg,
 						BaseUIScene.ConfirmDialogSizes.Medium, true);
 
-					iptDlg.ConfirmDialogClosed += ConfirmIapDlg_ConfirmDialogClosed;
-					iptDlg.Show();
+					confirmIapDlg.ConfirmDialogClosed += ConfirmIapDlg_ConfirmDialogClosed;
+					confirmIapDlg.Show();
 
 					// When arcanes are short, the window stays open and Result is unchanged while
 					// the purchase prompt is shown.

@@ -43,11 +43,11 @@ namespace Zenvodor.XQuestARPG1.Panels {
             this.Mode = mode;
         }
 
-        public void SetCurrentItem(GameCardEquipment equip, EquipmentAffix affix, int itemIdx) {
+        public void SetCurrentItem(GameCardEquipment equip, EquipmentAffix affix, int affixIdx) {
             try {
                 this.Equipment = equip;
                 this.Affix = affix;
-                this.AffixIdx = itemIdx;
+                this.AffixIdx = affixIdx;
                 
                 if (equip != null && affix != null) {
                     SetActive(pnlDetails, true);
@@ -103,27 +103,27 @@ namespace Zenvodor.XQuestARPG1.Panels {
 
                     if (Mode == GemDetailsModes.Enchant) {
                         // search conflicts
-                        bool catOk = false;
-                        bool levelConflict = false;
+                        bool hasCategoryConflict = false;
+                        bool hasSameAffixConflict = false;
                         foreach (EquipmentAffix a in equip.Suffixes) {
                             if (a.Type == affix.Type) {
-                                levelConflict = true;
+                                hasSameAffixConflict = true;
                                 break;
                             }
                             else if (string.IsNullOrEmpty(group) == false) {
                                 string curGroup = GameCardEquipmentHelper.GetAffixGroup(a.Type);
                                 if (curGroup == group) {
-                                    catOk = true;
+                                    hasCategoryConflict = true;
                                     break;
                                 }
                             }
                         }
 
-                        if (levelConflict) {
+                        if (hasSameAffixConflict) {
                             SetActive(btnSingle, false);
                             SetTextAndActive(txtInfuseWarning, XRes.GetString("gemsSameAffix"));
                         }
-                        else if (catOk) {
+                        else if (hasCategoryConflict) {
                             SetActive(btnSingle, false);
                             SetTextAndActive(txtInfuseWarning, UIHelper.FormatString(XRes.GetString("gemsSameCategory"), affGroup));
                         }                        

@@ -127,8 +127,8 @@ namespace Zenvodor.XQuestARPG1.Panels {
 
      void CategoryToggle_OnItemButtonClicked (SpellCategoryToggle toggle, XQConsts.SpellCategories category) {
       try {
-       foreach (SpellCategoryToggle stp in this.categoriesPanels) {
-        stp.IsSelected = false;
+       foreach (SpellCategoryToggle categoryToggle in this.categoriesPanels) {
+        categoryToggle.IsSelected = false;
        }
        this.selectedCategory = category;
        toggle.IsSelected = true;

@@ -165,16 +165,16 @@ namespace Zenvodor.XQuestARPG1.Panels
                     }
                     else if (item is GameCardItem) // Show info icons, etc...
                     {
-                        var itemsItem = (item as GameCardItem);
+                        var consumable = (item as GameCardItem);
                         // Shows how many items share this type, as counted by ItemListPanel
                         // grouping.
-                        this.txtInfo.text = itemsItem.ItemsCountUI.ToString();
+                        this.txtInfo.text = consumable.ItemsCountUI.ToString();
                         SetActive(this.panelInfo, true);
 
                         SetActive(this.imgItemCategory, false);
                         SetActive(this.imgItemCategoryOn, false);
 
-                        this.imgItemIcon.sprite = LevelPrefabs.GetItemIcon(itemsItem);
+                        this.imgItemIcon.sprite = LevelPrefabs.GetItemIcon(consumable);
                     }
                     this.imgItemIcon.gameObject.SetActive(true);
                 }

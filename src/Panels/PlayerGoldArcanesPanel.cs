@@ -45,11 +45,11 @@ namespace Zenvodor.XQuestARPG1.Panels
                     StopAllCoroutines();
                     if (animateGold)
                     {
-                        StartCoroutine(AnimateTxtGold(txtGold));
+                        StartCoroutine(AnimateTextPulse(txtGold));
                     }
                     if (animateArcanes)
                     {
-                        StartCoroutine(AnimateTxtGold(txtArcanes));
+                        StartCoroutine(AnimateTextPulse(txtArcanes));
                     }
                 }
             }
@@ -67,11 +67,11 @@ namespace Zenvodor.XQuestARPG1.Panels
                     StopAllCoroutines();
                     if (animateGold)
                     {
-                        StartCoroutine(AnimateTxtGold(txtGoldNoIAP));
+                        StartCoroutine(AnimateTextPulse(txtGoldNoIAP));
                     }
                     if (animateArcanes)
                     {
-                        StartCoroutine(AnimateTxtGold(txtArcanesNoIAP));
+                        StartCoroutine(AnimateTextPulse(txtArcanesNoIAP));
                     }
                 }
             }
@@ -81,7 +81,7 @@ namespace Zenvodor.XQuestARPG1.Panels
         /// Grows the text to 1.3x over 0.25 s, then returns it to 1x over another 0.25 s. Errors
         /// are only logged, so the coroutine still finishes.
         /// </summary>
-        protected IEnumerator AnimateTxtGold(Text txt)
+        protected IEnumerator AnimateTextPulse(Text txt)
         {
            float time = 0.25f;
            float scale = 1.3f;

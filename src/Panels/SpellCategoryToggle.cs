@@ -54,10 +54,10 @@ namespace Zenvodor.XQuestARPG1.Panels {
 			try {
 				this.Category = category;
 
-				string txt = CardsHelper.GetSpellCategoryName(category);
+				string categoryName = CardsHelper.GetSpellCategoryName(category);
 
-				SetText(this.txt, txt);
-				SetText(this.txtSelected, txt);
+				SetText(this.txt, categoryName);
+				SetText(this.txtSelected, categoryName);
 				
 				UpdateSelected();
 

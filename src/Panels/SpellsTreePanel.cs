@@ -173,17 +173,17 @@ namespace Zenvodor.XQuestARPG1.Panels
             try
             {
                 // Throws if the card is not a GameCardSpell; the catch below only logs it.
-                GameCardSpell tmp = (GameCardSpell)item;
+                GameCardSpell spell = (GameCardSpell)item;
                 foreach (ItemSelectableIconPanel icon in allIcons)
                 {
                     // Clearing every icon first keeps at most one icon selected.
                     icon.IsSelected = false;
                 }
-                ItemSelectableIconPanel c = GetIconByItem(tmp);
-                c.IsSelected = true;
+                ItemSelectableIconPanel selectedIcon = GetIconByItem(spell);
+                selectedIcon.IsSelected = true;
                 if (OnItemSelected != null)
                 {
-                    OnItemSelected(tmp);
+                    OnItemSelected(spell);
                 }
             }
             catch (Exception ex)
