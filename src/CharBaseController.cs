@@ -261,7 +261,7 @@ public abstract class CharBaseController : CoroutineBehavior {
             canAction = false;
 
             //Calculate cast animation length
-            float animRatio = (spell.CasterAnimationTargetLength == 0 ? 1 : spell.CasterAnimationTargetLength);
+            float targetLength = (spell.CasterAnimationTargetLength == 0 ? 1 : spell.CasterAnimationTargetLength);
             float animLength = spell.CasterAnimationLength;
             // A missing clip length falls back to 1 so the speed ratio never becomes zero or
             // negative.
@@ -272,8 +272,8 @@ public abstract class CharBaseController : CoroutineBehavior {
             // The animator speed is the natural clip length divided by the wanted length. Example:
             // a 2s clip played in 0.5s gives CastSpeed 4. From here on, animLength holds the
             // wanted on-screen duration, not the clip length.
-            float ratio = animLength / animRatio;
-            animLength = animRatio;
+            float ratio = animLength / targetLength;
+            animLength = targetLength;
 
             animatorSetFloat("CastSpeed", ratio);
             // The animator's CastOption is zero-based while castOption is one-based.
@@ -397,23 +397,23 @@ public abstract class CharBaseController : CoroutineBehavior {
         
         canAction = false;
         
-        float baseLength = animations.GetTargetLength(attackOption, false);
+        float targetLength = animations.GetTargetLength(attackOption, false);
         float animLength = animations.GetBaseLength(attackOption, false);
 
         float ats = Char.GetAttackSpeedFactor();
         if (ats != 0) {
-            baseLength = baseLength / ats;
+            targetLength = targetLength / ats;
         }
 
         // This becomes AttackSpeed on the animator. Example: a base clip of 1.2s, a target of 0.8s
         // and attack speed 2 give a target of 0.4s and a ratio of 3. If ats is 0 the target length
         // is left unscaled.
-        float ratio = animLength / baseLength;
+        float ratio = animLength / targetLength;
 
         animatorSetFloat("AttackSpeed", ratio);
         // From here on animLength is the real on-screen duration. The trail, the hit check and the
         // lock all time off it.
-        animLength = baseLength;
+        animLength = targetLength;
 
         animatorSetInteger("AttackOption", attackOption);
         animatorSetTrigger("AttackTrigger");
@@ -553,18 +553,18 @@ public abstract class CharBaseController : CoroutineBehavior {
 
         canAction = false;
 
-        float baseLength = animations.GetTargetLength(attackOption, true);
+        float targetLength = animations.GetTargetLength(attackOption, true);
         float animLength = animations.GetBaseLength(attackOption, true);
 
         float ats = Char.GetAttackSpeedFactor();
         if (ats != 0) {
-            baseLength = baseLength / ats;
+            targetLength = targetLength / ats;
         }
 
-        float ratio = animLength / baseLength;
+        float ratio = animLength / targetLength;
 
         animatorSetFloat("AttackSpeed", ratio);
-        animLength = baseLength;
+        animLength = targetLength;
 
         animatorSetInteger("AttackOption", attackOption);
         animatorSetTrigger("AttackRangeTrigger");
@@ -647,12 +647,12 @@ public abstract class CharBaseController : CoroutineBehavior {
                     // angle is cumulative: i=1 gives +10, i=2 gives -10 (the sum 10-20), and i=3
                     // gives +20 (the sum -10+30).
                     if (i > 0) {
-                        float pitchAngle = (10 * i);
+                        float spreadAngle = (10 * i);
                         if (i % 2 == 0) {
-                            angle.y += (pitchAngle * -1);
+                            angle.y += (spreadAngle * -1);
                         }
                         else {
-                            angle.y += pitchAngle;
+                            angle.y += spreadAngle;
                         }
 
                         angledTarget = AIUtils.RotatePointAroundPivot(targetPosition, spawnPosition, angle);

@@ -21,7 +21,7 @@ namespace Zenvodor.XQuestARPG1.Controllers.Actions {
 
 		/// <summary>
 		/// Returns false when no fallback should run: static enemy, chance roll failed, or chances
-		/// setting out of range (act stays -1, which never passes RndPct).
+		/// setting out of range (chancePct stays -1, which never passes RndPct).
 		/// </summary>
 		public virtual bool Init(EnemyController enemyController, AIStats stats, CharBaseController target) {
             base.Init(enemyController, stats);
@@ -30,20 +30,20 @@ namespace Zenvodor.XQuestARPG1.Controllers.Actions {
 				return false;
 			}
 			int ai_fchances = enemyController.Enemy.AiFallbackChances;
-			int act = -1;
+			int chancePct = -1;
 			// Chances setting 0..3 maps to 0%, 30%, 60% or 85%.
 			if (ai_fchances == 0) {
-				act = -1;
+				chancePct = -1;
 			} else if (ai_fchances == 1) {
-				act = 30;
+				chancePct = 30;
 			} else if (ai_fchances == 2) {
-				act = 60;
+				chancePct = 60;
 			} else if (ai_fchances == 3) {
-				act = 85;
+				chancePct = 85;
 			} else {
 				LogHelper.LogDebug("INVALID AI FALLBACK CHANCES VALUE: " + ai_fchances);
 			}
-			if (!XQGameContext.RndPct(act)) {
+			if (!XQGameContext.RndPct(chancePct)) {
 				return false;
 			}
 			FallbackMinTime = stats.CooldownTime;

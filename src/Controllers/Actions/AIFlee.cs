@@ -25,15 +25,15 @@ namespace Zenvodor.XQuestARPG1.Controllers.Actions {
 
 			// Chances setting 0..3 maps to 0%, 20%, 50% or 75% before health adjustments.
 			int ai_fchances = enemyController.Enemy.AiFallbackChances;
-			int aca = -1;
+			int chancePct = -1;
 			if (ai_fchances == 0) {
-				aca = -1;
+				chancePct = -1;
 			} else if (ai_fchances == 1) {
-				aca = 20;
+				chancePct = 20;
 			} else if (ai_fchances == 2) {
-				aca = 50;
+				chancePct = 50;
 			} else if (ai_fchances == 3) {
-				aca = 75;
+				chancePct = 75;
 			} else {
 				LogHelper.LogDebug("INVALID AI FALLBACK CHANCES VALUE: " + ai_fchances);
 			}
@@ -42,15 +42,15 @@ namespace Zenvodor.XQuestARPG1.Controllers.Actions {
 			// No flee above 60% health; lower health removes less from the chance, e.g. 50 at 35%
 			// health becomes 25; at 20% or below the full chance stays.
 			if (hpPct > 60) {
-				aca = -1;
+				chancePct = -1;
 			} else if (hpPct > 40) {
-				aca -= 40;
+				chancePct -= 40;
 			} else if (hpPct > 30) {
-				aca -= 25;
+				chancePct -= 25;
 			} else if (hpPct > 20) {
-				aca -= 10;
+				chancePct -= 10;
 			}
-			if (!XQGameContext.RndPct(aca)) {
+			if (!XQGameContext.RndPct(chancePct)) {
 				return false;
 			}
 

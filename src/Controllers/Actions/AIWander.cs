@@ -50,15 +50,15 @@ namespace Zenvodor.XQuestARPG1.Controllers.Actions {
 			WaitTime = XQGameContext.Rnd.Next(100, 800) / 100f;
 			// Random.Range with a float radius gives a float in [1, radius], around the spawn
 			// point, in 3D.
-			Vector3 randomDirection = this.startPosition + Random.insideUnitSphere * Random.Range(1, agent.radius);
-			Vector3 startPosDir = randomDirection - agent.transform.position;
-			float startPosDist = startPosDir.magnitude;
+			Vector3 randomPosition = this.startPosition + Random.insideUnitSphere * Random.Range(1, agent.radius);
+			Vector3 offset = randomPosition - agent.transform.position;
+			float distance = offset.magnitude;
 			// Points closer than the wander distance are pushed out to exactly that distance from
 			// the current position, along the same direction.
-			if (startPosDist < stats.WanderDistance) { // Get further position
-				randomDirection = agent.transform.position + startPosDir / startPosDist * stats.WanderDistance;
+			if (distance < stats.WanderDistance) { // Get further position
+				randomPosition = agent.transform.position + offset / distance * stats.WanderDistance;
 			}
-			return randomDirection;
+			return randomPosition;
 		}
 	}
 }

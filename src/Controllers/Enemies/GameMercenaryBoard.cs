@@ -34,11 +34,11 @@ namespace Zenvodor.XQuestARPG1.Controllers.Enemies
             style.normal.textColor = Color.white;
             style.alignment = TextAnchor.UpperCenter;
             style.wordWrap = true;
-            float resolution = 20f;
-            float settingWidth = 1280f;
+            float baseFontSize = 20f;
+            float referenceWidth = 1280f;
             // Font size scales with screen width against a 1280-pixel reference, e.g. 1920 px wide
             // gives 30.
-            style.fontSize = (int)(Screen.width * resolution / settingWidth);
+            style.fontSize = (int)(Screen.width * baseFontSize / referenceWidth);
             if (textFont != null) {
                 style.font = textFont;
             }

@@ -37,9 +37,9 @@ namespace Zenvodor.XQuestARPG1.Controllers.Enemies
             style.normal.textColor = Color.white;
             style.alignment = TextAnchor.UpperCenter;
             style.wordWrap = true;
-            float resolution = 20f;
-            float settingWidth = 1280f;
-            style.fontSize = (int)(Screen.width * resolution / settingWidth);
+            float baseFontSize = 20f;
+            float referenceWidth = 1280f;
+            style.fontSize = (int)(Screen.width * baseFontSize / referenceWidth);
             if (textFont != null) {
                 style.font = textFont;
             }
