@@ -449,8 +449,9 @@ public abstract class CharBaseController : CoroutineBehavior {
             // controller deals damage.
             if (lockAttackId == null || attackId == lockAttackId) {
                 float splashFactor = 0;
-                // splashFactor is filled by the weapon. Zero or less means no splash damage.
-                float attackAngle = Char.Weapon.GetMeleeAttackAngle(out splashFactor);
+                // splashFactor is filled by the weapon. Zero or less means no splash damage. Without
+                // a weapon the cone is the base 40 degrees, with no splash.
+                float attackAngle = (Char.Weapon != null ? Char.Weapon.GetMeleeAttackAngle(out splashFactor) : 40f);
 
                 // Only targets within the weapon's cone and melee reach (collider radius plus
                 // weapon distance) are hit.

@@ -208,18 +208,15 @@ namespace Zenvodor.XQuestARPG1.Engine
                 
                 GameCardEquipment equip = controller.Hero.GetCurrentEquipment(XQConsts.EquipSlots.WeaponPrimary);
                 
-                // Without a primary weapon no overrides are applied, but InitAnimations still runs
-                // with a null equip.
-                if (equip != null)
-                {
-                    string folder = "Default";
-                
-                    // overrideIfNull is true, so any slot with no clip in the weapon folder gets a
-                    // null override and Unity plays the base clip.
-                    AnimationClipOverrides clipOverrides = SetupAnimationClips(overrideController, "Hero", equip, folder, true);
-                    SetupCastAnimationClips(controller, clipOverrides);
-                    overrideController.ApplyOverrides(clipOverrides);
-                }
+                // Without a primary weapon the clips come from the "Unarmed" folder, and
+                // InitAnimations runs with a null equip.
+                string folder = "Default";
+
+                // overrideIfNull is true, so any slot with no clip in the weapon folder gets a
+                // null override and Unity plays the base clip.
+                AnimationClipOverrides clipOverrides = SetupAnimationClips(overrideController, "Hero", equip, folder, true);
+                SetupCastAnimationClips(controller, clipOverrides);
+                overrideController.ApplyOverrides(clipOverrides);
                 controller.InitAnimations(overrideController, equip);
             }
         }

@@ -238,6 +238,11 @@ namespace Zenvodor.XQuestARPG1.Tests
             // The shaman's shadow pillar, of damage factor 0, only weakens.
             GameCardSpell pillar = new Domain.Chars.Ally(XQConsts.AllyTypes.shaman1, 1).Spells.Single(x => x.SpellType == XQConsts.SpellCardTypes.AllyShadowPillar);
             Assert.Equal(0, Damage(enemy, () => scene.HandleProjectileAttack(hero, enemy, pillar, 1f, null)));
+            // Without a weapon the swing still lands, in the 40-degree cone.
+            GameCardEquipment weapon = XQContext.Hero.Weapon;
+            XQContext.Hero.UnequipItem(weapon);
+            Assert.Equal(Math.Max(1, (int)(hero.Char.GetCurrentDamage()[1] * armour)), Damage(enemy, () => hero.AttackMelee()));
+            XQContext.Hero.EquipItem(weapon, false);
 
             long xp = XQContext.Hero.CurrentXP;
             FrameLoop.Run(60);
